@@ -1,0 +1,30 @@
+using System;
+using System.Xml.Serialization;
+using UnityEngine;
+
+
+[Serializable, XmlRoot("OrbitPath")]
+public class OrbitPath : BasePath
+{
+    [XmlElement("moveToPath")]
+    public bool moveToPath;
+
+    [XmlArray("PathPoints")]
+    public PathPoint[] pathPoint;
+
+    [XmlTypeAttribute(TypeName = "PathPoint")]
+    public class PathPoint
+    {
+        public Vector3 position;
+        public Quaternion rotation;
+
+        public float time       = 1.0f;        
+        public float stopTime   = 0.0f;
+        public float zoom       = 5.0f;
+        public float fieldOfView= 60.0f;
+
+        public float startSpeed     = 0.0f;
+        public float acceleration   = 0.0f;
+        public float length         = 0.0f;
+    }   
+}
