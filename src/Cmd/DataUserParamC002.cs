@@ -207,6 +207,10 @@ namespace Cmd {
 				return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
 			}
 		}
+		
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing) {
+			return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+		}
 	}
 	
 	[Serializable()]

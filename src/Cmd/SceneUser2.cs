@@ -189,7 +189,7 @@ namespace Cmd
 
         private SceneUserParam _param = SceneUserParam.SWITCH_SCENE_STATE;
 
-        private PBSceneState _state = PBSceneState.SCENE_STATE_NONE;
+        private PBSceneState _state = PBSceneState.PBSCENE_STATE_NONE;
 
         private ulong _leftTime = (ulong)0;
 
@@ -214,7 +214,7 @@ namespace Cmd
 
         /// <summary>
         /// Unlike the other enums here, state is required, so it is written even when it is
-        /// SCENE_STATE_NONE. A receiver always sees the value that was set.
+        /// PBSCENE_STATE_NONE. A receiver always sees the value that was set.
         /// </summary>
         [ProtoMember(3, IsRequired = true, Name = "state", DataFormat = DataFormat.TwosComplement)]
         public PBSceneState state

@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// Does the Unity player's part: creates the game root, runs frames and reports each state change.
+/// Options: --seconds N (run time, default 30), --until STATE (stop once the game is in STATE; the
+/// run fails if it is not reached), --url URL (CGameCfg.UrlBasePath; default the Assets/Server
+/// folder), --fps N (frames per second, default 30).
+/// </summary>
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        float seconds = 30f;
+        float fps = 30f;
+        string until = null;
+        string root = FindRoot();
+        string url = new Uri(Path.Combine(root, "Assets", "Server")).AbsoluteUri;
+        for (int i = 0; i + 1 < args.Length; i += 2)
+        {
+            switch (args[i])
+            {
+                case "--seconds": seconds = float.Parse(args[i + 1]); break;
+                case "--until": until = args[i + 1]; break;
+                case "--url": url = args[i + 1]; break;
+                case "--fps": fps = float.Parse(args[i + 1]); break;
+                default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
+            }
+        }
+        EStateType target = EStateType.PreLoad;
+        if (until != null && !Enum.TryParse(until, out target))
+        {
+            Console.Error.WriteLine("unknown state " + until);
+            return 2;
+        }
+
+        Application.SetPaths(root, Path.Combine(Path.GetTempPath(), "GameHostCache"));
+        CGameCfg.UrlBasePath = url;
+        CGameRoot.OnPostStateChange += (newState, oldState) => Console.WriteLine("state: " + oldState + " -> " + newState);
+
+        GameObject rootObject = new GameObject("GameRoot");
+        rootObject.AddComponent<CGameRoot>();
+        Console.WriteLine("state: " + CGameRoot.CurState);
+
+        bool reached = PlayerLoop.RunUntil(() => until != null && CGameRoot.CurState == target, 1f / fps, (int)(seconds * fps));
+        Console.WriteLine("ended in " + CGameRoot.CurState + " after " + Time.frameCount + " frames" + (ApplicationHelper.IsForceUpdate ? " (forced update: " + ApplicationHelper.ForceUpdateUrl + ")" : ""));
+        if (PlayerLoop.Exceptions.Count > 0)
+        {
+            Console.Error.WriteLine(PlayerLoop.Exceptions.Count + " exception(s) during the run");
+            return 1;
+        }
+        if (until != null && !reached)
+        {
+            Console.Error.WriteLine("state " + until + " not reached");
+            return 1;
+        }
+        return 0;
+    }
+
+    private static string FindRoot()
+    {
+        for (string dir = AppContext.BaseDirectory; dir != null; dir = Path.GetDirectoryName(dir))
+        {
+            if (Directory.Exists(Path.Combine(dir, "Assets", "Server")))
+                return dir;
+        }
+        return Directory.GetCurrentDirectory();
+    }
+}

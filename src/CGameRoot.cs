@@ -1,0 +1,167 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The game root: creates every game system once as a component on its object, switches the game
+/// between states and runs the entered systems each frame. The game starts in PreLoad.
+/// </summary>
+public class CGameRoot : MonoBehaviour
+{
+    public static CGameRoot Instance { get; private set; }
+    public static GameObject GameRootObject { get; private set; }
+    public static GameObject DynamicRoot;
+
+    /// <summary>
+    /// CurState changes only when every system entering the new state has finished its SysEnterCo;
+    /// until then NewState names the state being entered.
+    /// </summary>
+    public static EStateType CurState { get; private set; }
+    public static EStateType NewState { get; private set; }
+
+    /// <summary>
+    /// Raised with (newState, oldState) once a state change has finished.
+    /// </summary>
+    public static event Action<EStateType, EStateType> OnPostStateChange;
+
+    public ChannelType mChannel;
+    public bool OpenAnySDKDebug;
+    public EGameRootCfgType mConfigType = EGameRootCfgType.Game;
+    public float mAnimSpeedFactor = 1.0f;
+    public int pushInfoNumber;
+
+    public Vector3 DunkCameraInitPos;
+    public Vector3 DunkCameraInitAng;
+    public Vector3 DunkCameraTarPos;
+    public Vector3 DunkCameraTarAng;
+    public float InitToTarTime;
+    public float TarWaitTime;
+    public float TarToInitTime;
+    public Vector3 ShakePos;
+    public float ShakePosTime;
+    public Vector3 ShakeRot;
+    public float ShakeRotTime;
+
+    private List<CGameSystem> mSystems = new List<CGameSystem>();
+    private Dictionary<CGameSystem, EStateType[]> mSystemStates = new Dictionary<CGameSystem, EStateType[]>();
+    private List<CGameSystem> mEnteredSystems = new List<CGameSystem>();
+    private bool mSwitching;
+
+    public ChannelType GetChannel
+    {
+        get { return mChannel; }
+    }
+
+    public static T GetGameSystem<T>() where T : CGameSystem
+    {
+        if (Instance == null)
+            return null;
+        for (int i = 0; i < Instance.mSystems.Count; i++)
+        {
+            T sys = Instance.mSystems[i] as T;
+            if (sys != null)
+                return sys;
+        }
+        return null;
+    }
+
+    public static void SwitchToState(EStateType state)
+    {
+        NewState = state;
+    }
+
+    void Awake()
+    {
+        Instance = this;
+        GameRootObject = gameObject;
+        CurState = EStateType.PreLoad;
+        NewState = EStateType.PreLoad;
+    }
+
+    /// <summary>
+    /// Systems enter in the order added, each after the one before has finished entering.
+    /// </summary>
+    private void AddSystem<T>(params EStateType[] enableInStates) where T : CGameSystem
+    {
+        T sys = gameObject.AddComponent<T>();
+        mSystems.Add(sys);
+        mSystemStates.Add(sys, enableInStates);
+        sys.SysInitial();
+        CEventMgr.Instance.AddEventMap(sys.GetEventMap());
+    }
+
+    void Start()
+    {
+        StartCoroutine(SwitchStateCo());
+    }
+
+    private IEnumerator SwitchStateCo()
+    {
+        mSwitching = true;
+        EStateType oldState = CurState;
+        EStateType newState = NewState;
+
+        for (int i = 0; i < mEnteredSystems.Count; i++)
+        {
+            Debug.Log("SysLeave " + mEnteredSystems[i].GetType().Name);
+            mEnteredSystems[i].SysLeave();
+        }
+        mEnteredSystems.Clear();
+
+        for (int i = 0; i < mSystems.Count; i++)
+        {
+            CGameSystem sys = mSystems[i];
+            if (Array.IndexOf(mSystemStates[sys], newState) < 0)
+                continue;
+            sys.EnableInState = newState;
+            Debug.Log("SysEnter " + sys.GetType().Name + " in " + newState);
+            if (sys.SysEnter())
+                mEnteredSystems.Add(sys);
+        }
+
+        CGameSystem[] entering = mEnteredSystems.ToArray();
+        for (int i = 0; i < entering.Length; i++)
+            yield return StartCoroutine(entering[i].SysEnterCo());
+
+        CurState = newState;
+        mSwitching = false;
+        if (OnPostStateChange != null)
+            OnPostStateChange(newState, oldState);
+    }
+
+    void Update()
+    {
+        if (!mSwitching && NewState != CurState)
+            StartCoroutine(SwitchStateCo());
+
+        for (int i = 0; i < mEnteredSystems.Count; i++)
+        {
+            if (mEnteredSystems[i].IsEntered)
+                mEnteredSystems[i].SysUpdate();
+        }
+    }
+
+    void LateUpdate()
+    {
+        for (int i = 0; i < mEnteredSystems.Count; i++)
+        {
+            if (mEnteredSystems[i].IsEntered)
+                mEnteredSystems[i].SysLateUpdate();
+        }
+    }
+
+    void OnDestroy()
+    {
+        for (int i = 0; i < mSystems.Count; i++)
+        {
+            mSystems[i].SysFinalize();
+            CEventMgr.Instance.RemoveEventMap(mSystems[i].GetEventMap());
+        }
+        if (Instance == this)
+        {
+            Instance = null;
+            GameRootObject = null;
+        }
+    }
+}

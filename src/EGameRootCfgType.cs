@@ -1,0 +1,5 @@
+public enum EGameRootCfgType
+{
+    Game,
+    MagicEditor,
+}

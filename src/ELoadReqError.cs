@@ -1,0 +1,7 @@
+public enum ELoadReqError
+{
+    None,
+    NotFound,
+    OutOfTime,
+    UserCancel,
+}

@@ -1,0 +1,9 @@
+public enum ELoadState
+{
+    WebInQueue,
+    Done,
+    WebDownLoadError,
+    WebLoadError,
+    CacheLoadError,
+    UserCancel,
+}

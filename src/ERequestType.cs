@@ -1,0 +1,5 @@
+public enum ERequestType
+{
+    DEFAULT,
+    PRELOAD,
+}

@@ -1,0 +1,8 @@
+public enum EStateType
+{
+    PreLoad,
+    Login,
+    Initial,
+    PreMatch,
+    Match,
+}

@@ -1,0 +1,7 @@
+public static class GameStateManager
+{
+    public static EStateType CurStateType
+    {
+        get { return CGameRoot.CurState; }
+    }
+}

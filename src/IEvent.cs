@@ -1,0 +1,8 @@
+public interface IEvent
+{
+    int GetEventID();
+
+    object GetParam1();
+
+    object GetParam2();
+}

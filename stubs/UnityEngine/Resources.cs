@@ -1,0 +1,103 @@
+// Stand-in for the Unity engine: Resources, the assets under Assets/Resources/ (Application.dataPath + "/Resources").
+// A .prefab file loads as a blank placeholder GameObject named after it, an image as a Texture2D, any other file
+// as a TextAsset of its bytes. TextAsset is the text or binary file asset.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        private static readonly Dictionary<string, Object> sLoaded = new Dictionary<string, Object>();
+        private static readonly string[] sImageExtensions = { ".png", ".jpg", ".jpeg", ".tga", ".psd" };
+
+        public static Object Load(string path)
+        {
+            return Load(path, typeof(Object));
+        }
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return Load(path, typeof(T)) as T;
+        }
+
+        /// <summary>The asset at the path (relative to Resources, without extension) that is of the type, or null.</summary>
+        public static Object Load(string path, Type type)
+        {
+            string dir = Path.Combine(Application.dataPath, "Resources", Path.GetDirectoryName(path) ?? "");
+            string stem = Path.GetFileName(path);
+            if (!Directory.Exists(dir))
+            {
+                return null;
+            }
+            foreach (string file in Directory.GetFiles(dir).Where(f => Path.GetFileNameWithoutExtension(f) == stem && !f.EndsWith(".meta")).OrderBy(f => f))
+            {
+                Object asset = LoadFile(file, type);
+                if (type.IsInstanceOfType(asset))
+                {
+                    return asset;
+                }
+            }
+            return null;
+        }
+
+        private static Object LoadFile(string file, Type type)
+        {
+            string ext = Path.GetExtension(file).ToLowerInvariant();
+            bool prefab = ext == ".prefab" || type == typeof(GameObject);
+            bool image = !prefab && (sImageExtensions.Contains(ext) || typeof(Texture).IsAssignableFrom(type));
+            string key = file + (prefab ? "|prefab" : image ? "|image" : "|text");
+            if (!sLoaded.TryGetValue(key, out Object asset) || !asset)
+            {
+                string name = Path.GetFileNameWithoutExtension(file);
+                asset = prefab ? new GameObject(name, false) : image ? new Texture2D(name) : (Object)new TextAsset(name, File.ReadAllBytes(file));
+                sLoaded[key] = asset;
+            }
+            return asset;
+        }
+
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object
+        {
+            return sLoaded.Values.OfType<T>().Concat(PlayerLoop.SceneObjects(typeof(T), true).Cast<T>()).Where(o => o).ToArray();
+        }
+
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            return new AsyncOperation { isDone = true, progress = 1f };
+        }
+
+        internal static void Clear()
+        {
+            sLoaded.Clear();
+        }
+    }
+
+    public class TextAsset : Object
+    {
+        private readonly byte[] mBytes;
+
+        internal TextAsset(string name, byte[] bytes)
+        {
+            this.name = name;
+            mBytes = bytes;
+        }
+
+        public byte[] bytes
+        {
+            get { return mBytes; }
+        }
+
+        public string text
+        {
+            get { return new UTF8Encoding(false).GetString(mBytes).TrimStart('\uFEFF'); }
+        }
+
+        public override string ToString()
+        {
+            return text;
+        }
+    }
+}

@@ -1,0 +1,105 @@
+// Stand-in for the Unity engine: WWW, a download running in the background. It reads file:// URLs from disk (a
+// ?query is ignored) and fetches http:// URLs from this machine only (loopback); any other host fails with an error.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public class WWW : IDisposable
+    {
+        private static readonly HttpClient sClient = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+        private volatile bool mDone;
+        private byte[] mBytes;
+        private string mError;
+
+        public WWW(string url)
+        {
+            this.url = url;
+            Task.Run(Fetch);
+        }
+
+        public string url { get; }
+
+        public bool isDone
+        {
+            get { return mDone; }
+        }
+
+        public float progress
+        {
+            get { return mDone ? 1f : 0f; }
+        }
+
+        /// <summary>Null on success; else what went wrong ("404 Not Found" for an HTTP status).</summary>
+        public string error
+        {
+            get { return mDone ? mError : null; }
+        }
+
+        public byte[] bytes
+        {
+            get { return mDone && mBytes != null ? mBytes : new byte[0]; }
+        }
+
+        public string text
+        {
+            get { return new UTF8Encoding(false).GetString(bytes).TrimStart('\uFEFF'); }
+        }
+
+        private async Task Fetch()
+        {
+            try
+            {
+                if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+                {
+                    string path = url.Substring("file://".Length);
+                    int query = path.IndexOf('?');
+                    path = Uri.UnescapeDataString(query < 0 ? path : path.Substring(0, query));
+                    if (File.Exists(path))
+                    {
+                        mBytes = File.ReadAllBytes(path);
+                    }
+                    else
+                    {
+                        mError = "Couldn't open file " + path;
+                    }
+                }
+                else if (Uri.TryCreate(url, UriKind.Absolute, out Uri uri) && (uri.Scheme == "http" || uri.Scheme == "https"))
+                {
+                    if (!uri.IsLoopback)
+                    {
+                        mError = "Cannot connect to destination host " + uri.Host + " (only this machine is reachable)";
+                    }
+                    else
+                    {
+                        using (HttpResponseMessage response = await sClient.GetAsync(uri))
+                        {
+                            mBytes = await response.Content.ReadAsByteArrayAsync();
+                            if (!response.IsSuccessStatusCode)
+                            {
+                                mError = (int)response.StatusCode + " " + response.ReasonPhrase;
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    mError = "Malformed URL: " + url;
+                }
+            }
+            catch (Exception e) when (e is IOException || e is HttpRequestException || e is TaskCanceledException || e is UnauthorizedAccessException || e is WebException)
+            {
+                mError = e.Message;
+            }
+            mDone = true;
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
