@@ -43,14 +43,14 @@ public static class Program
         rootObject.AddComponent<CGameRoot>();
         Console.WriteLine("state: " + CGameRoot.CurState);
 
-        bool reached = PlayerLoop.RunUntil(() => until != null && CGameRoot.CurState == target, 1f / fps, (int)(seconds * fps));
+        PlayerLoop.RunUntil(() => Application.QuitRequested || until != null && CGameRoot.CurState == target, 1f / fps, (int)(seconds * fps));
         Console.WriteLine("ended in " + CGameRoot.CurState + " after " + Time.frameCount + " frames" + (ApplicationHelper.IsForceUpdate ? " (forced update: " + ApplicationHelper.ForceUpdateUrl + ")" : ""));
         if (PlayerLoop.Exceptions.Count > 0)
         {
             Console.Error.WriteLine(PlayerLoop.Exceptions.Count + " exception(s) during the run");
             return 1;
         }
-        if (until != null && !reached)
+        if (until != null && CGameRoot.CurState != target)
         {
             Console.Error.WriteLine("state " + until + " not reached");
             return 1;

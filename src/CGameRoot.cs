@@ -75,6 +75,7 @@ public class CGameRoot : MonoBehaviour
     {
         Instance = this;
         GameRootObject = gameObject;
+        DontDestroyOnLoad(gameObject);
         CurState = EStateType.PreLoad;
         NewState = EStateType.PreLoad;
     }

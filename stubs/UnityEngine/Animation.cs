@@ -41,6 +41,7 @@ namespace UnityEngine
 
         public AnimationClip clip { get; }
         public string name { get; set; }
+
         public bool enabled { get; set; }
         public float time { get; set; }
         public float speed { get; set; } = 1f;
@@ -52,9 +53,9 @@ namespace UnityEngine
             get { return clip.length; }
         }
 
-        public float normalizedTime
+        internal object MemberwiseCopy()
         {
-            get { return length > 0f ? time / length : 0f; }
+            return MemberwiseClone();
         }
 
         /// <summary>Moves time on; a state that plays once stops and rewinds at its end.</summary>
@@ -88,7 +89,7 @@ namespace UnityEngine
 
     public class Animation : Behaviour, IEnumerable
     {
-        private readonly List<AnimationState> mStates = new List<AnimationState>();
+        private List<AnimationState> mStates = new List<AnimationState>();
         private WrapMode mWrapMode;
         private bool mAutoPlayed;
 
@@ -216,6 +217,13 @@ namespace UnityEngine
             s.enabled = false;
             s.time = 0f;
             s.mFadeTarget = -1f;
+        }
+
+        internal override Object CloneObject()
+        {
+            Animation copy = (Animation)base.CloneObject();
+            copy.mStates = mStates.Select(s => (AnimationState)s.MemberwiseCopy()).ToList();
+            return copy;
         }
 
         internal void Advance(float deltaTime)

@@ -50,7 +50,7 @@ namespace UnityEngine
         /// <summary>The first enabled camera on an active object tagged "MainCamera".</summary>
         public static Camera main
         {
-            get { return allCameras.FirstOrDefault(c => c.tag == "MainCamera"); }
+            get { return allCameras.FirstOrDefault(c => c.gameObject.tag == "MainCamera"); }
         }
 
         public static Camera[] allCameras

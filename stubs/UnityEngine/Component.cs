@@ -1,8 +1,6 @@
 // Stand-in for the Unity engine: Component, Behaviour and MonoBehaviour, with the messages Unity sends to a
 // behaviour (Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy), coroutines and Invoke.
-using System;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -22,10 +20,10 @@ namespace UnityEngine
 
         public override string name
         {
-            get { return mGameObject != null ? mGameObject.name : base.name; }
+            get { return mGameObject is object ? mGameObject.name : base.name; }
             set
             {
-                if (mGameObject != null)
+                if (mGameObject is object)
                 {
                     mGameObject.name = value;
                 }
@@ -36,25 +34,9 @@ namespace UnityEngine
             }
         }
 
-        public string tag
-        {
-            get { return mGameObject.tag; }
-            set { mGameObject.tag = value; }
-        }
-
         public T GetComponent<T>()
         {
             return mGameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return mGameObject.GetComponent(type);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return mGameObject.GetComponents<T>();
         }
 
         public T GetComponentInChildren<T>()

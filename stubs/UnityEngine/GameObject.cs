@@ -111,7 +111,7 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        public Component AddComponent(Type type)
+        internal Component AddComponent(Type type)
         {
             Component c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
@@ -127,7 +127,7 @@ namespace UnityEngine
             return (T)(object)GetComponent(typeof(T));
         }
 
-        public Component GetComponent(Type type)
+        internal Component GetComponent(Type type)
         {
             return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.mDestroyed);
         }
@@ -198,6 +198,7 @@ namespace UnityEngine
         {
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject copy = CopyTree(map, null);
+            copy.name = name + "(Clone)";
             foreach (Object o in map.Values)
             {
                 if (o is Component c && !(c is Transform))
@@ -252,12 +253,15 @@ namespace UnityEngine
                 return copy;
             }
             copy = (Component)Activator.CreateInstance(type, true);
-            (copy as Behaviour).enabled = ((Behaviour)c).enabled;
+            if (copy is Behaviour b)
+            {
+                b.enabled = ((Behaviour)c).enabled;
+            }
             for (Type t = type; t.Namespace != typeof(Component).Namespace; t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
                 {
-                    if (!f.IsInitOnly && !f.IsNotSerialized)
+                    if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false))
                     {
                         object v = f.GetValue(c);
                         bool list = v != null && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>);
@@ -291,11 +295,6 @@ namespace UnityEngine
                     }
                 }
             }
-        }
-
-        internal override Object CloneObject()
-        {
-            return CloneHierarchy();
         }
 
         internal override void DestroyNow()

@@ -17,11 +17,6 @@ namespace UnityEngine
             set { mName = value; }
         }
 
-        public int GetInstanceID()
-        {
-            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
-        }
-
         public override string ToString()
         {
             return name + " (" + GetType().FullName + ")";
@@ -34,7 +29,7 @@ namespace UnityEngine
 
         public override int GetHashCode()
         {
-            return GetInstanceID();
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         }
 
         private static bool IsNull(Object o)
@@ -78,8 +73,8 @@ namespace UnityEngine
             else
             {
                 copy = original.CloneObject();
+                copy.name = original.name + "(Clone)";
             }
-            copy.name = original.name + "(Clone)";
             return (T)copy;
         }
 

@@ -97,7 +97,7 @@ namespace UnityEngine
             return done();
         }
 
-        /// <summary>Destroys every scene object and clears coroutines, Time, loaded resources and PlayerPrefs.</summary>
+        /// <summary>Destroys every scene object and clears coroutines, Time, loaded resources, PlayerPrefs and the level.</summary>
         public static void Reset()
         {
             foreach (GameObject go in sObjects.Where(g => g.transform.parent == null).ToArray())
@@ -115,6 +115,7 @@ namespace UnityEngine
             Resources.Clear();
             PlayerPrefs.Clear();
             Application.loadedLevelName = "";
+            Application.QuitRequested = false;
         }
 
         internal static void Register(GameObject go)

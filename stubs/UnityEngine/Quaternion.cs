@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: Quaternion, a rotation, with Unity's Euler order (z, then x, then y) in degrees.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -225,11 +224,6 @@ namespace UnityEngine
         public override int GetHashCode()
         {
             return HashCode.Combine(x, y, z, w);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
         }
     }
 }
