@@ -4,6 +4,7 @@ using System.IO;
 using System.Threading;
 using System.Diagnostics;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 
 public class TcpConnectionStrategy : ConnectionStrategy
 {

@@ -1,0 +1,7 @@
+public enum NETSTATE
+{
+    ns_Null,
+    ns_Connecting,
+    ns_ConnectErr,
+    ns_reTry
+}
