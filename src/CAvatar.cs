@@ -103,7 +103,7 @@ public class CAvatar
         }
         mSkeletonCtrl.m_bBack = mAvatarModel.FindNode(CAvatarPreEdit.GetLinkNodeName(CAvatarPartType.BackLink));
         mSkeletonCtrl.m_bGlass = mAvatarModel.FindNode(CAvatarPreEdit.GetLinkNodeName(CAvatarPartType.FaceLink));
-        mSkeletonCtrl.m_bHair = mAvatarModel.FindNode(CAvatarPreEdit.GetLinkNodeName(CAvatarPartType.LinkBegin));
+        mSkeletonCtrl.m_bHair = mAvatarModel.FindNode(CAvatarPreEdit.GetLinkNodeName(CAvatarPartType.HairLink));
         mSkeletonCtrl.m_bHead = mAvatarModel.FindNode(CAvatarPreEdit.GetLinkNodeName(CAvatarPartType.HelmetLink));
 
         mSkeletonCtrl.m_bHand_r = mAvatarModel.FindNode("w_hand_r");
@@ -450,7 +450,7 @@ public class CAvatar
             partPrefab.layer = GetAvatarLayer();
             if (CAvatarPreEdit.IsLinkPartType(partType))
             {
-                if (partType == CAvatarPartType.LinkBegin)
+                if (partType == CAvatarPartType.HairLink)
                 {
                     // In a match, hair gets HairAnimation. Outside a match it gets
                     // UIHairAnimation, which also needs a back reference to this avatar.
@@ -667,7 +667,7 @@ public class CAvatar
                 return skeleton.m_bGlass;
             case CAvatarPartType.BackLink:
                 return skeleton.m_bBack;
-            case CAvatarPartType.LinkBegin:
+            case CAvatarPartType.HairLink:
                 return skeleton.m_bHair;
             case CAvatarPartType.HelmetLink:
                 return skeleton.m_bHead;

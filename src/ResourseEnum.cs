@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 
+#if false
 /// <summary>
 /// Values are not in declaration order, and PartBegin and Body share 2, so a switch or dictionary
 /// cannot hold both names as separate keys.
@@ -19,16 +20,17 @@ public enum CAvatarPartType
     Body = 2,
     LinkEnd = 8,
 }
+#endif
 
 public static class CAvatarPreEdit
 {
     public static string GetLinkNodeName(CAvatarPartType linkType)
     {
-        if ((linkType >= CAvatarPartType.LinkBegin) && linkType <= CAvatarPartType.LinkEnd)
+        if ((linkType >= CAvatarPartType.HairLink) && linkType <= CAvatarPartType.ShoseLink)
         {
             // The offset from LinkBegin indexes linkNodeName; for example, FaceLink 5 gives index
             // 1, "w_face".
-            return linkNodeName[(int)linkType - (int)CAvatarPartType.LinkBegin];
+            return linkNodeName[(int)linkType - (int)CAvatarPartType.HairLink];
         }
 
         return string.Empty;
@@ -39,7 +41,7 @@ public static class CAvatarPreEdit
     {
         // Only Body (2) and Head (3) pass, and the enum value indexes partName directly, so 2
         // gives "body".
-        if ( partType >= CAvatarPartType.PartBegin && partType <= CAvatarPartType.Head )
+        if ( partType >= CAvatarPartType.Body && partType <= CAvatarPartType.PartEnd )
         {
             return partName[(int)partType];
         }
@@ -51,7 +53,7 @@ public static class CAvatarPreEdit
     {
         // Zero, negatives and values above LinkEnd collapse to 0; any other value passes through
         // unchanged.
-        if (part <= (int)CAvatarPartType.Skeleton || part > (int)CAvatarPartType.LinkEnd)
+        if (part <= (int)CAvatarPartType.Skeleton || part > (int)CAvatarPartType.ShoseLink)
         {
             return 0;
         }
@@ -144,7 +146,7 @@ public static class CAvatarPreEdit
     // 是否Link类型
     public static bool IsLinkPartType(CAvatarPartType type)
     {
-        return type >= CAvatarPartType.LinkBegin && type <= CAvatarPartType.LinkEnd;
+        return type >= CAvatarPartType.HairLink && type <= CAvatarPartType.ShoseLink;
     }
 
     // ui界面，通过锚点Avatar获得替换Avatar
@@ -163,8 +165,8 @@ public static class CAvatarPreEdit
 
         // Only hair (LinkBegin) and body (PartBegin) rows have a replacement, stored at partId +
         // 50. partId changes only when that row exists.
-        if (avatarBase.bPartType == (int)CAvatarPartType.LinkBegin ||
-            avatarBase.bPartType == (int)CAvatarPartType.PartBegin)
+        if (avatarBase.bPartType == (int)CAvatarPartType.HairLink ||
+            avatarBase.bPartType == (int)CAvatarPartType.Body)
         {
             // Link类型的头发Part偏移此值
             int iReplaceId = partId + 50;
@@ -210,12 +212,12 @@ public static class CAvatarPreEdit
          if (PartPaths == null) { PartPaths = new Dictionary<CAvatarPartType, string>(); }
  
          PartPaths.Add(CAvatarPartType.Skeleton, "model/");
-         PartPaths.Add(CAvatarPartType.LinkBegin, "hair/");
+         PartPaths.Add(CAvatarPartType.HairLink, "hair/");
          PartPaths.Add(CAvatarPartType.FaceLink, "face/");
          PartPaths.Add(CAvatarPartType.BackLink, "back/");
          PartPaths.Add(CAvatarPartType.HelmetLink, "helmet/");
-         PartPaths.Add(CAvatarPartType.PartBegin, "body/");
-         PartPaths.Add(CAvatarPartType.Head, "head/");
+         PartPaths.Add(CAvatarPartType.Body, "body/");
+         PartPaths.Add(CAvatarPartType.PartEnd, "head/");
 
          if (SexPaths == null) { SexPaths = new Dictionary<CSexType, string>(); }
  

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace FSCamera
 {
+#if false
     /// <summary>
     /// Values are the keys CameraMgr uses to pick a camera. Each subclass sets its own value in its
     /// constructor.
@@ -17,6 +18,7 @@ namespace FSCamera
         CAMERAGAMEOVER = 5,
         CAMERADUNK = 6,
     }
+#endif
 
     /// <summary>
     /// Base class for each camera mode. Subclasses create their single component on the first Reset
