@@ -218,7 +218,7 @@ public class Basketery : SingletonO<Basketery>
     /// <summary>
     /// bForward picks target-to-rim, otherwise rim-to-target. Height is dropped before normalising.
     /// </summary>
-    public float GetYaw(Vector3 targetPosition, bool bForward)
+    public float GetYaw(Vector3 targetPosition, bool bForward = true)
     {
         Vector3 dir = GetRimPositon() - targetPosition;
 

@@ -58,7 +58,7 @@ public class BridgeNewbieData : SingletonO<BridgeNewbieData>
                 return closeDunkProb;
             case DunkDisType.GoalUnder:
                 return goalUnderDunkProb;
-            case DunkDisType.Null:
+            case DunkDisType.None:
                 return null;
         }
         return null;

@@ -1145,8 +1145,6 @@ public class CAvatar
     /************************************************************************/
     #region Magic
 
-    public delegate void OnPositionChange(UnityEngine.Vector3 p);
-    public delegate void OnRotationChange(UnityEngine.Quaternion q);
 
     // 给身体添加特效资源
     public void AddSource(UnityEngine.GameObject source)

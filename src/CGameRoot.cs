@@ -124,6 +124,8 @@ public class CGameRoot : MonoBehaviour
         CGameSystem[] entering = mEnteredSystems.ToArray();
         for (int i = 0; i < entering.Length; i++)
             yield return StartCoroutine(entering[i].SysEnterCo());
+        for (int i = 0; i < entering.Length; i++)
+            entering[i].EnterFinish();
 
         CurState = newState;
         mSwitching = false;

@@ -43,6 +43,13 @@ public class CGameSystem : MonoBehaviour
         return NoSteps.GetEnumerator();
     }
 
+    /// <summary>
+    /// Called once every system entering the state has finished its SysEnterCo.
+    /// </summary>
+    public virtual void EnterFinish()
+    {
+    }
+
     public virtual void SysUpdate()
     {
     }

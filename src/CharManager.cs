@@ -939,7 +939,7 @@ public class CharManager : SingletonO<CharManager>
 
 	public void SetGameTypeOB(EnterOBRoomResult result)
 	{
-		if (result == EnterOBRoomResult.EnterOBRoom_OK)
+		if (result == EnterOBRoomResult.ENTER_OBROOM_RESULT_SUCCESS)
 		{
 			gameTypeOB = true;
 		}
@@ -1954,7 +1954,7 @@ public class CharManager : SingletonO<CharManager>
 		}
 	}
 
-	public void resetCharsStatesToStand(CHARACTER_STATE[] eStates)
+	public void resetCharsStatesToStand(params CHARACTER_STATE[] eStates)
 	{
 		for(int i = 0; i < mCharacters.Count; ++i)
 		{

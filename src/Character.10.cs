@@ -238,7 +238,7 @@ public partial class Character
                                         // shot state first and then starts a 180 degree pivot
                                         // toward the rim.
                                         Cmd.RotateEnum rotateDir = GetRotateDirection(mfRotateAim, GetYawTracePos(mRimPos));
-                                        if (rotateDir == Cmd.RotateEnum.DIR_RIGHT)
+                                        if (rotateDir == Cmd.RotateEnum.ClockWsie)
                                         {
                                             CallNegativeNearShoot();
                                         }
@@ -253,7 +253,7 @@ public partial class Character
                                 case Cmd.ShootSet.SHOOT_POSTSIDE:
                                     {
                                         Cmd.RotateEnum rotateDir = GetRotateDirection(mfRotateAim, GetYawTracePos(mRimPos));
-                                        if (rotateDir == Cmd.RotateEnum.DIR_RIGHT)
+                                        if (rotateDir == Cmd.RotateEnum.ClockWsie)
                                         {
                                             CallNegativeMiddleShoot();
                                         }

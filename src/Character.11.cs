@@ -988,7 +988,7 @@ public partial class Character
                     if (isFarSkill && dis <= 12 && TargetToRim >= SM_BOUNDARY && TargetToRim <= 7.6f)
                     {
                         RecvState(Cmd.CHARACTER_STATE.STATE_PASSOUT);
-                        mPassEnum = isFarSkill ? Cmd.CharSkillTypeEnum.AlleyOopFar : Cmd.CharSkillTypeEnum.AlleyOopNear;
+                        mPassEnum = isFarSkill ? Cmd.CharSkillTypeEnum.AlleyoopPass3Point : Cmd.CharSkillTypeEnum.AlleyoopPass;
                         SetMotionRotate(GetYawTracePos(passother.mVecPos), false);
 
                         // Alley-oops skip StateFlow_PassStart. They send their own command and
@@ -1007,7 +1007,7 @@ public partial class Character
                     if( isNearSkill && dis<=7 && TargetToRim <= 4)
                     {
                         RecvState(Cmd.CHARACTER_STATE.STATE_PASSOUT);
-                        mPassEnum = Cmd.CharSkillTypeEnum.AlleyOopNear;
+                        mPassEnum = Cmd.CharSkillTypeEnum.AlleyoopPass;
                         SetMotionRotate(GetYawTracePos(passother.mVecPos), false);
 
                         this.SendAlleyoopAnimCmd();
@@ -1080,7 +1080,7 @@ public partial class Character
             revToStandState();
             // mPassEnum still holds its value from before this call. It is set to eCurSkill only
             // below.
-            if (Character.IsNeedRotateToTarget(mPassEnum))
+            if (IsNeedRotateToTarget(mPassEnum))
             {
                 this.SetMotionRotate(GetYawTracePos(passother.mVecPos), false);
             }
@@ -1104,7 +1104,7 @@ public partial class Character
     {
         // SetTestSkill may rewrite mPassEnum by reference, so the value sent is read after this
         // call.
-        Character.SetTestSkill(Cmd.CHARACTER_STATE.STATE_PASSOUT, ref mPassEnum);
+        SetTestSkill(Cmd.CHARACTER_STATE.STATE_PASSOUT, ref mPassEnum);
 
         if (passother == null)
         {

@@ -384,7 +384,7 @@ public partial class Character
                 // fTurnToRotate receives the facing chosen from the key; the pivot then turns from
                 // the current aim toward it.
                 float fTurnToRotate = 0;
-                Vector3 vTurnDirect = GetMoveKeyInputDir(nKeyCode, out fTurnToRotate);
+                Vector3 vTurnDirect = GetMoveKeyInputDir(nKeyCode, ref fTurnToRotate);
                 StateFlow_PivotStart(Cmd.CharSkillTypeEnum.StandBothTurn180, fTurnToRotate);
             }
         }
@@ -927,7 +927,7 @@ public partial class Character
             // the ball cannot be predicted, the rebound fails.
             fRetainTime = getMagicEventTime((int)mReBoundEnum, ActionKeyType.MT_REBOUNDBALL);
 
-            bool bareBall = SingletonO<BasketBall>.Instance.GetLoseBallPosByDeltaTime(fRetainTime, out vBallPos);
+            bool bareBall = SingletonO<BasketBall>.Instance.GetLoseBallPosByDeltaTime(fRetainTime, ref vBallPos);
 
             vdir = WhereLocate(vBallPos, mVecDir);
 

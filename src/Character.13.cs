@@ -39,7 +39,7 @@ public partial class Character
                 int keyValue = 0;
                 float magitude = 0.0f;
                 Cmd.ShootSet shootSet = Cmd.ShootSet.SHOOT_NONE;
-                Character.DunkDisType dunk_Type = Character.DunkDisType.None;
+                DunkDisType dunk_Type = DunkDisType.None;
                 // With a move key held, the input direction decides the shot; with the shoot key
                 // alone, only court position does.
                 if (this.IsKeyDown(19) && this.IsMoveKeyDown(ref keyValue))
@@ -83,7 +83,7 @@ public partial class Character
                                     shootSet = Cmd.ShootSet.SHOOT_POST_DUNK;
                                 else
                                 {
-                                    dunk_Type = Character.DunkDisType.GoalUnder;
+                                    dunk_Type = DunkDisType.GoalUnder;
                                     shootSet = Cmd.ShootSet.SHOOT_POST_LAYUP;
                                 }
                             }
@@ -115,7 +115,7 @@ public partial class Character
                                             shootSet = Cmd.ShootSet.SHOOT_POST_DUNK;
                                         else
                                         {
-                                            dunk_Type = Character.DunkDisType.Close;
+                                            dunk_Type = DunkDisType.Close;
                                             shootSet = Cmd.ShootSet.SHOOT_POST_LAYUP;
                                         }
                                     }
@@ -132,7 +132,7 @@ public partial class Character
                                         shootSet = Cmd.ShootSet.SHOOT_POST_DUNK;
                                     else
                                     {
-                                        dunk_Type = Character.DunkDisType.Close;
+                                        dunk_Type = DunkDisType.Close;
                                         shootSet = Cmd.ShootSet.SHOOT_POST_LAYUP;
                                     }
                                 }
@@ -182,7 +182,7 @@ public partial class Character
                                             shootSet = Cmd.ShootSet.SHOOT_DRIVEIN_DUNK;
                                         else
                                         {
-                                            dunk_Type = Character.DunkDisType.Dirvein;
+                                            dunk_Type = DunkDisType.Dirvein;
                                             shootSet = Cmd.ShootSet.SHOOT_DRIVEIN_LAYUP;
                                         }
                                     }
@@ -200,7 +200,7 @@ public partial class Character
                                     shootSet = Cmd.ShootSet.SHOOT_DRIVEIN_DUNK;
                                 else
                                 {
-                                    dunk_Type = Character.DunkDisType.Dirvein;
+                                    dunk_Type = DunkDisType.Dirvein;
                                     shootSet = Cmd.ShootSet.SHOOT_DRIVEIN_LAYUP;
                                 }
                             }
@@ -208,14 +208,14 @@ public partial class Character
                                 shootSet = Cmd.ShootSet.SHOOT_CLOSEUP;
                         }
                         else
-                            shootSet = this.GetPostDirection(vec3, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_BACK ? (!this.isSkillFitOut(Skill_Out.DriveInTurn180, SkillType.SkillNormal) ? (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT) : (shootSet = Cmd.ShootSet.SHOOT_DS_TURN_180)) : (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT);
+                            shootSet = this.GetPostDirection(vec3, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_BACK ? (!this.isSkillFitOut(Skill_Out.DriveInTurn180, SkillType.SkillNormal) ? (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT) : (shootSet = Cmd.ShootSet.SHOOT_TURN_AROUND)) : (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT);
                     }
                     else if (this.mCharPosState == DirEnum.REGION_3POINT)
                     {
                         Vector3 vec4 = this.GetMoveKeyInputDir(keyValue, ref magitude);
                         if (this.GetPostDirection(vec4, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_BACK)
                         {
-                            shootSet = this.isSkillFitOut(Skill_Out.MoveMiddleTurn180, SkillType.SkillNormal) ? (shootSet = Cmd.ShootSet.SHOOT_DS_TURN_180) : (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT);
+                            shootSet = this.isSkillFitOut(Skill_Out.MoveMiddleTurn180, SkillType.SkillNormal) ? (shootSet = Cmd.ShootSet.SHOOT_TURN_AROUND) : (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT);
                         }
                         else
                         {

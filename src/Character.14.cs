@@ -97,7 +97,7 @@ public partial class Character
 
             PathShootParam pathShootParam = new PathShootParam();
             // isTipInDunk reads mTipInEnum, so this must come after the skill is settled.
-            pathShootParam.mShootType = isTipInDunk ? ShootTypeMode.ShootType_Dunk : ShootTypeMode.SHootType_Golden;
+            pathShootParam.mShootType = isTipInDunk ? ShootTypeMode.Dunk : ShootTypeMode.TipIn;
             pathShootParam.iSector = iSector;
             pathShootParam.mShootPointDis = mRimDistance;
             pathShootParam.mCharSourcePos = mVecPos;
@@ -227,7 +227,7 @@ public partial class Character
             {
                 //------------------ 曲线方案 -------------
                 PathShootParam pathShootParam = new PathShootParam();
-                pathShootParam.mShootType = isTipInDunk ? ShootTypeMode.ShootType_Dunk : ShootTypeMode.SHootType_Golden;
+                pathShootParam.mShootType = isTipInDunk ? ShootTypeMode.Dunk : ShootTypeMode.TipIn;
                 pathShootParam.bResultGoal = bTipinSuccess;
 
                 if (bTipinSuccess)
@@ -402,7 +402,7 @@ public partial class Character
     {
         // Only TIP_OFF_STATE enables jump balls. Any state other than the three listed leaves
         // mbCanJumpBall unchanged.
-        if (cmd.state == ExchangeTR.REBOUND_STATE || cmd.state == ExchangeTR.NONE_STATE)
+        if (cmd.state == ExchangeTR.REBOUND_STATE || cmd.state == ExchangeTR.EXCHANGE_TR_NONE)
             mbCanJumpBall = false;
         else if (cmd.state == ExchangeTR.TIP_OFF_STATE)
             mbCanJumpBall = true;

@@ -344,7 +344,7 @@ public partial class Character
         }
     }
 
-    public void StartTweenSprite(int spriteType, int spriteBgType)
+    public void StartTweenSprite(int spriteType, int spriteBgType = 1)
     {
         if (mCharUI != null)
         {

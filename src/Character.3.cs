@@ -523,7 +523,7 @@ public partial class Character
         return vector3;
     }
 
-    public Vector3 GetVector3(Vector3 pointSrc, Vector3 pointTgt)
+    public static Vector3 GetVector3(Vector3 pointSrc, Vector3 pointTgt)
     {
         Vector3 vector3 = pointTgt - pointSrc;
         vector3.y = 0.0f;

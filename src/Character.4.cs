@@ -446,7 +446,7 @@ public partial class Character
         if (m_bDirveIn == false)
         {
             m_fDirveInElapsedTime += deltaTime;
-            if (m_fDirveInElapsedTime > Character.DirveInCD_TIME)
+            if (m_fDirveInElapsedTime > DirveInCD_TIME)
             {
                 m_fDirveInElapsedTime = 0;
                 m_bDirveIn = true;
@@ -457,7 +457,7 @@ public partial class Character
         if (m_bCutInEnable == false)
         {
             m_fCutInElapsedTime += deltaTime;
-            if (m_fCutInElapsedTime > Character.CutInCD_TIME)
+            if (m_fCutInElapsedTime > CutInCD_TIME)
             {
                 m_fCutInElapsedTime = 0.0f;
                 m_bCutInEnable = true;
@@ -479,7 +479,7 @@ public partial class Character
         if (bCanRequestball == false)
         {
             mRequestBallElapsedTime += Time.deltaTime;
-            if (mRequestBallElapsedTime>Character.RequestBallCD_TIME)
+            if (mRequestBallElapsedTime>RequestBallCD_TIME)
             {
                 bCanRequestball = true;
                 mRequestBallElapsedTime = 0.0f;

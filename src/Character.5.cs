@@ -387,7 +387,7 @@ public partial class Character
         if (!SkillConfig.Backdown)
             return;
         // Back-down starts only for the local attacker in a normal state.
-        if (!isSkillFitOut(SkillType.SkillNormal))
+        if (!isSkillFitOut((ulong)SkillNormal_1.Skill_BackDown))
             return;
 
         if (mFSMPlay == FSM_PLAY.FSM_PLAY_ATTACK && CharManager.IsNormalState(m_eCurState) && isMe)
@@ -471,7 +471,7 @@ public partial class Character
         // below. Remote characters and defenders skip straight to the animation and movement.
         if (isMe)
         {
-            if (!IsKeyDown(ActionKeyType.MT_NORMALSKILL))
+            if (!IsKeyDown((int)ActionKeyType.MT_NORMALSKILL))
             {
                 this.StateFlow_BackDownStop();
                 return;
@@ -550,7 +550,7 @@ public partial class Character
                                         // This applies only in the drive-in region with the fake
                                         // skill available. The return skips the animation and
                                         // movement below, because the drive-in has taken over.
-                                        if (isSkillFitOut(SkillType.SkillFake) && mCharPosState == DirEnum.REGION_DRIVEIN)
+                                        if (isSkillFitOut((ulong)SkillNormal_1.Skill_InBackDownDirveIn) && mCharPosState == DirEnum.REGION_DRIVEIN)
                                         {
                                             defaultInBackDownDirveInSkill = CharSkillTypeEnum.DirveInInBackDownLeft;
                                             SetMotionRotate(GetYawTracePos(mRimPos), false);
@@ -560,7 +560,7 @@ public partial class Character
                                         }
                                         break;
                                     case DirEnum.DIR_POST_RIGHT://虚晃切入接球step
-                                        if (isSkillFitOut(SkillType.SkillFake) && mCharPosState == DirEnum.REGION_DRIVEIN)
+                                        if (isSkillFitOut((ulong)SkillNormal_1.Skill_InBackDownDirveIn) && mCharPosState == DirEnum.REGION_DRIVEIN)
                                         {
                                             defaultInBackDownDirveInSkill = CharSkillTypeEnum.DirveInInBackDownRight;
                                             SetMotionRotate(GetYawTracePos(mRimPos), false);
@@ -609,14 +609,14 @@ public partial class Character
                     bool bDribble = pCharacter != null && (pCharacter.mCurStateType == CharSkillTypeEnum.BackDownMoveWithBody ||
                         pCharacter.mCurStateType == CharSkillTypeEnum.BackDownMoveWithBodyStop) &&
                         Vector3.Distance(pCharacter.mVecPos, this.mVecPos) < 1.25f;
-                    if (bDribble && IsKeyDown(ActionKeyType.MT_NORMALSKILL))
+                    if (bDribble && IsKeyDown((int)ActionKeyType.MT_NORMALSKILL))
                     {
                         StateFlow_BackDownStart(mCurStateType, m_uDestBackDownCharID);
                         return;
                     }
                     else
                     {
-                        if (IsKeyDown(ActionKeyType.MT_NORMALSKILL) && m_bCanFaceUp)//背篮结束istep
+                        if (IsKeyDown((int)ActionKeyType.MT_NORMALSKILL) && m_bCanFaceUp)//背篮结束istep
                         {
                             StateFlow_FaceUpStart();
                             return;
@@ -756,7 +756,7 @@ public partial class Character
 
         if (isMe && m_bCanBlock && mPreStateCanBlock)
         {
-            if (IsKeyDown(ActionKeyType.MT_BLOCK))
+            if (IsKeyDown((int)ActionKeyType.MT_BLOCK))
             {
                 InputSys.Instance.OnKeyUp_D_();
                 // NormalVictory is only the starting value; the request below may replace
@@ -779,7 +779,7 @@ public partial class Character
 
     public void Event_BlockCatch()
     {
-        if (!isMe || !this.isSkillFitOut(SkillType.SkillBlockCatch))
+        if (!isMe || !this.isSkillFitOut((ulong)SkillNormal_1.Skill_BlockCatch))
             return;
 
         // A catch is possible only within COLLISION_GAP of the block starting, since

@@ -613,10 +613,10 @@ public partial class Character {
                 // GOALUNDER_3SECOND separates far from near.
                 float cross = Vector3.Cross(rimVec, MyRrimVec).y;
                 if (cross > 0) {
-                    type = offset > GOALUNDER_3SECOND ? Cmd.CharSkillTypeEnum.BlockNormalVictory3Right1 : Cmd.CharSkillTypeEnum.BlockLeftVictory;
+                    type = offset > GOALUNDER_3SECOND ? Cmd.CharSkillTypeEnum.BlockRightFar : Cmd.CharSkillTypeEnum.BlockLeftNear;
                 }
                 else {
-                    type = offset > GOALUNDER_3SECOND ? Cmd.CharSkillTypeEnum.BlockNormalVictory3Left1 : Cmd.CharSkillTypeEnum.BlockRightVictory;
+                    type = offset > GOALUNDER_3SECOND ? Cmd.CharSkillTypeEnum.BlockLeftFar : Cmd.CharSkillTypeEnum.BlockRightNear;
                 }
                 return type;
             }

@@ -410,7 +410,7 @@ public partial class Character
                                 // a mover twice as strong (120 / 60) gives 60. The same value
                                 // feeds the coach-skill check below.
                                 float num2 = character.StatStr / this.StatStr * 20f + 20f;
-                                if (Character.DecideProb(num2, 0f))
+                                if (DecideProb(num2, 0f))
                                 {
                                     this.StateFlow_BackDownStart(Cmd.CharSkillTypeEnum.BackDownStopVictory, character.mID);
                                 }

@@ -335,7 +335,7 @@ public partial class Character
 
             if (mCharUI != null)
             {
-                PlayCharHeadTipEffect(Character.HeadTip.FreeSpace);
+                PlayCharHeadTipEffect(HeadTip.FreeSpace);
             }
         }
     }
@@ -382,7 +382,7 @@ public partial class Character
     private Cmd.CharSkillTypeEnum GetFadewayShootType()
 	{
 		var eShootEnum = (mCharPosState == DirEnum.REGION_3POINT)
-			? Cmd.CharSkillTypeEnum.ShootFadeway3P : Cmd.CharSkillTypeEnum.ShootFadeway2P;
+			? Cmd.CharSkillTypeEnum.Shoot3PTFadeway : Cmd.CharSkillTypeEnum.ShootMidFadeway;
 
 		return eShootEnum;
 	}
@@ -390,7 +390,7 @@ public partial class Character
 	private Cmd.CharSkillTypeEnum GetBehindShootType()
 	{
 		var eShootEnum = (IsLocatePostLeft() ?
-			Cmd.CharSkillTypeEnum.ShootBehindLeft : Cmd.CharSkillTypeEnum.ShootBehindRight);
+			Cmd.CharSkillTypeEnum.ShootNegativeNearLeft : Cmd.CharSkillTypeEnum.ShootNegativeNearRight);
 
 		return eShootEnum;
 	}
@@ -398,8 +398,8 @@ public partial class Character
 	private Cmd.CharSkillTypeEnum GetMovingJumpShootType()
 	{
 		var eShootType = (IsLocatePostLeft()
-			? Cmd.CharSkillTypeEnum.ShootMovingJumpShootLeft
-			: Cmd.CharSkillTypeEnum.ShootMovingJumpShootRight);
+			? Cmd.CharSkillTypeEnum.ShootNegativeMiddleLeft
+			: Cmd.CharSkillTypeEnum.ShootNegativeMiddleRight);
 
 		return eShootType;
 

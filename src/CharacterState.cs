@@ -42,7 +42,7 @@ public partial class Character
 		cmd.curPos = MatchTinyUtil.SendMsgPos( mVecPos );
 		cmd.tgtPos = MatchTinyUtil.SendMsgPos( vecNewPos );
 		
-		NetClient.Instance.Client_SendCommand<ReboundAnimCmd>(2, (ushort)Command.CMD_USER_REBOUND_ANIM, cmd);
+		NetClient.Instance.Client_SendCommand<ReboundAnimCmd>(2, (ushort)SceneUserParam.REBOUND_ANIM_CMD, cmd);
 		playReboundAnim();
     }
 	
@@ -267,7 +267,7 @@ public partial class Character
 		data.fRotate = (int)mfRotateAim;
 		data.curPos = MatchTinyUtil.SendMsgPos( mVecPos );
 		
-		NetClient.Instance.Client_SendCommand<RequestBallAnimCmd>(2, (ushort)Command.CMD_USER_REQUEST_BALL_ANIM, data);
+		NetClient.Instance.Client_SendCommand<RequestBallAnimCmd>(2, (ushort)SceneUserParam.REQUEST_BALL_ANIM_CMD, data);
 	}
 	
 	public void revRequestBallCmd(RequestBallAnimCmd cmd)
@@ -413,7 +413,7 @@ public partial class Character
 		data.fRotate = (int)mfRotateAim;
 		data.curPos = MatchTinyUtil.SendMsgPos( mVecPos );
 
-		NetClient.Instance.Client_SendCommand<ScreenAnimCmd>(2, (ushort)Command.CMD_USER_SCREEN_ANIM, data);
+		NetClient.Instance.Client_SendCommand<ScreenAnimCmd>(2, (ushort)SceneUserParam.SCREEN_ANIM_CMD, data);
 	}
 	
 	public void SendState_BeScreenCmd()
@@ -429,7 +429,7 @@ public partial class Character
 		data.tgtPos = MatchTinyUtil.SendMsgPos( vecNewPos );
 		data.screenedCharID = mScreenDestCharID;
 		
-        NetClient.Instance.Client_SendCommand<BeScreenedAnimCmd>(2, (ushort)Command.CMD_USER_BESCREENED_ANIM, data);
+        NetClient.Instance.Client_SendCommand<BeScreenedAnimCmd>(2, (ushort)SceneUserParam.BE_SCREENED_ANIM_CMD, data);
 	}
 	
 	// 挡拆动作

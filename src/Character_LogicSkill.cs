@@ -642,7 +642,7 @@ public partial class Character
                             case ShootSet.SHOOT_POSTUNDER:
                                 // When the turn to the rim is to the left, the shot fires at once.
                                 Cmd.RotateEnum eRotate = GetRotateDirection(mfRotateAim, GetYawTracePos(mRimPos));
-                                if (eRotate == Cmd.RotateEnum.RotateEnum_Left)
+                                if (eRotate == Cmd.RotateEnum.RotateLeft)
                                 {
                                     CallNegativeNearShoot();
                                 }
@@ -657,7 +657,7 @@ public partial class Character
                                 break;
                             case ShootSet.SHOOT_POSTSIDE:
                                 Cmd.RotateEnum eRotate2 = GetRotateDirection(mfRotateAim, GetYawTracePos(mRimPos));
-                                if (eRotate2 == Cmd.RotateEnum.RotateEnum_Left)
+                                if (eRotate2 == Cmd.RotateEnum.RotateLeft)
                                 {
                                     CallNegativeMiddleShoot();
                                 }

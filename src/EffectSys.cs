@@ -131,7 +131,7 @@ public class EffectSys : CGameSystem
     /// Returns null for an empty name or when the pool yields nothing. Scale is applied as local
     /// scale in both cases.
     /// </summary>
-    public GameObject PlayEffect(string fileName, Transform parent, Vector3 position, Quaternion rotation, Vector3 scale)
+    public GameObject PlayEffect(string fileName, Transform parent = null, Vector3 position = default(Vector3), Quaternion? rotation = null, Vector3? scale = null)
     {
         if (!string.IsNullOrEmpty(fileName))
         {
@@ -144,15 +144,15 @@ public class EffectSys : CGameSystem
                 if (parent != null)
                 {
                     goParticle.transform.localPosition = position;
-                    goParticle.transform.localRotation = rotation;
+                    goParticle.transform.localRotation = rotation ?? Quaternion.identity;
                 }
                 else
                 {
                     goParticle.transform.position = position;
-                    goParticle.transform.rotation = rotation;
+                    goParticle.transform.rotation = rotation ?? Quaternion.identity;
                 }
                 goParticle.SetActive(true);
-                goParticle.transform.localScale = scale;
+                goParticle.transform.localScale = scale ?? Vector3.one;
 
                 // A reused pooled instance already has the component and is re-armed instead of
                 // being given a second one.
@@ -183,7 +183,7 @@ public class EffectSys : CGameSystem
     /// Same placement as PlayEffect, but the particles loop until the object is destroyed, so the
     /// caller must keep the reference and remove it.
     /// </summary>
-    public GameObject PlayEffectLoop(string fileName, Transform parent, Vector3 position, Quaternion rotation, Vector3 scale)
+    public GameObject PlayEffectLoop(string fileName, Transform parent = null, Vector3 position = default(Vector3), Quaternion? rotation = null, Vector3? scale = null)
     {
         if (!string.IsNullOrEmpty(fileName))
         {
@@ -194,15 +194,15 @@ public class EffectSys : CGameSystem
                 if (parent != null)
                 {
                     goParticle.transform.localPosition = position;
-                    goParticle.transform.localRotation = rotation;
+                    goParticle.transform.localRotation = rotation ?? Quaternion.identity;
                 }
                 else
                 {
                     goParticle.transform.position = position;
-                    goParticle.transform.rotation = rotation;
+                    goParticle.transform.rotation = rotation ?? Quaternion.identity;
                 }
                 goParticle.SetActive(true);
-                goParticle.transform.localScale = scale;
+                goParticle.transform.localScale = scale ?? Vector3.one;
 
                 ParticleAndAnimation aa = goParticle.GetComponent<ParticleAndAnimation>();
                 if (aa == null)
@@ -342,7 +342,7 @@ public class EffectSys : CGameSystem
             if (ballDelayDestoryCo != null)
                 StopCoroutine(ballDelayDestoryCo);
             // During a movie the old shadow is still cleared, but no new one is shown.
-            if (MatchSys.CurMovieType == MovieType.MT_NULL)
+            if (MatchSys.CurMovieType == MovieType.MOVIE_TYPE_NONE)
             {
                 ballShadowEffect = PlayEffectLoop(ballShadowEffectName, null, pos, Quaternion.identity, Vector3.one);
                 ballDelayDestoryCo = (Coroutine)StartCoroutine(DelayDestoryEff(ballShadowEffectName, time));

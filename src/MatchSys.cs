@@ -830,7 +830,7 @@ public class MatchSys : CGameSystem
         else if (switchState.state == PBSceneState.PBSCENE_STATE_ADDITION)
         {
             ProfilerSample.BeginSample("PBSCENE_STATE_ADDITION");
-            SingletonO<MatchTips>.Instance.RemoveSpriteTips((int)MatchTips.TweenSprite.OutOfTime);
+            SingletonO<MatchTips>.Instance.RemoveSpriteTips((int)MatchTips.TweenSprite.TimesUp);
             // The string must match the one shown on entering VIOLATION exactly, or the timeout
             // text stays on screen into the extra round.
             SingletonO<MatchTips>.Instance.RemoveTextTips("20秒进攻超时");
@@ -913,30 +913,30 @@ public class MatchSys : CGameSystem
 		}
 
         // This chain depends on the numeric order of MovieType. Each branch takes every value up
-        // to its *_INNER marker. Reordering the enum routes movies to different handling. Types
-        // above COVER_INNER fall through to the clearing at the end only.
-        if (movieType <= MovieType.MOVIE_TYPE_NORMAL_INNER_3)
+        // to the *_END value of its range. Reordering the enum routes movies to different handling. Types
+        // above ADDTION_END fall through to the clearing at the end only.
+        if (movieType <= MovieType.MOVIE_TYPE_ENDGAME_END)
         {
             //这幕视频，不会有任何特别的动画
         }
-        else if (movieType <= MovieType.MOVIE_TYPE_SINGLE_INNER)
+        else if (movieType <= MovieType.MOVIE_TYPE_SIGLE_HIGH_END)
         {
             //延迟1秒播放比赛
             int showValue = 1000;
             LuaTimer.add(showValue, StartSingleCelebrateMovieAfterOneSecond);//1秒后开始庆祝播放
         }
-        else if (movieType <= MovieType.MOVIE_TYPE_TEAM_INNER)
+        else if (movieType <= MovieType.MOVIE_TYPE_TEAM_HIGH_END)
         {
             //延迟1秒播放比赛
             int showValue = 1000;
             LuaTimer.add(showValue, StartTeamCelebrateMovieAfterOneSecond);//1秒后开始庆祝播放
         }
-        else if (movieType <= MovieType.MOVIE_TYPE_CLOSEUP_INNER)
+        else if (movieType <= MovieType.MOVIE_TYPE_CLOSEUP_END)
         {
             //音效播放逻辑放在了ReplySys里,早一点播放特写视频相关音效，有效解决特写延迟太久的问题
             ReplaySys.Instance.startCloseUpReplay(movieType);
         }
-        else if (movieType <= MovieType.MOVIE_TYPE_COVER_INNER) 
+        else if (movieType <= MovieType.MOVIE_TYPE_ADDTION_END) 
         {
 			//加时赛播放视频
 			// 后台现在给加时两种定义，如果首次超时，给20，如果全场最后一个进攻到时，也给20

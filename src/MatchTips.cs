@@ -121,7 +121,7 @@ public class MatchTips : SingletonO<MatchTips>
     /// <summary>
     /// Bottom text banner; the callback fires one tick before the text clears.
     /// </summary>
-    public void ShowMatchSpriteTips(string text, float count, Color bgColor, Action pCallBack = null)
+    public void ShowMatchSpriteTips(string text, float count, Color? bgColor = null, Action pCallBack = null)
     {
         if (SingletonO<MatchTips>.Instance.MatchUIPanel == null)
         {
@@ -144,7 +144,7 @@ public class MatchTips : SingletonO<MatchTips>
         {
             _bottomData = new TipsTextData();
         }
-        _bottomData.SetData(text, count, bgColor, pCallBack);
+        _bottomData.SetData(text, count, bgColor ?? Color.white, pCallBack);
     }
 
     public void ShowMatchSpriteTips4Lua(string text, float count, Color bgColor, Action pCallBack = null)

@@ -5,6 +5,7 @@ namespace CSProtocol { }
 namespace Data { }
 namespace ErrorCode { }
 namespace FSData { }
+namespace FSPacket { }
 namespace Fs.Config { }
 namespace GameLoader.IO { }
 namespace GameLoader.Utils { }

@@ -35,5 +35,5 @@ public class PathPassParam
 
 	public PathPass.OnPathPlayFinish mFuncAnimFinish;
 
-	public PathPass.OnPositionChange mFuncPositionChange;
+	public OnPositionChange mFuncPositionChange;
 }

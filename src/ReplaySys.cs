@@ -6,7 +6,6 @@ using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
 using SLua;
-using Cmd = FSPacket.ForceSyncCmd;
 
 /// <summary>
 /// 负责录像播放系统
@@ -369,7 +368,7 @@ public class ReplaySys : CGameSystem
                     }
                     else if (movieType == Cmd.MovieType.MOVIE_TYPE_OVERLOOK_FOLLOW1)
                     {   //玩家传球切入时间片段入口
-                        if (replayMsg.paramType == (uint)Cmd.SceneUserParam.PASS_BALL_CMD)
+                        if (replayMsg.paramType == (uint)Cmd.SceneUserParam.PASS_BALL_ANIM_CMD)
                         {
                             m_lRepCloseUpMsgList = m_lRepSceneMsgList.GetRange(i, iAllMsgNum - i);
                             computeListMsgTime(ref m_lRepCloseUpMsgList, true);
@@ -379,7 +378,7 @@ public class ReplaySys : CGameSystem
                     }
                     else if (movieType == Cmd.MovieType.MOVIE_TYPE_OVERLOOK_FOLLOW2)
                     {   //运球切入时间片段入口
-                        if (replayMsg.paramType == (uint)Cmd.SceneUserParam.DIRVE_IN_ANIM_CMD)
+                        if (replayMsg.paramType == (uint)Cmd.SceneUserParam.DIRVEIN_ANIM_CMD)
                         {
                             byte[] msgBytes1 = CUtility.BytesToBytes(replayMsg.msg, 2, replayMsg.msg.Length - 2);
                             Cmd.DirveInAnimCmd dirveInAnimCmd = new Cmd.DirveInAnimCmd();
@@ -452,7 +451,7 @@ public class ReplaySys : CGameSystem
                     }
                     else if (movieType == Cmd.MovieType.MOVIE_TYPE_ALLYOOP)
                     {
-                        if (replayMsg.paramType == (uint)Cmd.SceneUserParam.ALLEY_OOP_ANIM_CMD)
+                        if (replayMsg.paramType == (uint)Cmd.SceneUserParam.ALLYOOP_ANIM_CMD)
                         {
 
                             m_lRepCloseUpMsgList = m_lRepSceneMsgList.GetRange(i, iAllMsgNum - i);
@@ -502,7 +501,7 @@ public class ReplaySys : CGameSystem
                             SavePerCharActPos(ref iCharNum, ref replayMsg.msg, replayMsg.paramType);
                         }
                     } else if(movieType == Cmd.MovieType.MOVIE_TYPE_Test_0) {
-                    if (replayMsg.paramType == (uint)Cmd.SceneUserParam.CROSS_OVER_ANIM_CMD)
+                    if (replayMsg.paramType == (uint)Cmd.SceneUserParam.CROSSOVER_ANIM_CMD)
                     {
                         // This follows the same rule as the layup branch: i must be at least
                         // pushInfoNumber.
@@ -518,7 +517,7 @@ public class ReplaySys : CGameSystem
                     }
                         else if (movieType == Cmd.MovieType.MOVIE_TYPE_Test_1)
                     {
-                        if (replayMsg.paramType == (uint)Cmd.SceneUserParam.BACK_DOWN_ANIM_CMD)
+                        if (replayMsg.paramType == (uint)Cmd.SceneUserParam.BACKDOWN_ANIM_CMD)
                         {
                         m_lRepCloseUpMsgList = m_lRepSceneMsgList.GetRange(i- CGameRoot.Instance.pushInfoNumber, iAllMsgNum - (i - CGameRoot.Instance.pushInfoNumber));
                             //这里考虑到backdown的情况，需要把碰撞的信息添加进去
@@ -532,7 +531,7 @@ public class ReplaySys : CGameSystem
                     }
                     else if (movieType == Cmd.MovieType.MOVIE_TYPE_Test_2)
                     {
-                        if (replayMsg.paramType == (uint)Cmd.SceneUserParam.HELI_PASS_CMD)
+                        if (replayMsg.paramType == (uint)Cmd.SceneUserParam.PASS_BALL_ANIM_CMD)
                         {
                         m_lRepCloseUpMsgList = m_lRepSceneMsgList.GetRange(i- CGameRoot.Instance.pushInfoNumber, iAllMsgNum - (i - CGameRoot.Instance.pushInfoNumber));
                             //这里考虑到helipass的情况，需要把碰撞的信息添加进去
@@ -546,7 +545,7 @@ public class ReplaySys : CGameSystem
                     }
                     else if (movieType == Cmd.MovieType.MOVIE_TYPE_Test_3)
                     {
-                        if (replayMsg.paramType == (uint)Cmd.SceneUserParam.DIRVE_IN_ANIM_CMD)
+                        if (replayMsg.paramType == (uint)Cmd.SceneUserParam.DIRVEIN_ANIM_CMD)
                         {
                         m_lRepCloseUpMsgList = m_lRepSceneMsgList.GetRange(i- CGameRoot.Instance.pushInfoNumber, iAllMsgNum - (i - CGameRoot.Instance.pushInfoNumber));
                             //这里考虑到dribble的情况，需要把碰撞的信息添加进去
@@ -710,7 +709,7 @@ public class ReplaySys : CGameSystem
                     pos = MatchTinyUtil.ReceiveServerVec(passMsg.curPos);
                     rot = passMsg.fRotate;
                 }
-                else if (replayType == (uint)Cmd.SceneUserParam.DIRVE_IN_ANIM_CMD)
+                else if (replayType == (uint)Cmd.SceneUserParam.DIRVEIN_ANIM_CMD)
                 {
                     Cmd.DirveInAnimCmd dirveInMsg = CUtility.UnSerializeProtoToBytes<Cmd.DirveInAnimCmd>(msgBytes);
                             charId = dirveInMsg.charID;
@@ -1550,7 +1549,7 @@ public class ReplaySys : CGameSystem
                     return true;
                 }
             }
-            if (replayMsgForCheckType.paramType == (uint)Cmd.SceneUserParam.DIRVE_IN_ANIM_CMD)
+            if (replayMsgForCheckType.paramType == (uint)Cmd.SceneUserParam.DIRVEIN_ANIM_CMD)
             {
                 byte[] msgBytes = CUtility.BytesToBytes(replayMsgForCheckType.msg, 2, replayMsgForCheckType.msg.Length - 2);
                 Cmd.DirveInAnimCmd dirveInMsg = CUtility.UnSerializeProtoToBytes<Cmd.DirveInAnimCmd>(msgBytes);
@@ -1844,7 +1843,7 @@ public class ReplaySys : CGameSystem
         /// adds each character it sets to cForceChangeUserPos, so the positions can be replayed as
         /// one message.
         /// </summary>
-        private void SavePerCharActPosForMVPReplay(ref int forceCount, ref byte[] msg, uint replayType, ref FSPacket.ForceSyncCmd.ForceChangeUserPos cForceChangeUserPos)
+        private void SavePerCharActPosForMVPReplay(ref int forceCount, ref byte[] msg, uint replayType, ref Cmd.ForceChangeUserPos cForceChangeUserPos)
         {
             int iAllCharNum = SingletonO<CharManager>.Instance.getCharacterNum();
             if (forceCount < iAllCharNum)
@@ -1889,7 +1888,7 @@ public class ReplaySys : CGameSystem
                     pos = MatchTinyUtil.ReceiveServerVec(passMsg.curPos);
                     rot = passMsg.fRotate;
                 }
-                else if (replayType == (uint)Cmd.SceneUserParam.DIRVE_IN_ANIM_CMD)
+                else if (replayType == (uint)Cmd.SceneUserParam.DIRVEIN_ANIM_CMD)
                 {
                     Cmd.DirveInAnimCmd dirveInMsg = CUtility.UnSerializeProtoToBytes<Cmd.DirveInAnimCmd>(msgBytes);
                     charId = dirveInMsg.charID;
@@ -1945,7 +1944,7 @@ public class ReplaySys : CGameSystem
                     pos = MatchTinyUtil.ReceiveServerVec(faceUpMsg.curPos);
                     rot = faceUpMsg.fRotate;
                 }
-                else if (replayType == (uint)Cmd.SceneUserParam.CROSS_OVER_ANIM_CMD)
+                else if (replayType == (uint)Cmd.SceneUserParam.CROSSOVER_ANIM_CMD)
                 {
                     Cmd.CrossOverAnimCmd corssOverMsg = CUtility.UnSerializeProtoToBytes<Cmd.CrossOverAnimCmd>(msgBytes);
                     charId = corssOverMsg.charID;
@@ -1959,14 +1958,14 @@ public class ReplaySys : CGameSystem
                     pos = MatchTinyUtil.ReceiveServerVec(checkMsg.tgtPos);
                     rot = checkMsg.fRotate;
                 }
-                else if (replayType == (uint)Cmd.SceneUserParam.BACK_DOWN_ANIM_CMD)
+                else if (replayType == (uint)Cmd.SceneUserParam.BACKDOWN_ANIM_CMD)
                 {
                     Cmd.BackDownAnimCmd backDownMsg = CUtility.UnSerializeProtoToBytes<Cmd.BackDownAnimCmd>(msgBytes);
                     charId = backDownMsg.charID;
                     pos = MatchTinyUtil.ReceiveServerVec(backDownMsg.curPos);
                     rot = backDownMsg.fRotate;
                 }
-                else if (replayType == (uint)Cmd.SceneUserParam.BE_BACK_DOWN_ANIM_CMD)
+                else if (replayType == (uint)Cmd.SceneUserParam.BE_BACKDOWN_ANIM_CMD)
                 {
                     Cmd.BeBackDownAnimCmd beBackDownMsg = CUtility.UnSerializeProtoToBytes<Cmd.BeBackDownAnimCmd>(msgBytes);
                     charId = beBackDownMsg.charID;
@@ -1993,7 +1992,7 @@ public class ReplaySys : CGameSystem
                     pos = MatchTinyUtil.ReceiveServerVec(diveCatchMsg.curPos);
                     rot = diveCatchMsg.fRotate;
                 }
-                else if (replayType == (uint)Cmd.SceneUserParam.PIVOT_ANIM_CMD)
+                else if (replayType == (uint)Cmd.SceneUserParam.PIOVT_ANIM_CMD)
                 {
                     Cmd.PivotAnimCmd pivotMsg = CUtility.UnSerializeProtoToBytes<Cmd.PivotAnimCmd>(msgBytes);
                     charId = pivotMsg.charID;
@@ -2021,7 +2020,7 @@ public class ReplaySys : CGameSystem
                     pos = MatchTinyUtil.ReceiveServerVec(disturbMsg.curPos);
                     rot = disturbMsg.fRotate;
                 }
-                else if (replayType == (uint)Cmd.SceneUserParam.TIP_OUT_ANIM_CMD)
+                else if (replayType == (uint)Cmd.SceneUserParam.TIPOUT_ANIM_CMD)
                 {
                     Cmd.TipOutAnimCmd tipOutMsg = CUtility.UnSerializeProtoToBytes<Cmd.TipOutAnimCmd>(msgBytes);
                     charId = tipOutMsg.charID;
@@ -2034,7 +2033,7 @@ public class ReplaySys : CGameSystem
                     pos = MatchTinyUtil.ReceiveServerVec(blockCatchMsg.curPos);
                     rot = (float)blockCatchMsg.fRotate;
                 }
-                else if (replayType == (uint)Cmd.SceneUserParam.FAKE_TURN_ANIM_CMD)
+                else if (replayType == (uint)Cmd.SceneUserParam.FAKE_TURN_AROUND_CMD)
                 {
                     Cmd.FakeTurnAroundCmd fakeTurnMsg = CUtility.UnSerializeProtoToBytes<Cmd.FakeTurnAroundCmd>(msgBytes);
                     charId = fakeTurnMsg.charid;

@@ -67,7 +67,7 @@ namespace Cmd
 
 
     /// <summary>
-    /// States run without gaps from 0 to 35. STATE_NONE is the zero default, so an unset state
+    /// States run without gaps from 0 to 37 (36 and 37 are client-side only). STATE_NONE is the zero default, so an unset state
     /// reads as none rather than as standing.
     /// </summary>
     [ProtoBuf.ProtoContract(Name = "CHARACTER_STATE")]
@@ -145,6 +145,8 @@ namespace Cmd
         STATE_TIPOUT = 34,		// 补篮打铁
         [ProtoBuf.ProtoEnum(Name = "STATE_FAKEAROUND", Value = 35)]
         STATE_FAKEAROUND = 35,     // 绕前防
+        STATE_NORMAL = 36,
+        STATE_ONBALL = 37,
     };
 
     #region block的类型

@@ -554,5 +554,7 @@ namespace Cmd
         ROTATE_135_RIGHT = 7,  
         [global::ProtoBuf.ProtoEnum(Name = "ROTATE_180_RIGHT", Value = 8)]
         ROTATE_180_RIGHT = 8,
+        RotateLeft = 9,
+        ClockWsie = 10,
     }
 }

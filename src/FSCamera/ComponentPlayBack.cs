@@ -88,7 +88,7 @@ namespace FSCamera
             // Only types from OVERLOOK up to, but not including, End are accepted. Any other value
             // logs an error and returns before the timers, fade, slow motion and screen effects
             // are reset and before param is recreated.
-            if (MatchSys.CurMovieType >= Cmd.MovieType.MOVIE_TYPE_OVERLOOK && MatchSys.CurMovieType < Cmd.MovieType.MOVIE_TYPE_End)
+            if (MatchSys.CurMovieType >= Cmd.MovieType.MOVIE_TYPE_OVERLOOK && MatchSys.CurMovieType < Cmd.MovieType.MOVIE_TYPE_CLOSEUP_END)
             {
                 _curMovieIndex = CloseUpCameraDataSys.Instance.GetCurrentTypeIndex(MatchSys.CurMovieType);
             }

@@ -26,6 +26,8 @@ namespace RalveRix
         Skill_Dribble_LostBall =(1ul << 7),
         //突破失误
         Skill_DirveIn_LostBall=(1ul << 8),
+        Skill_Assist_LostBall_Healthy = (1ul << 9),
+        Skill_Pass_LostBall_Healthy = (1ul << 10),
         //最大技能数量
         COUNT = 9,
     }
