@@ -546,7 +546,7 @@ public class BasketBall : SingletonO<BasketBall>
             }
             mBasketBallCtrl.LoseBallElapseTime = 0f;
             Vector3 vecLoseBallSpeed = mBasketBallCtrl.m_vecSpeed;
-            if (MatchSys.CurMovieType == EMatchMovieType.Kidprogress)
+            if (MatchSys.CurMovieType == Cmd.MovieType.MOVIE_TYPE_NONE)
             {
                 // Time until the ball stops rising (vy / -g). A ball already moving down gives
                 // zero or less, and the replay is then sent with 0.
@@ -596,7 +596,7 @@ public class BasketBall : SingletonO<BasketBall>
 
             // An observer outside Kidprogress gets the rebound area hidden, not the predicted
             // landing spot.
-            if (MatchSys.CurMovieType != EMatchMovieType.Kidprogress && SingletonO<CharManager>.Instance.isInOB)
+            if (MatchSys.CurMovieType != Cmd.MovieType.MOVIE_TYPE_NONE && SingletonO<CharManager>.Instance.isInOB)
             {
                 CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEventId.Event_LogicShow_ReboundArea,
                                                              Vector3.zero,
@@ -682,7 +682,7 @@ public class BasketBall : SingletonO<BasketBall>
             //播放OB
             if (SingletonO<CharManager>.Instance.isInOB)
             {
-                if (MatchSys.CurMovieType != EMatchMovieType.Kidprogress)
+                if (MatchSys.CurMovieType != Cmd.MovieType.MOVIE_TYPE_NONE)
                 {
                     return;
                 }

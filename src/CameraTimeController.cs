@@ -210,7 +210,7 @@ public class CameraTimeController : SingletonO<CameraTimeController>
         if (SingletonO<CharManager>.Instance.isMyGoalIn)
         {
             SingletonO<NetClient>.Instance.Client_SendCommand(
-            (byte)BigType.GAME, (byte)CorrectMovieTimeCmdType.CMDID, cmd);
+            (byte)Cmd.Command.SCENE_USER_PROTOCMD, (byte)Cmd.SceneUserParam.CORRECT_MOVIE_TIME_CMD, cmd);
         }
         
     }

@@ -2036,7 +2036,7 @@ public class CharManager : SingletonO<CharManager>
     /// </summary>
     public void UpdateDefencRule()
     {
-        if (MatchSys.CurMovieType != MATCH_MOVIE_TYPE.HAVEHEADHINGSCORE_MOVIE)
+        if (MatchSys.CurMovieType != Cmd.MovieType.MOVIE_TYPE_NONE)
             return;
 
         if ( attackTeamID == 0)

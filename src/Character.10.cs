@@ -587,7 +587,7 @@ public partial class Character
         cmd.failEndPos = MatchTinyUtil.SendMsgPos(amendEndPos(sPathParam.failEndPos));
         cmd.failEndVec = MatchTinyUtil.SendMsgPos(sPathParam.failEndVec);
 
-        SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.LayUpAnimCmd>((ushort)Cmd.FLAGS.CMDF_GAME, (ushort)Cmd.GameCmdID.CMD_RET_NORMAL_SHOOT_MESSAGE, cmd);
+        SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.LayUpAnimCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.LAYUP_ANIM_CMD, cmd);
     }
 
     public void ExcLayupAction(ref Vector3 vecNewPos)
@@ -1068,7 +1068,7 @@ public partial class Character
             SetMotionPos(newMoveVec, false);
             cmd.tpos = MatchTinyUtil.ConvertToMsgPos(newMoveVec, ref tempMoveCmdMsgPos);
             cmd.rotate = (int)mfRotateAim;
-            SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.StartMoveUserCmd>((ushort)Cmd.FLAGS.CMDF_GAME, (ushort)Cmd.GameCmdID.CMD_RET_START_MOVE_MESSAGE, cmd);
+            SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.StartMoveUserCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.START_MOVE_USER_CMD, cmd);
             // Resets the walk-message tracking once a move has been sent.
             SingletonO<CharManager>.Instance.resetSendWalkMsg();
         }

@@ -804,12 +804,12 @@ public partial class Character
         {
             if (CharManager.IsNormalState(mCurState))
             {
-                if (IsKeyDown((int)Cmd.KEY_INDEX.KEY_INDEX_Q))
+                if (IsKeyDown((int)KeyCodeType.KEYCODE_Q))
                 {
                     InputSys.Instance.OnKeyUp_Q();
                     passother = PassTeammate_Q;
                 }
-                else if (IsKeyDown((int)Cmd.KEY_INDEX.KEY_INDEX_E))
+                else if (IsKeyDown((int)KeyCodeType.KEYCODE_E))
                 {
                     InputSys.Instance.OnKeyUp_E();
                     passother = PassTeammate_E;
@@ -860,13 +860,13 @@ public partial class Character
                 {
                     if (!isDriveInPass)
                     {
-                        if (IsKeyDown((int)Cmd.KEY_INDEX.KEY_INDEX_Q))
+                        if (IsKeyDown((int)KeyCodeType.KEYCODE_Q))
                         {
                             InputSys.Instance.OnKeyUp_Q();
                             passother = PassTeammate_Q;
                             isDriveInPass = true;
                         }
-                        else if (IsKeyDown((int)(Cmd.KEY_INDEX.KEY_INDEX_E)))
+                        else if (IsKeyDown((int)(KeyCodeType.KEYCODE_E)))
                         {
                             InputSys.Instance.OnKeyUp_E();
                             passother = PassTeammate_E;
@@ -961,7 +961,7 @@ public partial class Character
         {
             if (CharManager.IsNormalState(mCurState) || mCurState == Cmd.CHARACTER_STATE.STATE_PIVOT)
             {
-                if (IsKeyDown((int)Cmd.KEY_INDEX.KEY_INDEX_F))
+                if (IsKeyDown((int)KeyCodeType.KEYCODE_F))
                 {
                     InputSys.Instance.OnKeyUp_F();
 
@@ -1052,7 +1052,7 @@ public partial class Character
         cmd.tgtPos = MatchTinyUtil.SendMsgPos(mVecPos);
 
         SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.AllyoopAnimCmd>(
-            (int)MainCmdID.Main_Cmd_SubAction, (int)Cmd.SubActionCmdEnum.SubCmd_AlleyoopAnim,
+            (int)Cmd.Command.SCENE_USER_PROTOCMD, (int)Cmd.SceneUserParam.ALLYOOP_ANIM_CMD,
             cmd);
     }
 
@@ -1126,7 +1126,7 @@ public partial class Character
         cmd.tgtPos = MatchTinyUtil.SendMsgPos(mVecTarPos);
 
         SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.PassBallAnimCmd>(
-            (int)MainCmdID.Main_Cmd_SubAction, (int)Cmd.SubActionCmdEnum.Notify_CharacterPassBall, cmd);
+            (int)Cmd.Command.SCENE_USER_PROTOCMD, (int)Cmd.SceneUserParam.PASS_BALL_ANIM_CMD, cmd);
     }
 
     public void StateFlow_PassLoop()

@@ -445,7 +445,7 @@ public partial class Character
             poCmd.curPos = MatchTinyUtil.SendMsgPos(mVecPos);
             Vector3 vecEnd = getPivotActionEndPos(mVecPos, mPivotEnum);
             poCmd.tgtPos = MatchTinyUtil.SendMsgPos(vecEnd);
-            SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.PivotAnimCmd>((UInt32)Cmd.NET_IVT.CMD_CHAR, (UInt32)Cmd.CARAC_CMD.CMD_CHAR_PIVOT_ANIM, poCmd);
+            SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.PivotAnimCmd>((UInt32)Cmd.Command.SCENE_USER_PROTOCMD, (UInt32)Cmd.SceneUserParam.PIOVT_ANIM_CMD, poCmd);
         }
         else
         {
@@ -461,7 +461,7 @@ public partial class Character
             poCmd.curPos = MatchTinyUtil.SendMsgPos(mVecPos);
             Vector3 vecEnd = getPivotActionEndPos(mVecPos, mPivotEnum);
             poCmd.tgtPos = MatchTinyUtil.SendMsgPos(vecEnd);
-            SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.PivotAnimCmd>((UInt32)Cmd.NET_IVT.CMD_CHAR, (UInt32)Cmd.CARAC_CMD.CMD_CHAR_PIVOT_ANIM, poCmd); 
+            SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.PivotAnimCmd>((UInt32)Cmd.Command.SCENE_USER_PROTOCMD, (UInt32)Cmd.SceneUserParam.PIOVT_ANIM_CMD, poCmd); 
         }
 
         if (mPivotEnum == Cmd.CharSkillTypeEnum.StandBothTurn180)
@@ -519,7 +519,7 @@ public partial class Character
         poCmd.changedRotate = 0;
         poCmd.curPos = MatchTinyUtil.SendMsgPos(mVecPos);
         poCmd.tgtPos = MatchTinyUtil.SendMsgPos(mVecPos);
-        SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.PivotAnimCmd>((UInt32)Cmd.NET_IVT.CMD_CHAR, (UInt32)Cmd.CARAC_CMD.CMD_CHAR_PIVOT_ANIM, poCmd);
+        SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.PivotAnimCmd>((UInt32)Cmd.Command.SCENE_USER_PROTOCMD, (UInt32)Cmd.SceneUserParam.PIOVT_ANIM_CMD, poCmd);
         playPivotAnim();
     }
 

@@ -133,7 +133,7 @@ public partial class Character
         // The int cast drops the fraction of the angle.
         cmd.fRotate = (int)mfRotateAim;
 
-        NetClient.Instance.Client_SendCommand<Cmd.TipInAnimCmd>((ushort)MainCmdID.CMD_MATCH_GAME, (ushort)MatchCmdID.TIPIN_REQUEST, cmd);
+        NetClient.Instance.Client_SendCommand<Cmd.TipInAnimCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.TIP_IN_ANIM_CMD, cmd);
 
         // The local animation starts right after sending. The result comes back later through
         // revTipInAnimCmd.
@@ -355,7 +355,7 @@ public partial class Character
         cmd.curPos = MatchTinyUtil.SendMsgPos(mVecPos);
         cmd.tgtPos = MatchTinyUtil.SendMsgPos(vecPos);
 
-        NetClient.Instance.Client_SendCommand<TipOffAnimCmd>((ushort)MainCmdID.CMD_MATCH_GAME, (ushort)MatchCmdID.JUMPBALL_REQUEST, cmd);
+        NetClient.Instance.Client_SendCommand<TipOffAnimCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.TIP_OFF_ANIM_CMD, cmd);
 
         playReboundAnim();
     }
@@ -373,7 +373,7 @@ public partial class Character
         cmd.curPos = MatchTinyUtil.SendMsgPos(mVecPos);
         cmd.tgtPos = MatchTinyUtil.SendMsgPos(mVecPos);
 
-        NetClient.Instance.Client_SendCommand<TipOffAnimCmd>((ushort)MainCmdID.CMD_MATCH_GAME, (ushort)MatchCmdID.JUMPBALL_REQUEST, cmd);
+        NetClient.Instance.Client_SendCommand<TipOffAnimCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.TIP_OFF_ANIM_CMD, cmd);
     }
 
     /// <summary>
@@ -623,7 +623,7 @@ public partial class Character
         cmd.tgtPos = MatchTinyUtil.SendMsgPos(handleEndPos);
 
 
-        NetClient.Instance.Client_SendCommand<TipOutAnimCmd>((ushort)MainCmdID.CMD_MATCH_GAME, (ushort)MatchCmdID.TIPOUT_REQUEST, cmd);
+        NetClient.Instance.Client_SendCommand<TipOutAnimCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.TIPOUT_ANIM_CMD, cmd);
 
         playTipOutAnim();
 

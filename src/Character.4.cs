@@ -661,7 +661,7 @@ public partial class Character
     }
     private float getMagicEventTime(int skillAniID,ActionKeyType eventType)
     {
-		if (mSex == Cmd.CSexType.Female)
+		if (mSex == CSexType.Female)
 		{
 			// Female animations are stored in the skill animation table at the male ID plus
 			// 1000000, so ID 2005 is read as 1002005. Every lookup helper below applies the same
@@ -683,7 +683,7 @@ public partial class Character
     }
     private Vector3 getMagicEventBallPos(int skillAniID,ActionKeyType eventType)
     {
-		if (mSex == Cmd.CSexType.Female)
+		if (mSex == CSexType.Female)
 		{
 			skillAniID = skillAniID + 1000000;
 		}
@@ -708,7 +708,7 @@ public partial class Character
             return;
         }
 
-		if (mSex == Cmd.CSexType.Female)
+		if (mSex == CSexType.Female)
 		{
 			skillAniID = skillAniID + 1000000;
 		}
@@ -730,7 +730,7 @@ public partial class Character
 
     private void setCurveSourcePos(int skillAniID, Vector3 position)
     {
-		if (mSex == Cmd.CSexType.Female)
+		if (mSex == CSexType.Female)
 		{
 			skillAniID = skillAniID + 1000000;
 		}
@@ -748,7 +748,7 @@ public partial class Character
     }
     private void setCurveEndPos(int skillAniID, Vector3 position)
     {
-		if (mSex == Cmd.CSexType.Female)
+		if (mSex == CSexType.Female)
 		{
 			skillAniID = skillAniID + 1000000;
 		}
@@ -766,7 +766,7 @@ public partial class Character
     }
     private Vector3 getLastTargetPos(int skillAniID)
     {
-		if (mSex == Cmd.CSexType.Female)
+		if (mSex == CSexType.Female)
 		{
 			skillAniID = skillAniID + 1000000;
 		}
@@ -793,7 +793,7 @@ public partial class Character
 
     private Vector3 getEventSkeletonNodePosition(int skillAniID, ActionKeyType keyType)
     {
-		if (mSex == Cmd.CSexType.Female)
+		if (mSex == CSexType.Female)
 		{
 			skillAniID = skillAniID + 1000000;
 		}

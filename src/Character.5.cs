@@ -805,7 +805,7 @@ public partial class Character
     private void RotateToShootEnemy(Vector3 vecPos)
     {
         Vector3 vecShootDir = GetVector3(mRimPos, vecPos);
-        this.SetMotionRotate(Ghost.Utils.Common.GetYaw(vecShootDir));
+        this.SetMotionRotate(Common.GetYaw(vecShootDir));
     }
 
     public void StateFlow_BlockRequest(Character pCharacter)

@@ -162,7 +162,7 @@ public partial class Character
         }
         // The gates run in order: global config, then skill availability, then local control,
         // normal state and play phase.
-        if (!isSkillFitOut((UInt64)Cmd.SKILL.SKILL_BOXOUT, RalveRix.SkillType.SkillNormal))
+        if (!isSkillFitOut((UInt64)RalveRix.SkillNormal_1.Skill_Boxout, RalveRix.SkillType.SkillNormal))
         {
             return;
         }
@@ -183,7 +183,7 @@ public partial class Character
         // The int cast drops the fractional part of the rotation.
         cmd.fRotate = (int)mfRotateAim;
         cmd.curPos = MatchTinyUtil.SendMsgPos(mVecPos);
-        NetClient.Instance.Client_SendCommand<BoxOutAnimCmd>((UInt16)USERCMD.USERCMD_USER, (UInt16)SUBCMD_CHARACTER.SUBCMD_BOXOUTANIM, cmd);
+        NetClient.Instance.Client_SendCommand<BoxOutAnimCmd>((UInt16)Cmd.Command.SCENE_USER_PROTOCMD, (UInt16)Cmd.SceneUserParam.BOX_OUT_ANIM_CMD, cmd);
     }
 
     public void revBoxOutAnimCmd(Cmd.BoxOutAnimCmd cmd)
@@ -226,7 +226,7 @@ public partial class Character
         {
             // Box-out is allowed with no play role. While attacking or defending, it is allowed
             // only when the ball is being shot or is loose.
-            return (mFSMPlay == FSM_PLAY.FSM_PLAY_NONE || (mFSMPlay == FSM_PLAY.FSM_PLAY_OFFENCE && (mBallState == Cmd.BALL_STATE.STATE_USEBALL_SHOOT || mBallState == Cmd.BALL_STATE.STATE_LOSEBALL)) || (mFSMPlay == FSM_PLAY.FSM_PLAY_DEFENCE && (mBallState == Cmd.BALL_STATE.STATE_USEBALL_SHOOT || mBallState == Cmd.BALL_STATE.STATE_LOSEBALL)));
+            return (mFSMPlay == FSM_PLAY.FSM_PLAY_NONE || (mFSMPlay == FSM_PLAY.FSM_PLAY_OFFENCE && (mBallState == BALL_STATE.STATE_USEBALL_SHOOT || mBallState == BALL_STATE.STATE_LOSEBALL)) || (mFSMPlay == FSM_PLAY.FSM_PLAY_DEFENCE && (mBallState == BALL_STATE.STATE_USEBALL_SHOOT || mBallState == BALL_STATE.STATE_LOSEBALL)));
         }
     }
     public void StateFlow_BoxOutLoop()
@@ -707,7 +707,7 @@ public partial class Character
         // finishing.
         if (mCheckEnum == Cmd.CharSkillTypeEnum.CheckInByPowerReady)
         {
-            if (SkillConfig.FaceUp && isMe && isSkillFitOut((UInt64)Cmd.SKILL.SKILL_FACEUP, RalveRix.SkillType.SkillNormal) && IsKeyDown(KEYS.KB_JUMPFRONT))
+            if (SkillConfig.FaceUp && isMe && isSkillFitOut((UInt64)RalveRix.SkillNormal_1.Skill_FaceUp, RalveRix.SkillType.SkillNormal) && IsKeyDown(KEYS.KB_JUMPFRONT))
             {
                 StateFlow_FaceUpStart();
                 return;
@@ -772,7 +772,7 @@ public partial class Character
         cmd.destanimtype = (int)other.mCurState;
         cmd.rate = (int)rate;
         cmd.collisiontype = (int)eSkill;
-        NetClient.Instance.Client_SendCommand<CollisionDownLogCmd>((UInt16)USERCMD.USERCMD_USER, (UInt16)SUBCMD_CHARACTER.USERCMD_COLLISION_DOWNCOUNT, cmd);
+        NetClient.Instance.Client_SendCommand<CollisionDownLogCmd>((UInt16)Cmd.Command.SCENE_USER_PROTOCMD, (UInt16)Cmd.SceneUserParam.COLLISION_DOWN_LOG_CMD, cmd);
     }
     //冲撞产生的目标点坐标
     public void StateFlow_SendCollisionCmd(Cmd.MsgPos target)
@@ -785,7 +785,7 @@ public partial class Character
         cmd.rotate = (int)mfRotateAim;
         cmd.collPos = target;
 
-        NetClient.Instance.Client_SendCommand<CollisionOccurCmd>((UInt16)USERCMD.USERCMD_USER, (UInt16)SUBCMD_CHARACTER.SUBCMD_COLLISION, cmd);
+        NetClient.Instance.Client_SendCommand<CollisionOccurCmd>((UInt16)Cmd.Command.SCENE_USER_PROTOCMD, (UInt16)Cmd.SceneUserParam.COLLISION_OCCUR_CMD, cmd);
     }
 
     public void StateFlow_CollisionLoop()
@@ -854,7 +854,7 @@ public partial class Character
         pos.y = (mHeight / 4.0f - 10f) / 100.0f;
         cmd.pos = MatchTinyUtil.SendMsgPos(pos);
         cmd.speedvec = MatchTinyUtil.SendMsgPos(new Vector3(0.0f, 0.0f, 0.0f));
-        NetClient.Instance.Client_SendCommand<Cmd.CollisionDropBallCmd>((UInt16)USERCMD.USERCMD_USER, (UInt16)SUBCMD_CHARACTER.SUBCMD_COLLISION_DROPBALL, cmd);
+        NetClient.Instance.Client_SendCommand<Cmd.CollisionDropBallCmd>((UInt16)Cmd.Command.SCENE_USER_PROTOCMD, (UInt16)Cmd.SceneUserParam.COLLISION_DROP_BALL_CMD, cmd);
         CEventMgr.Instance.TriggerEvent(new CGameEvent((int)EventId.Event_Collision_Content_Fly_Ball, CharManager.Instance.getCharacter(mID).mAvatar.avatarModel));    //球碰冲开始后，球触碰效果
     }
 
@@ -928,7 +928,7 @@ public partial class Character
         cmd.tpos = MatchTinyUtil.SendMsgPos(mVecPosAim);
         cmd.rotate = (int)mfRotateAim;
         cmd.statetype = (int)mStandEnum;
-        NetClient.Instance.Client_SendCommand<CollisionStandUserCmd>((UInt16)USERCMD.USERCMD_USER, (UInt16)SUBCMD_CHARACTER.USERCMD_COLLISION_STAND, cmd);
+        NetClient.Instance.Client_SendCommand<CollisionStandUserCmd>((UInt16)Cmd.Command.SCENE_USER_PROTOCMD, (UInt16)Cmd.SceneUserParam.COLLISION_STAND_USER_CMD, cmd);
     }
 
     public void revCollisionStandCmd(Cmd.CollisionStandUserCmd cmd)

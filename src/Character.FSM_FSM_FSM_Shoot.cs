@@ -169,8 +169,8 @@ public partial class Character
         }
 
 		SingletonO<NetClient>.Instance.Client_SendCommand(
-			(byte)Cmd.ModuleEnum.MODULE_GAMEPLAY,
-			(byte)Cmd.GameplayCommandEnum.GP_USER_SYNC_SHOOT, cmdShootAnim);
+			(byte)Cmd.Command.SCENE_USER_PROTOCMD,
+			(byte)Cmd.SceneUserParam.SHOOT_BALL_ANIM_CMD, cmdShootAnim);
 
 		// The dunk flag is cleared once it has been sent, so it applies to this one shot only.
 		m_bAnyDunk = false;
@@ -663,8 +663,8 @@ public partial class Character
 			cmd.tpos = MatchTinyUtil.ConvertToMsgPos(mVecPosAim, ref tempStopMoveCmdMsgPos);
 
 			SingletonO<NetClient>.Instance.Client_SendCommand(
-				(byte)Cmd.ModuleEnum.MODULE_GAMEPLAY,
-				(byte)Cmd.GameplayCommandEnum.GP_USER_SYNC_NORMAL, cmd);
+				(byte)Cmd.Command.SCENE_USER_PROTOCMD,
+				(byte)Cmd.SceneUserParam.STOP_MOVE_USER_CMD, cmd);
 		}
 	}
 
@@ -869,8 +869,8 @@ public partial class Character
 		cmdStealInAnim.curPos = MatchTinyUtil.SendMsgPos(mVecPos);
 
 		SingletonO<NetClient>.Instance.Client_SendCommand(
-			(byte)Cmd.ModuleEnum.MODULE_GAMEPLAY,
-			(byte)Cmd.GameplayCommandEnum.GP_USER_SYN_STEAL, cmdStealInAnim);
+			(byte)Cmd.Command.SCENE_USER_PROTOCMD,
+			(byte)Cmd.SceneUserParam.STEAL_IN_ANIM_CMD, cmdStealInAnim);
 	}
 	public void revStealInAnimCmd(Cmd.StealInAnimCmd cmd)
 	{

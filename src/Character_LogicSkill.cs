@@ -55,7 +55,7 @@ public partial class Character
         cmd.curPos.y = (int)curPos.y;
         cmd.curPos.z = (int)curPos.z;
 
-        NetClient.Instance.Client_SendCommand((uint)Cmd.ClientToGame.MAIN_CHAR, (uint)Cmd.CharSubCmd.SUB_DISTURB_ANIM, cmd);
+        NetClient.Instance.Client_SendCommand((uint)Cmd.Command.SCENE_USER_PROTOCMD, (uint)Cmd.SceneUserParam.DISTURB_ANIM_CMD, cmd);
     }
 
     public void StateFlow_DisturbLoop()
@@ -199,7 +199,7 @@ public partial class Character
         cmd.curPos = MatchTinyUtil.SendMsgPos(mVecPos);
         cmd.tgtPos = MatchTinyUtil.SendMsgPos(vecNewPos);
 
-        NetClient.Instance.Client_SendCommand((uint)Cmd.ClientToGame.MAIN_CHAR, (uint)Cmd.CharSubCmd.SUB_DIVECATCH_ANIM, cmd);
+        NetClient.Instance.Client_SendCommand((uint)Cmd.Command.SCENE_USER_PROTOCMD, (uint)Cmd.SceneUserParam.DIVE_CATCH_ANIM_CMD, cmd);
     }
 
     public void StateFlow_DiveCatchLoop()
@@ -310,7 +310,7 @@ public partial class Character
 
         cmd.speedvec = MatchTinyUtil.SendMsgPos(vecSpeed);
 
-        NetClient.Instance.Client_SendCommand((uint)Cmd.ClientToGame.MAIN_CHAR, (uint)Cmd.BallSubCmd.SUB_BALL_DROPBALL, cmd);
+        NetClient.Instance.Client_SendCommand((uint)Cmd.Command.SCENE_USER_PROTOCMD, (uint)Cmd.SceneUserParam.BALL_DROP_BALL_CMD, cmd);
     }
 
     public void revLoseBallInfoCmd(Cmd.LoseBallInfoCmd cmd)
@@ -765,7 +765,7 @@ public partial class Character
         cmd.failEndVec = MatchTinyUtil.SendMsgPos(param.failEndVec);
 
         ProfilerSample.BeginSample("SendState_DunkAnim..Client_SendCommand");
-        NetClient.Instance.Client_SendCommand((uint)Cmd.ClientToGame.MAIN_CHAR, (uint)Cmd.CharSubCmd.SUB_DUNK_ANIM, cmd);
+        NetClient.Instance.Client_SendCommand((uint)Cmd.Command.SCENE_USER_PROTOCMD, (uint)Cmd.SceneUserParam.DUNK_ANIM_CMD, cmd);
         ProfilerSample.EndSample();
         // Closes the outer "DunkAnimCmd" sample opened before the command was built. Begin and End
         // calls must stay paired when steps are moved.

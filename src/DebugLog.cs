@@ -11,4 +11,24 @@ public static class DebugLog
     {
         Debug.Log(msg);
     }
+
+    public static void LogLXX(string msg)
+    {
+        Debug.Log(msg);
+    }
+
+    public static void Logwp(string msg)
+    {
+        Debug.Log(msg);
+    }
+
+    public static void LogZalvevia(string msg)
+    {
+        Debug.Log(msg);
+    }
+
+    public static void LogRzh(object msg)
+    {
+        Debug.Log(msg);
+    }
 }

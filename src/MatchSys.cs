@@ -232,7 +232,7 @@ public class MatchSys : CGameSystem
                 cmd.type = CharMatchDatas.mCurrentRoomType;
             }
             Debug.Log("--------------LOADING_CMD is send---------------" + (int)cmd.type + "    " + newState);
-            SingletonO<NetClient>.Instance.Client_SendCommand((ushort)MASTER_COMMAND_C2S.MASTER_COMMAND_LOADING, (ushort)LOADING_COMMAND_C2S.LOADING_CMD, cmd);
+            SingletonO<NetClient>.Instance.Client_SendCommand((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.LOADING_CMD, cmd);
             SingletonO<RoomData>.Instance.GetData();
         }
         else
@@ -1042,7 +1042,7 @@ public class MatchSys : CGameSystem
                         // FollowViewTypeEnd. If that end value were 3, presses would give 1, 2, 3,
                         // 1. The cycle only runs when isCanGetKey allows it, so it is frozen
                         // during movies, countdowns and end-of-match states.
-                        GameSysManager.cameraFollowViewType = ((GameSysManager.cameraFollowViewType + 1) > CameraFollowViewType.FollowViewTypeEnd) ? 1 : (GameSysManager.cameraFollowViewType + 1);
+                        GameSysManager.cameraFollowViewType = ((GameSysManager.cameraFollowViewType + 1) > (int)FSCamera.CameraFollowViewType.FollowViewTypeEnd) ? 1 : (GameSysManager.cameraFollowViewType + 1);
                         CameraSys.Instance.ResetFollowCamera();
                     }
                 }
@@ -1485,7 +1485,7 @@ public class MatchSys : CGameSystem
         if (isGamePause == false)
         {
             ReqScore24SLefttimeScenestateCmd cmd = new ReqScore24SLefttimeScenestateCmd();
-            SingletonO<NetClient>.Instance.Client_SendCommand((ushort)MASTER_COMMAND_C2S.MASTER_COMMAND_ROOM, (ushort)ROOM_MATCH_COMMAND_C2S.ROOM_MATCH_REQ_SCORE24LEFTTIMESCENESTATE, cmd);
+            SingletonO<NetClient>.Instance.Client_SendCommand((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.REQ_SCORE_24S_LEFTTIME_SCENESTATE_CMD, cmd);
         }
     }
     #endregion

@@ -19,6 +19,7 @@ namespace Ghost.Profiles { }
 namespace Ghost.SocketKit { }
 namespace LPCFramework { }
 namespace Mono.Xml { }
+namespace Mono.Xml2 { }
 namespace RenderHeads.Media.AVProVideo { }
 namespace ResData { }
 namespace Track { }

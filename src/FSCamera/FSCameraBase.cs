@@ -39,6 +39,7 @@ namespace FSCamera
         NORMAL,
         RIGHTVIEW,
         BACKVIEW,
+        FollowViewTypeEnd = BACKVIEW,
         COUNT,
     };
 

@@ -104,7 +104,7 @@ namespace SimpleAI
             if (!HasSendRestCMD && !charManager.GetMyCharacter().hasBall)
             {
                 TrainSkillResetPosCmd mCMD = new TrainSkillResetPosCmd();
-                SingletonO<NetClient>.Instance.Client_SendCommand<TrainSkillResetPosCmd>((ushort)Cmd.CMD.CMD_TIPS, 124, mCMD, false);
+                SingletonO<NetClient>.Instance.Client_SendCommand<TrainSkillResetPosCmd>((ushort)Cmd.Command.TRAIN_USER_PROTOCMD, 124, mCMD, false);
 
                 HasSendRestCMD = true;
 

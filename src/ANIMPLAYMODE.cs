@@ -1,0 +1,6 @@
+public enum ANIMPLAYMODE
+{
+    PauseMode,
+    ImmediatePlayMode,
+    RangePlayMode
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class CustomCameraTimeParm
+{
+    public float customAddtionTime;
+}

@@ -1,0 +1,6 @@
+public enum MagicPlayMode
+{
+    PlayMode,
+    PauseMode,
+    FinishMode
+}
