@@ -13,6 +13,10 @@ public class ABRequest
     public WWW mWWW;
     public ELoadState mLoadState = ELoadState.WebInQueue;
     public ELoadReqError mLoadError = ELoadReqError.None;
+    public int mLeftRetryTimes = 3;
+    public float mBeginTime;
+    public float mLimitTime;
+    public float mProgress;
     public Action<object> Finished;
 
     public bool IsDone

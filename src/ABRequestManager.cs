@@ -1,52 +1,46 @@
 using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
-/// Queues downloads; ScheduleLoadStream starts the queued ones and UpdateLoadState finishes those
-/// whose transfer has ended. CResourceSys runs both every frame.
+/// Queues requests, each with the manager of its ERequestType. ScheduleLoadStream starts queued
+/// downloads, at most cMaxDownCount at a time, as coroutines of the game root; UpdateLoadState
+/// retries or ends the failed ones. CResourceSys runs both every frame.
 /// </summary>
 public class ABRequestManager : SingletonO<ABRequestManager>
 {
-    private List<ABRequest> mWaiting = new List<ABRequest>();
-    private List<ABRequest> mLoading = new List<ABRequest>();
+    public static int cMaxDownCount = 4;
 
+    private Dictionary<ERequestType, IABRequestManagent> mManagers = new Dictionary<ERequestType, IABRequestManagent>
+    {
+        { ERequestType.DEFAULT, new DefaultRequestManager() },
+        { ERequestType.PRELOAD, new PreloadRequestManager() },
+        { ERequestType.ICON, new IConRequestManager() },
+    };
+
+    /// <summary>
+    /// A request for the same URL still queued or running is handed back instead of a new one.
+    /// </summary>
     public ABRequest AddRequest(string urlPath, ERequestType type)
     {
-        ABRequest request = new ABRequest();
-        request.mUrlPath = urlPath;
-        mWaiting.Add(request);
-        return request;
+        return mManagers[type].AddRequest(urlPath);
     }
 
     public void ScheduleLoadStream()
     {
-        for (int i = 0; i < mWaiting.Count; i++)
+        foreach (IABRequestManagent manager in mManagers.Values)
         {
-            mWaiting[i].mWWW = new WWW(mWaiting[i].mUrlPath);
-            mLoading.Add(mWaiting[i]);
+            ABRequest request = manager.GetFirstRequest();
+            while (request != null && CDownLoadCntHolder.Count < cMaxDownCount && CGameRoot.Instance != null)
+            {
+                manager.RemoveFirstRequest();
+                CGameRoot.Instance.StartCoroutine(manager.DownLoadCo(request));
+                request = manager.GetFirstRequest();
+            }
         }
-        mWaiting.Clear();
     }
 
     public void UpdateLoadState()
     {
-        for (int i = mLoading.Count - 1; i >= 0; i--)
-        {
-            ABRequest request = mLoading[i];
-            if (!request.mWWW.isDone)
-                continue;
-            mLoading.RemoveAt(i);
-            if (string.IsNullOrEmpty(request.mWWW.error))
-            {
-                request.mObject = request.mWWW.bytes;
-            }
-            else
-            {
-                request.mLoadError = ELoadReqError.NotFound;
-                Debug.Log("download failed: " + request.mUrlPath + " " + request.mWWW.error);
-            }
-            request.Dispose();
-            request.LoadDone();
-        }
+        foreach (IABRequestManagent manager in mManagers.Values)
+            manager.UpdateLoadState();
     }
 }

@@ -1,5 +1,10 @@
+/// <summary>
+/// Which request manager serves a request: DEFAULT keeps the bytes, PRELOAD stores them in the
+/// cache, ICON makes a texture of an icon bundle.
+/// </summary>
 public enum ERequestType
 {
     DEFAULT,
     PRELOAD,
+    ICON,
 }

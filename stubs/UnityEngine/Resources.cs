@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine: Resources, the assets under Assets/Resources/ (Application.dataPath + "/Resources").
-// A .prefab file loads as a blank placeholder GameObject named after it, an image as a Texture2D, any other file
-// as a TextAsset of its bytes. TextAsset is the text or binary file asset.
+// Stand-in for the Unity engine: Resources, the assets under Assets/Resources/ (Application.dataPath + "/Resources"),
+// each read by its extension (a .prefab as data: see Prefab.cs). A prefab asked for that has no file is a blank
+// placeholder GameObject named after it. TextAsset is the text or binary file asset.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,7 +12,6 @@ namespace UnityEngine
     public static class Resources
     {
         private static readonly Dictionary<string, Object> sLoaded = new Dictionary<string, Object>();
-        private static readonly string[] sImageExtensions = { ".png", ".jpg", ".jpeg", ".tga", ".psd" };
 
         public static Object Load(string path)
         {
@@ -29,11 +28,8 @@ namespace UnityEngine
         {
             string dir = Path.Combine(Application.dataPath, "Resources", Path.GetDirectoryName(path) ?? "");
             string stem = Path.GetFileName(path);
-            if (!Directory.Exists(dir))
-            {
-                return null;
-            }
-            foreach (string file in Directory.GetFiles(dir).Where(f => Path.GetFileNameWithoutExtension(f) == stem && !f.EndsWith(".meta")).OrderBy(f => f))
+            string[] files = Directory.Exists(dir) ? Directory.GetFiles(dir).Where(f => Path.GetFileNameWithoutExtension(f) == stem && !f.EndsWith(".meta")).OrderBy(f => f).ToArray() : new string[0];
+            foreach (string file in files)
             {
                 Object asset = LoadFile(file, type);
                 if (type.IsInstanceOfType(asset))
@@ -41,19 +37,15 @@ namespace UnityEngine
                     return asset;
                 }
             }
-            return null;
+            return type.IsAssignableFrom(typeof(GameObject)) ? LoadFile(Path.Combine(dir, stem + ".prefab"), typeof(GameObject)) : null;
         }
 
         private static Object LoadFile(string file, Type type)
         {
-            string ext = Path.GetExtension(file).ToLowerInvariant();
-            bool prefab = ext == ".prefab" || type == typeof(GameObject);
-            bool image = !prefab && (sImageExtensions.Contains(ext) || typeof(Texture).IsAssignableFrom(type));
-            string key = file + (prefab ? "|prefab" : image ? "|image" : "|text");
+            string key = file + "|" + type.Name;
             if (!sLoaded.TryGetValue(key, out Object asset) || !asset)
             {
-                string name = Path.GetFileNameWithoutExtension(file);
-                asset = prefab ? new GameObject(name, false) : image ? new Texture2D(name) : (Object)new TextAsset(name, File.ReadAllBytes(file));
+                asset = AssetFile.Read(file, File.Exists(file) ? File.ReadAllBytes(file) : new byte[0], type);
                 sLoaded[key] = asset;
             }
             return asset;

@@ -1,0 +1,6 @@
+public enum AnimListType
+{
+    Type_UIAnim,
+    Type_PreMatchAnim,
+    Type_MatchAnim,
+}
