@@ -6,7 +6,8 @@ using UnityEngine;
 /// Does the Unity player's part: creates the game root, runs frames and reports each state change.
 /// Options: --seconds N (run time, default 30), --until STATE (stop once the game is in STATE; the
 /// run fails if it is not reached), --url URL (CGameCfg.UrlBasePath; default the Assets/Server
-/// folder), --fps N (frames per second, default 30).
+/// folder), --fps N (frames per second, default 30), --server PORT (start the game server stand-in on
+/// 127.0.0.1, TCP on PORT, 0 for any free one, and connect the game to it).
 /// </summary>
 public static class Program
 {
@@ -15,6 +16,7 @@ public static class Program
         float seconds = 30f;
         float fps = 30f;
         string until = null;
+        string serverPort = null;
         string root = FindRoot();
         string url = new Uri(Path.Combine(root, "Assets", "Server")).AbsoluteUri;
         for (int i = 0; i + 1 < args.Length; i += 2)
@@ -25,6 +27,7 @@ public static class Program
                 case "--until": until = args[i + 1]; break;
                 case "--url": url = args[i + 1]; break;
                 case "--fps": fps = float.Parse(args[i + 1]); break;
+                case "--server": serverPort = args[i + 1]; break;
                 default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
             }
         }
@@ -42,6 +45,12 @@ public static class Program
         GameObject rootObject = new GameObject("GameRoot");
         rootObject.AddComponent<CGameRoot>();
         Console.WriteLine("state: " + CGameRoot.CurState);
+        if (serverPort != null)
+        {
+            GameServer.LocalGameServer server = new GameServer.LocalGameServer();
+            server.Start(int.Parse(serverPort));
+            NetManager.GameConn("127.0.0.1", server.TcpPort, ok => Console.WriteLine("server: 127.0.0.1:" + server.TcpPort + (ok ? " connected" : " not connected")));
+        }
 
         PlayerLoop.RunUntil(() => Application.QuitRequested || until != null && CGameRoot.CurState == target, 1f / fps, (int)(seconds * fps));
         Console.WriteLine("ended in " + CGameRoot.CurState + " after " + Time.frameCount + " frames" + (ApplicationHelper.IsForceUpdate ? " (forced update: " + ApplicationHelper.ForceUpdateUrl + ")" : ""));

@@ -9,6 +9,7 @@ public static class ApplicationHelper
     /// </summary>
     public static bool IsForceUpdate;
     public static string ForceUpdateUrl = string.Empty;
+    public static bool isLoadOver;
 
     public static string GetCombinePath(string path1, string path2)
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Hands each triggered event to every handler registered for its id, in the order registered.
 /// </summary>
-public class CEventMgr : SingletonO<CEventMgr>
+public partial class CEventMgr : SingletonO<CEventMgr>
 {
     private Dictionary<int, List<DGameEventHandle>> mHandles = new Dictionary<int, List<DGameEventHandle>>();
 

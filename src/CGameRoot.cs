@@ -78,6 +78,7 @@ public class CGameRoot : MonoBehaviour
         DontDestroyOnLoad(gameObject);
         CurState = EStateType.PreLoad;
         NewState = EStateType.PreLoad;
+        AddSystem<CNetSys>(EStateType.PreLoad, EStateType.Login, EStateType.Initial, EStateType.PreMatch, EStateType.Match);
     }
 
     /// <summary>

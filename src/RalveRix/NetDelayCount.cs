@@ -151,7 +151,7 @@ namespace RalveRix
                     clientDelayCmd.state = (uint)delayParam.msgId;
                     clientDelayCmd.delay = delayParam.sendTime;
                     clientDelayCmd.detail = string.Empty;
-                    SingletonO<NetClient>.Instance.Client_SendCommand<PushClientDelayCmd>((uint)NET_TYPE.NET_EB_SCENE, (uint)DishSceneEvent.DishSceneEvent_PushClient_Delay,clientDelayCmd,false);
+                    SingletonO<NetClient>.Instance.Client_SendCommand<PushClientDelayCmd>((uint)Command.SCENE_USER_PROTOCMD, (uint)SceneUserParam.PUSH_CLIENT_DELAY_CMD,clientDelayCmd,false);
                 }
             }
         }
@@ -165,7 +165,7 @@ namespace RalveRix
                 clientDelayCmd.state = mState;
                 clientDelayCmd.delay = mDelay;
                 clientDelayCmd.detail = string.Empty;
-                SingletonO<NetClient>.Instance.Client_SendCommand<PushClientDelayCmd>((uint)NET_TYPE.NET_EB_SCENE, (uint)DishSceneEvent.DishSceneEvent_PushClient_Delay, clientDelayCmd, false);
+                SingletonO<NetClient>.Instance.Client_SendCommand<PushClientDelayCmd>((uint)Command.SCENE_USER_PROTOCMD, (uint)SceneUserParam.PUSH_CLIENT_DELAY_CMD, clientDelayCmd, false);
             }
         }
 
@@ -179,14 +179,14 @@ namespace RalveRix
             clientDelayCmd.state = 0;
             clientDelayCmd.delay = 0;
             clientDelayCmd.detail = mDetail;
-            SingletonO<NetClient>.Instance.Client_SendCommand<PushClientDelayCmd>((uint)NET_TYPE.NET_EB_SCENE, (uint)DishSceneEvent.DishSceneEvent_PushClient_Delay, clientDelayCmd, false);
+            SingletonO<NetClient>.Instance.Client_SendCommand<PushClientDelayCmd>((uint)Command.SCENE_USER_PROTOCMD, (uint)SceneUserParam.PUSH_CLIENT_DELAY_CMD, clientDelayCmd, false);
         }
 
         public void SendHeartBeatAtOnce(ServerHeartbeatToClientCmd cmd)
         {
             if(ApplicationHelper.isLoadOver)
             {
-                SingletonO<NetClient>.Instance.Client_SendCommand<ServerHeartbeatToClientCmd>((uint)NET_TYPE.NET_EB_SCENE,(uint)DishSceneEvent.DishSceneEvent_HeartbeatAtOnce,cmd,false);
+                SingletonO<NetClient>.Instance.Client_SendCommand<ServerHeartbeatToClientCmd>((uint)Command.SCENE_USER_PROTOCMD,(uint)SceneUserParam.SERVER_HEARTBEAT_TO_CLIENT_CMD,cmd,false);
             }
         }
 
