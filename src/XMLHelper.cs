@@ -14,47 +14,51 @@ public static class XMLHelper
     }
 
     /// <summary>
-    /// Reads the XML file at path (relative to Resources, with or without a leading "Resources/" and
-    /// the ".xml" extension) as the type; null when there is no such file. Every LoadDataType reads
-    /// from Resources for now.
+    /// The object of the type read from the XML data file at path (without extension; see
+    /// LoadDataType for where it is looked for), or null when there is none or it does not parse.
     /// </summary>
     public static object DeSerializerObjectFromAssert(string path, Type type, LoadDataType loadType)
     {
-        TextAsset asset = Resources.Load(ResourcesPath(path), typeof(TextAsset)) as TextAsset;
-        if (asset == null)
+        byte[] bytes = null;
+        string cachePath = ApplicationHelper.GetCombinePath(ABPathHelper.LocalCacheDataPath, path + ".xml");
+        if (loadType == LoadDataType.Xml && File.Exists(cachePath))
         {
+            bytes = File.ReadAllBytes(cachePath);
+        }
+        else
+        {
+            string resPath = path.StartsWith("Resources/") ? path.Substring("Resources/".Length) : path;
+            TextAsset text = loadType == LoadDataType.AssetBundleType
+                ? ResourceManager.Instance.LoadAsset(path, null, typeof(TextAsset)) as TextAsset
+                : Resources.Load(resPath, typeof(TextAsset)) as TextAsset;
+            if (text != null)
+                bytes = text.bytes;
+        }
+        if (bytes == null)
+        {
+            Debug.LogWarning("no data file " + path);
             return null;
         }
-        using (MemoryStream ms = new MemoryStream(asset.bytes))
+        try
         {
-            return new XmlSerializer(type).Deserialize(ms);
+            using (MemoryStream ms = new MemoryStream(bytes))
+            {
+                return new XmlSerializer(type).Deserialize(ms);
+            }
+        }
+        catch (InvalidOperationException ex)
+        {
+            Debug.LogWarning("data file " + path + " does not parse: " + ex.Message);
+            return null;
         }
     }
 
-    /// <summary>
-    /// Writes obj as XML to the file at path, creating its folder.
-    /// </summary>
     public static void SerializerObject(string path, object obj)
     {
-        string dir = Path.GetDirectoryName(path);
-        if (!string.IsNullOrEmpty(dir))
-        {
-            Directory.CreateDirectory(dir);
-        }
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
         using (FileStream fs = new FileStream(path, FileMode.Create))
         {
             new XmlSerializer(obj.GetType()).Serialize(fs, obj);
         }
-    }
-
-    private static string ResourcesPath(string path)
-    {
-        path = path.Replace('\\', '/');
-        int index = path.IndexOf("Resources/", StringComparison.Ordinal);
-        if (index >= 0)
-        {
-            path = path.Substring(index + "Resources/".Length);
-        }
-        return path.EndsWith(".xml", StringComparison.OrdinalIgnoreCase) ? path.Substring(0, path.Length - 4) : path;
     }
 }
