@@ -79,6 +79,29 @@ public class CGameRoot : MonoBehaviour
         CurState = EStateType.PreLoad;
         NewState = EStateType.PreLoad;
         AddSystem<CNetSys>(EStateType.PreLoad, EStateType.Login, EStateType.Initial, EStateType.PreMatch, EStateType.Match);
+        AddSystem<BuglySys>();
+        AddSystem<TableMgrSys>();
+        AddSystem<TempDevelopmentSys>();
+        AddSystem<PostProcessSys>();
+        AddSystem<YunvaSys>();
+        AddSystem<CResourceSys>(EStateType.PreLoad);
+        AddSystem<CPreLoadSys>(EStateType.PreLoad);
+        AddSystem<CSceneLoadSys>(EStateType.Login, EStateType.Initial, EStateType.PreMatch, EStateType.Match);
+        AddSystem<SoundSys>(EStateType.Login, EStateType.Initial, EStateType.PreMatch, EStateType.Match);
+        AddSystem<MagicFileSys>(EStateType.Initial, EStateType.PreMatch, EStateType.Match);
+        AddSystem<EffectSys>(EStateType.Initial, EStateType.PreMatch, EStateType.Match);
+        AddSystem<CameraSys>(EStateType.Initial, EStateType.PreMatch, EStateType.Match);
+        AddSystem<ShowSkillSys>(EStateType.Initial);
+        AddSystem<CloseUpCameraDataSys>(EStateType.Match);
+        AddSystem<MVPCameraDataSys>(EStateType.Match);
+        AddSystem<EntranceCameraDataSys>(EStateType.Match);
+        AddSystem<InputSys>(EStateType.PreMatch, EStateType.Match);
+        AddSystem<JoystickSys>(EStateType.PreMatch, EStateType.Match);
+        AddSystem<ShootCurveManager>(EStateType.PreMatch, EStateType.Match);
+        AddSystem<ShootCurveSpace.ShootCurveNewbie>(EStateType.Match);
+        AddSystem<MatchSys>(EStateType.PreMatch, EStateType.Match);
+        AddSystem<ReplaySys>(EStateType.Match);
+        AddSystem<GuideSys>(EStateType.Match);
     }
 
     /// <summary>
