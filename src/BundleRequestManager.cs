@@ -7,7 +7,7 @@ public class BundleRequestManager : DefaultRequestManager
     {
         using (new CDownLoadCntHolder())
         {
-            request.mWWW = new WWW("file://" + request.mUrlPath);
+            request.mWWW = new WWW(request.mUrlPath.Contains("://") ? request.mUrlPath : "file://" + request.mUrlPath);
 
             while (!request.mWWW.isDone && string.IsNullOrEmpty(request.mWWW.error))
             {
@@ -16,7 +16,7 @@ public class BundleRequestManager : DefaultRequestManager
 
             if (!string.IsNullOrEmpty(request.mWWW.error))
             {
-                request.mLoadState = ELoadState.CacheLoadError;
+                request.mLoadState = request.mUrlPath.Contains("://") ? ELoadState.WebDownLoadError : ELoadState.CacheLoadError;
             }
             else
             {

@@ -300,7 +300,7 @@ public class LoadingUIManager : MonoBehaviour
 
         // During preload with an active preloader the label shows fixed text. Tips appear only
         // once tables have loaded; otherwise the label is left unchanged.
-        if (CGameRoot.CurState == CGameRoot.enLoadingState.Preload && SingletonO<PreloaderMgr>.Instance.mCurrentPreload)
+        if (CGameRoot.CurState == EStateType.PreLoad && SingletonO<PreloaderMgr>.Instance.mCurrentPreload)
         {
             mHintLabel.text = "资源加载中,不消耗流量  " + (int)pro + "%";
         }

@@ -222,7 +222,7 @@ public class VersionFileManager : SingleTonGO<VersionFileManager>
                         curCount++;
                         string[] temp = dest.Split('*');
                         //读取本地为空
-                        if (temp.Length > 1)
+                        if (temp.Length > 2)
                         {
                             //判断是不是ios的清单
                             if (!temp[0].EndsWith(suffix))
@@ -286,7 +286,7 @@ public class VersionFileManager : SingleTonGO<VersionFileManager>
                         {
                             string[] temp = dest.Split('*');
                             //读取本地为空
-                            if (temp.Length > 1)
+                            if (temp.Length > 2)
                             {
                                 //判断是不是ios的清单
                                 if (!temp[0].EndsWith(suffix))
