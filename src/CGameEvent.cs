@@ -2,7 +2,7 @@
 /// An event raised through CEventMgr.TriggerEvent. Its id is any enum value or integer; the
 /// handlers read up to two parameters.
 /// </summary>
-public class CGameEvent : IEvent
+public partial class CGameEvent : IEvent
 {
     private int mEventID;
     private object mParam1;

@@ -1409,7 +1409,7 @@ public class CharManager : SingletonO<CharManager>
 		}
 		ProfilerSample.BeginSample("ShootEffect");
 		
-		CEventMgr.Instance.TriggerEvent(new CGameEvent((uint)GameLogic.MYEVENTID.GOAL_SHOOT_START, scorechar));
+		CEventMgr.Instance.TriggerEvent(new CGameEvent((uint)CGameEventId.GOAL_SHOOT_START, scorechar));
 		ProfilerSample.EndSample();
 		
 		ProfilerSample.BeginSample("MatchTip-PlayTweenSprite");
@@ -1709,7 +1709,7 @@ public class CharManager : SingletonO<CharManager>
 			}
 		}
 		
-		CEventMgr.Instance.TriggerEvent(new CGameEvent((uint)GameLogic.MYEVENTID.MY_FORCE_CHANGE_POS));
+		CEventMgr.Instance.TriggerEvent(new CGameEvent((uint)CGameEventId.MY_FORCE_CHANGE_POS));
 		// Input queued before the forced move is dropped.
 		InputSys.Instance.ClearBuffer();
 		

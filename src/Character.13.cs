@@ -638,25 +638,25 @@ public partial class Character
             if (m_eShootStateType == Cmd.CharSkillTypeEnum.ShootNormalFake)
             {
                 StateFlow_ShootStart(Cmd.CharSkillTypeEnum.ShootNormal);
-                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)GlobalRoot.STGameEvent.SHOOT_FAKE_END, 2));
+                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEventId.SHOOT_FAKE_END, 2));
                 return;
             }
             else if (m_eShootStateType == Cmd.CharSkillTypeEnum.ShootNearFake)
             {
                 StateFlow_ShootStart(Cmd.CharSkillTypeEnum.ShootNear);
-                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)GlobalRoot.STGameEvent.SHOOT_FAKE_END, 2));
+                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEventId.SHOOT_FAKE_END, 2));
                 return;
             }
             else if (m_eShootStateType == Cmd.CharSkillTypeEnum.ShootKobeBack3PointFake)
             {
                 StateFlow_ShootStart(Cmd.CharSkillTypeEnum.ShootKobeBack3Point);
-                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)GlobalRoot.STGameEvent.SHOOT_FAKE_END, 3));
+                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEventId.SHOOT_FAKE_END, 3));
                 return;
             }
             else if (m_eShootStateType == Cmd.CharSkillTypeEnum.ShootNormal3PointFake)
             {
                 StateFlow_ShootStart(Cmd.CharSkillTypeEnum.ShootNormal3Point);
-                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)GlobalRoot.STGameEvent.SHOOT_FAKE_END, 3));
+                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEventId.SHOOT_FAKE_END, 3));
                 return;
             }
         }
@@ -682,7 +682,7 @@ public partial class Character
             {
                 mShootSet = Cmd.ShootSet.SHOOT_ALLYOOP_3POINT;
                 this.StateFlow_ShootStart(Cmd.CharSkillTypeEnum.AlleyoopShoot);
-                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)GlobalRoot.STGameEvent.SHOOT_FAKE_END, 3));
+                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEventId.SHOOT_FAKE_END, 3));
                 return;
             }
         }

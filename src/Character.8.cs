@@ -604,7 +604,7 @@ public partial class Character
 		if (mDirveInEnum == Cmd.CharSkillTypeEnum.DirveInBackVictory || mDirveInEnum == Cmd.CharSkillTypeEnum.DirveInSwap2Left || mDirveInEnum == Cmd.CharSkillTypeEnum.DirveInSwap2Right)
 		{
 			Is3PointShootAfterDirveIn = true;
-            CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.EGameEvent.CMD_BackDriveInSG, BasketballTrailType.BackDirbble_SG));
+            CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.CGameEventId.CMD_BackDriveInSG, BasketballTrailType.BackDirbble_SG));
         }
 	}
 	///OtherPlayer DirveIn
@@ -632,7 +632,7 @@ public partial class Character
 		if (mDirveInEnum == Cmd.CharSkillTypeEnum.DirveInBackVictory || mDirveInEnum == Cmd.CharSkillTypeEnum.DirveInSwap2Right || mDirveInEnum == Cmd.CharSkillTypeEnum.DirveInSwap2Left)
 		{
 			Is3PointShootAfterDirveIn = true;
-			CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.EGameEvent.CMD_BackDriveInSG, BasketballTrailType.BackDirbble_SG));
+			CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.CGameEventId.CMD_BackDriveInSG, BasketballTrailType.BackDirbble_SG));
 		}
         
     }

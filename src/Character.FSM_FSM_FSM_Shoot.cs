@@ -312,13 +312,13 @@ public partial class Character
         switch (mShootEnum)
         {
             case Cmd.CharSkillTypeEnum.ShootHook:
-                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.EventType.ME_PlayCV_Easy));
+                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.CGameEventId.ME_PlayCV_Easy));
                 break;
                 case Cmd.CharSkillTypeEnum.ShootMidFadeway:
-                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.EventType.ME_PlayCV_Careful));
+                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.CGameEventId.ME_PlayCV_Careful));
                 break;
                 case Cmd.CharSkillTypeEnum.Shoot3PTFadeway:
-                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.EventType.ME_PlayCV_Careful));
+                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.CGameEventId.ME_PlayCV_Careful));
                 break;
         }
     }
@@ -330,7 +330,7 @@ public partial class Character
             // The trail shows only for a shooting guard taking a free three after a drive.
             if (mProfession == Cmd.UserProfession.PRO_SG && Is3PointShootAfterDirveIn && mCharPosState == DirEnum.REGION_3POINT)
             {
-                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.EventType.Skill_UIShowTrail, BasketballTrailType.BackDirbble_SG));
+                CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.CGameEventId.Skill_UIShowTrail, BasketballTrailType.BackDirbble_SG));
             }
 
             if (mCharUI != null)
@@ -933,7 +933,7 @@ public partial class Character
 
 		playSkillAnimation((int)mStealOutEnum, 1.0f, false);
 
-        CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.EventType.StealAnim_End));
+        CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.CGameEventId.StealAnim_End));
 
         Character character = SingletonO<CharManager>.Instance.getCharacter(SingletonO<CharManager>.Instance.stealCharID);
         if (character != null)

@@ -317,7 +317,7 @@ public partial class Character
     {
         animFinishKeepAct();
         // The lose-ball effect is raised on this character's avatar model.
-        CEventMgr.Instance.TriggerEvent(new CGameEvent(CGameEvent.EventType.SHOW_LOSEEBALL_EFFECT, CharManager.Instance.getCharacter(mID).mAvatar.avatarModel));
+        CEventMgr.Instance.TriggerEvent(new CGameEvent(CGameEvent.CGameEventId.SHOW_LOSEEBALL_EFFECT, CharManager.Instance.getCharacter(mID).mAvatar.avatarModel));
     }
 
     //==============Dunk
@@ -695,7 +695,7 @@ public partial class Character
 
         if (mProfession == Cmd.UserProfession.PRO_PF && IsFancyDunkSkill(mDunkEnum))
         {
-            CEventMgr.Instance.TriggerEvent(new CGameEvent(CGameEvent.EventType.ShowBallTrail, BasketballTrailType.Dunk_PF));
+            CEventMgr.Instance.TriggerEvent(new CGameEvent(CGameEvent.CGameEventId.ShowBallTrail, BasketballTrailType.Dunk_PF));
         }
     }
 
@@ -827,7 +827,7 @@ public partial class Character
         // Only a result of 1 counts as a goal; any other value plays the fail curve.
         DunkResult = cmd.result == 1;
 
-        CEventMgr.Instance.TriggerEvent(new CGameEvent(CGameEvent.EventType.SHOW_BALL_FADEOUT));
+        CEventMgr.Instance.TriggerEvent(new CGameEvent(CGameEvent.CGameEventId.SHOW_BALL_FADEOUT));
 
         PathShootParam param = new PathShootParam();
         param.mShootType = ShootTypeMode.Dunk;
@@ -939,7 +939,7 @@ public partial class Character
 
             if (mProfession == Cmd.UserProfession.PRO_PF && IsFancyDunkSkill(mDunkEnum))
             {
-                CEventMgr.Instance.TriggerEvent(new CGameEvent(CGameEvent.EventType.ShowBallTrail, BasketballTrailType.Dunk_PF));
+                CEventMgr.Instance.TriggerEvent(new CGameEvent(CGameEvent.CGameEventId.ShowBallTrail, BasketballTrailType.Dunk_PF));
             }
         }
     }

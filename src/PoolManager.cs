@@ -10,11 +10,12 @@ public class PoolManager : SingletonO<PoolManager>
     private readonly Dictionary<ELoadType, PathologicalGames.SpawnPool> mPools = new Dictionary<ELoadType, PathologicalGames.SpawnPool>();
 
     /// <summary>
-    /// Null when no prefab lies at the path. The last argument is not used.
+    /// The prefab comes through ResourceManager (bundle, else Resources). The last argument is not
+    /// used.
     /// </summary>
     public GameObject Spawn(string fileName, ELoadType type, bool bActive, Transform parent, int preloadAmount)
     {
-        GameObject prefab = Resources.Load(fileName, typeof(GameObject)) as GameObject;
+        GameObject prefab = ResourceManager.Instance.LoadAsset(fileName, null, typeof(GameObject)) as GameObject;
         if (prefab == null)
         {
             return null;

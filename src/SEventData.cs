@@ -13,4 +13,8 @@ public struct SEventData
         mEventID = eventID;
         mHandle = handle;
     }
+
+    public SEventData(CGameEvent.CGameEventId eventID, DGameEventHandle handle) : this((int)eventID, handle)
+    {
+    }
 }

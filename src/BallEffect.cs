@@ -1,0 +1,7 @@
+public enum BallEffect
+{
+    None,
+    BallEffectMe,
+    BallEffectTeammate,
+    BallEffectEnemy,
+}

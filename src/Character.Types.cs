@@ -1,0 +1,7 @@
+public partial class Character
+{
+    public static class eEVENT
+    {
+        public const int INPUT_D = (int)KeyCodeType.KEYCODE_D_;
+    }
+}

@@ -1,0 +1,6 @@
+public enum DIRVEIN_STEP
+{
+    DIRVEIN_READY,
+    DIRVEIN_PLAY,
+    DIRVEIN_PLAY_CHANGE,
+}

@@ -1,0 +1,15 @@
+public enum DirEnum
+{
+    DIR_NONE,
+    DIR_FRONT,
+    DIR_BACK,
+    DIR_LEFT,
+    DIR_RIGHT,
+    DIR_POST_FRONT,
+    DIR_POST_BACK,
+    DIR_POST_LEFT,
+    DIR_POST_RIGHT,
+    REGION_GOALUNDER,
+    REGION_DRIVEIN,
+    REGION_3POINT,
+}

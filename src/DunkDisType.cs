@@ -1,0 +1,7 @@
+public enum DunkDisType
+{
+    None,
+    GoalUnder,
+    Close,
+    Dirvein,
+}

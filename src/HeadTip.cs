@@ -1,0 +1,8 @@
+public enum HeadTip
+{
+    NicePass,
+    ActiveDefence,
+    GetBall,
+    FreeSpace,
+    RequestBall,
+}

@@ -1,0 +1,9 @@
+public enum LookType
+{
+    LookAlongPath,
+    LookTarget,
+    LookAsTarget,
+    LookEdit,
+    Fixed,
+    FixedFromOnePos,
+}

@@ -1,0 +1,6 @@
+public enum MotionType
+{
+    Uniform,
+    SegmentUniform,
+    Acceleration,
+}

@@ -1,0 +1,8 @@
+public enum POWERDIRVEIN_TYPE
+{
+    NORMAL,
+    LEFT_LEFT,
+    LEFT_RIGHT,
+    RIGHT_LEFT,
+    RIGHT_RIGHT,
+}
