@@ -1,9 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using SLua;
+using UnityEngine;
+
 /// <summary>
-/// The game's Lua service. No Lua state runs yet, so GC has nothing to collect.
+/// The game's Lua service: one Lua state with the game's classes bound into it and its scripts
+/// (Assets/Resources/Lua/) run in it.
 /// </summary>
 public class MyLuaSrv : SingletonO<MyLuaSrv>
 {
+    public LuaState luaState { get; private set; }
+
+    /// <summary>
+    /// Creates a new state and runs every binder of the [LuaBinder] lists in their order. While no
+    /// list is in the build, every Lua_* binder that is in it runs instead.
+    /// </summary>
+    public void Start()
+    {
+        if (luaState != null)
+        {
+            luaState.Dispose();
+        }
+        luaState = new LuaState();
+        foreach (Action<IntPtr> reg in GetBindList())
+        {
+            reg(luaState.L);
+        }
+    }
+
+    static List<Action<IntPtr>> GetBindList()
+    {
+        Type[] types = typeof(MyLuaSrv).Assembly.GetTypes();
+        List<Action<IntPtr>> list = new List<Action<IntPtr>>();
+        IEnumerable<Type> binders = types.Where(t => t.GetCustomAttribute<LuaBinderAttribute>() != null);
+        foreach (Type t in binders.OrderBy(t => t.GetCustomAttribute<LuaBinderAttribute>().order))
+        {
+            list.AddRange((Action<IntPtr>[])t.GetMethod("GetBindList").Invoke(null, null));
+        }
+        if (list.Count == 0)
+        {
+            foreach (Type t in types.Where(t => t.IsSubclassOf(typeof(LuaObject))).OrderBy(t => t.Name))
+            {
+                MethodInfo reg = t.GetMethod("reg", new[] { typeof(IntPtr) });
+                if (reg != null)
+                {
+                    list.Add((Action<IntPtr>)reg.CreateDelegate(typeof(Action<IntPtr>)));
+                }
+            }
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// Runs the script Assets/Resources/Lua/name.lua and returns what it returned.
+    /// </summary>
+    public object DoFile(string name)
+    {
+        TextAsset script = Resources.Load<TextAsset>("Lua/" + name);
+        return luaState.doString(script.text, "@Lua/" + name + ".lua");
+    }
+
+    public LuaFunction GetFunction(string name)
+    {
+        return luaState == null ? null : luaState.getFunction(name);
+    }
+
+    public LuaTable GetTable(string name)
+    {
+        return luaState == null ? null : luaState.getTable(name);
+    }
+
     public void GC()
     {
+        if (luaState != null)
+        {
+            luaState.doString("collectgarbage()", "GC");
+        }
     }
 }

@@ -19,5 +19,10 @@ namespace LuaInterface
         {
             KeraLua.Lua.FromIntPtr(l).Pop(n);
         }
+
+        public static int lua_gettop(IntPtr l)
+        {
+            return KeraLua.Lua.FromIntPtr(l).GetTop();
+        }
     }
 }

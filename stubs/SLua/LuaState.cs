@@ -73,7 +73,7 @@ function api.finish(c, tname, bases, ctor)
         if not (p and p.set) then error(c.name .. '.' .. tostring(k) .. ' cannot be set', 2) end
         return p.set(o, v)
     end
-    path(c.name, setmetatable({}, {
+    path(c.name, setmetatable(path(c.name) or {}, {
         __index = function(t, k) return get('s', t, k) end,
         __newindex = function(t, k, v) return set('s', t, k, v) end,
         __call = ctor and wrap(ctor),

@@ -1,0 +1,78 @@
+-- The game's data tables, each a list of rows; C# reads them through BridgingClass.GetLuaTable
+-- (TableMgrSys) and Lua_Table.Table_RoleColor (AvatarSkinData).
+Lua_Table = {
+    Table_Avatar = {
+        { dwID = 101, bSex = 1, bPartType = 2, resourceName = "m_1_body_101", bFitNude = 0, coverTypeList = {} },
+        { dwID = 102, bSex = 1, bPartType = 4, resourceName = "m_1_hair_102", bFitNude = 0, coverTypeList = {} },
+        { dwID = 103, bSex = 1, bPartType = 8, resourceName = "m_1_shoes_103", bFitNude = 0, coverTypeList = {} },
+        { dwID = 104, bSex = 1, bPartType = 2, resourceName = "m_1_jersey_104", bFitNude = 1, coverTypeList = { 2 } },
+        { dwID = 201, bSex = 2, bPartType = 2, resourceName = "f_1_body_201", bFitNude = 0, coverTypeList = {} },
+        { dwID = 202, bSex = 2, bPartType = 4, resourceName = "f_1_hair_202", bFitNude = 0, coverTypeList = {} },
+        { dwID = 204, bSex = 2, bPartType = 2, resourceName = "f_1_jersey_204", bFitNude = 1, coverTypeList = { 2 } },
+    },
+    Table_Model = {
+        { modelID = 1, mSex = 1, mParts = { 101, 102, 103 } },
+        { modelID = 2, mSex = 2, mParts = { 201, 202 } },
+    },
+    Table_Role = {
+        { roleID = 1, modelID = 1, needSex = 1, modelScale = 1.0, headIcon = 1 },
+        { roleID = 2, modelID = 2, needSex = 2, modelScale = 0.95, headIcon = 2 },
+    },
+    Table_NPCRole = {
+        { roleID = 1001, modelID = 1, needSex = 1, modelScale = 1.05 },
+    },
+    Table_Costume = {
+        { id = 1, ArtResource = 104 },
+        { id = 2, ArtResource = 204 },
+    },
+    Table_SkillAnimation = {
+        { skillID = 2005, aniName = "skill_2005" },
+        { skillID = 1002005, aniName = "skill_2005_f" },
+    },
+    Table_skill = {
+        { id = 1, SkillAnimation = 2005, AnimationDistanceX = 1.5, AnimationDistanceY = 0.0, AnimationType = 1, CameraType = 1, IsInterval = 0 },
+    },
+    Table_SkillShow = {
+        { iconID = 10005 },
+    },
+    Table_Movie = {
+        { id = 1 },
+    },
+    Table_BGMlist = {
+        { id = 1 },
+    },
+    Table_Language = {
+        { id = 1, ZH = "好球！" },
+        { id = 149, ZH = "防守时要跟紧对手" },
+    },
+    Table_CoachSkillType = {
+        { id = 1, coachTypeName = "初级教练" },
+        { id = 2, coachTypeName = "中级教练" },
+        { id = 3, coachTypeName = "高级教练" },
+    },
+    Table_AndroidDestroy = {
+        { id = 1 },
+    },
+    Table_LoadingTips = {
+        { id = 1, text = "空位后的投篮是非常精准的噢！" },
+        { id = 2, text = "抢到篮板就能再次进攻" },
+    },
+    Table_MatchSound = {
+        { id = 1 },
+    },
+    Table_CharacterVoice = {
+        { id = 1, Point = "point_1,point_2", Gratitude = "thanks_1" },
+        { id = 2, Point = "point_3", Gratitude = "thanks_2" },
+    },
+    Table_BasicRule = {
+        { newbieId = 1, bShowReboundArea = 1, bFixedDefenceArea = 0, ShootLineSection = 2, CollisionProb = "0.5,0.5",
+          GoalUnderDunkProb = "1,0.5#2,0.5", CloseDunkProb = "1,1", DirveInDunkProb = "1,0.8", bNeedPivotShoot = 0, bShouldCloseUpShoot = 1 },
+    },
+    Table_UpdatesNotice = {
+        { id = 1 },
+    },
+    Table_RoleColor = {
+        { id = 1, ColorName = "light", Contrast = 1.0, Saturation = 1.0, Lightness = 1.0, R = 1.0, G = 0.9, B = 0.8 },
+        { id = 2, ColorName = "dark", Contrast = 1.1, Saturation = 0.9, Lightness = 0.7, R = 0.6, G = 0.45, B = 0.35 },
+    },
+}

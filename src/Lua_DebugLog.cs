@@ -1,0 +1,38 @@
+using System;
+using LuaInterface;
+using SLua;
+
+public class Lua_DebugLog : LuaObject {
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int Log_s(IntPtr l) {
+		try {
+			System.String a1;
+			checkType(l,1,out a1);
+			DebugLog.Log(a1);
+			pushValue(l,true);
+			return 1;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int Logqs_s(IntPtr l) {
+		try {
+			System.String a1;
+			checkType(l,1,out a1);
+			DebugLog.Logqs(a1);
+			pushValue(l,true);
+			return 1;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	static public void reg(IntPtr l) {
+		getTypeTable(l,"DebugLog");
+		addMember(l,Log_s);
+		addMember(l,Logqs_s);
+		createTypeMetatable(l,null, typeof(DebugLog));
+	}
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Collections;
+using SLua;
+using UnityEngine;
+using Xunit;
+
+public class LuaTests : IDisposable
+{
+    private readonly LuaState mLua;
+
+    public LuaTests()
+    {
+        PlayerLoop.Reset();
+        IEnumerator preload = new GameObject("CSluaSys").AddComponent<CSluaSys>().preLoadLua();
+        while (preload.MoveNext())
+        {
+        }
+        mLua = SingletonO<MyLuaSrv>.Instance.luaState;
+        UserData.Instance.Dispose();
+        RoomData.Instance.Dispose();
+    }
+
+    public void Dispose()
+    {
+        SkillConfig.ConsoleBtn = false;
+        PlayerLoop.Reset();
+    }
+
+    [Fact]
+    public void LuaCallsTheBoundClasses()
+    {
+        object[] ret = (object[])mLua.doString(@"
+            SkillConfig.InitFromUISkill((1 << 26) | (1 << 13))
+            SkillConfig.ConsoleBtn = true
+            return SkillConfig.FreeLayup, SkillConfig.GetNextDriveInSkill(), CSexType.Female, CAvatarPartType.ShoseLink");
+
+        Assert.True(SkillConfig.ConsoleBtn);
+        Assert.True(SkillConfig.FreeLayup);
+        Assert.Equal(new object[] { true, 1L << 13, 2L, 8L }, ret);
+    }
+
+    [Fact]
+    public void AnErrorInABoundCallIsALuaError()
+    {
+        object[] ret = (object[])mLua.doString(@"
+            local ok, err = pcall(SkillConfig.InitFromUISkill, 'x')
+            local setOk = pcall(function() SkillConfig.Pass = false end)
+            return ok, err, setOk, SkillConfig.InitFromUISkill(0)");
+
+        Assert.Equal(false, ret[0]);
+        Assert.Contains("format", (string)ret[1]);
+        Assert.Equal(false, ret[2]);
+        Assert.Equal(true, ret[3]);
+        Assert.True(SkillConfig.Pass);
+    }
+
+    [Fact]
+    public void ReadersTakeATableWithoutItsFields()
+    {
+        mLua.doString("function BridgingClass.GetPlayerData() return { name = 'Nobody' } end " +
+            "function BridgingClass.GetRoomData() return { host_team_user = { { name = 'NoCharid' }, " + Row + " } } end");
+
+        Assert.Equal(0UL, UserData.Instance.curCharid);
+        Assert.Equal("Nobody", UserData.Instance.curCharName);
+        RoomRoleBaseData[] host = RoomData.Instance.hostTeamUser;
+        Assert.Null(host[0]);
+        Assert.Equal(10002UL, host[1].charid);
+        Assert.Equal(new[] { 1, 2 }, host[1].partList);
+        Assert.Equal(1, host[1].teamid);
+        Assert.All(RoomData.Instance.guestTeamUser, Assert.Null);
+    }
+
+    private const string Row = "{ charid = 10002, name = 'Mate', roleid = 2, skin_tone = 1, model = 2, faceid = 1, " +
+        "modelScale = 0.95, modelHeight = 200, profession = 1, level = 3, partList = { 1, 2 } }";
+}
