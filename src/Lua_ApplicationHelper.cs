@@ -80,12 +80,37 @@ public class Lua_ApplicationHelper : LuaObject {
 			return error(l,e);
 		}
 	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int get_isLoadOver(IntPtr l) {
+		try {
+			pushValue(l,true);
+			pushValue(l,ApplicationHelper.isLoadOver);
+			return 2;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int set_isLoadOver(IntPtr l) {
+		try {
+			System.Boolean v;
+			checkType(l,2,out v);
+			ApplicationHelper.isLoadOver=v;
+			pushValue(l,true);
+			return 1;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
 	static public void reg(IntPtr l) {
 		getTypeTable(l,"ApplicationHelper");
 		addMember(l,GetCombinePath_s);
 		addMember(l,ShowMsg_s);
 		addMember(l,"IsForceUpdate",get_IsForceUpdate,set_IsForceUpdate,false);
 		addMember(l,"ForceUpdateUrl",get_ForceUpdateUrl,set_ForceUpdateUrl,false);
+		addMember(l,"isLoadOver",get_isLoadOver,set_isLoadOver,false);
 		createTypeMetatable(l,null, typeof(ApplicationHelper));
 	}
 }

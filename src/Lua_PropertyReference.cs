@@ -1,0 +1,22 @@
+using System;
+using LuaInterface;
+using SLua;
+
+public class Lua_PropertyReference : LuaObject {
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int constructor(IntPtr l) {
+		try {
+			var ret=new PropertyReference();
+			pushValue(l,true);
+			pushValue(l,ret);
+			return 2;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	static public void reg(IntPtr l) {
+		getTypeTable(l,"PropertyReference");
+		createTypeMetatable(l,constructor, typeof(PropertyReference));
+	}
+}

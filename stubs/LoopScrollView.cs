@@ -1,0 +1,216 @@
+// Stand-in for the UI's loop scroll views, which only the Lua binders name (Lua_LoopScrollView_Items,
+// Lua_LoopScrollView_ZX, Lua_LoopScrollViewUitil): a long data list shown through the few item widgets under
+// the view. Item i shows data index first + i and is filled through OnItemChange; with loop the indices wrap.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class LoopScrollView_Items : MonoBehaviour
+{
+    public delegate void OnItemChange(GameObject item, int dataIndex);
+    public delegate void OnClickItem(GameObject item, int dataIndex);
+
+    public UIScrollView m_scrollView;
+    public UIPanel m_panel;
+
+    private readonly List<UIWidget> mItems = new List<UIWidget>();
+    private OnItemChange mOnItemChange;
+    private OnClickItem mOnClickItem;
+    private int mDataLength;
+    private bool mLoop;
+
+    /// <summary>Takes up to itemCount item widgets from under the view.</summary>
+    public void Init(bool horizontal, bool loop, int itemCount)
+    {
+        mLoop = loop;
+        mItems.Clear();
+        mItems.AddRange(GetComponentsInChildren<UIWidget>());
+        if (mItems.Count > itemCount)
+        {
+            mItems.RemoveRange(itemCount, mItems.Count - itemCount);
+        }
+    }
+
+    public void SetDelegate(OnItemChange onItemChange, OnClickItem onClickItem)
+    {
+        mOnItemChange = onItemChange;
+        mOnClickItem = onClickItem;
+    }
+
+    public void SetItemDataLength(int length)
+    {
+        mDataLength = length;
+        for (int i = 0; i < mItems.Count; i++)
+        {
+            UpdateListItem(i);
+        }
+    }
+
+    public void UpdateListItem(int index)
+    {
+        int dataIndex = GetLoopScrollIndex(index, 0);
+        if (index < mItems.Count && dataIndex >= 0 && mOnItemChange != null)
+        {
+            mOnItemChange(mItems[index].gameObject, dataIndex);
+        }
+    }
+
+    /// <summary>The data index of item index moved by offset, or -1 past the ends of a list that does not loop.</summary>
+    public int GetLoopScrollIndex(int index, int offset)
+    {
+        int dataIndex = index + offset;
+        if (mLoop && mDataLength > 0)
+        {
+            return (dataIndex % mDataLength + mDataLength) % mDataLength;
+        }
+        return dataIndex >= 0 && dataIndex < mDataLength ? dataIndex : -1;
+    }
+
+    public List<UIWidget> GetItemList()
+    {
+        return mItems;
+    }
+
+    public Transform GetChild(int index)
+    {
+        return mItems[index].transform;
+    }
+
+    public void ClearItemList()
+    {
+        mItems.Clear();
+        mDataLength = 0;
+    }
+}
+
+public class LoopScrollView_ZX : MonoBehaviour
+{
+    public delegate void OnItemChange(GameObject item, int dataIndex);
+    public delegate void OnClickItem(GameObject item, int dataIndex);
+    public delegate void OnScaleItem(GameObject item, float scale);
+
+    public UIScrollView m_scrollView;
+    public UICenterOnChild m_centerOnChild;
+    public UIPanel m_panel;
+
+    private readonly List<UIWidget> mItems = new List<UIWidget>();
+    private OnItemChange mOnItemChange;
+    private OnClickItem mOnClickItem;
+    private OnScaleItem mOnScaleItem;
+    private int mDataLength;
+    private int mFirst;
+    private bool mLoop;
+    private bool mCenter;
+    private float mCenterScale = 1f;
+
+    /// <summary>Takes the item widgets under the view; with center the middle item is scaled by centerScale.</summary>
+    public void Init(bool horizontal, bool loop, bool center, float centerScale)
+    {
+        mLoop = loop;
+        mCenter = center;
+        mCenterScale = centerScale;
+        mFirst = 0;
+        mItems.Clear();
+        mItems.AddRange(GetComponentsInChildren<UIWidget>());
+    }
+
+    public void SetDelegate(OnItemChange onItemChange, OnClickItem onClickItem, OnScaleItem onScaleItem)
+    {
+        mOnItemChange = onItemChange;
+        mOnClickItem = onClickItem;
+        mOnScaleItem = onScaleItem;
+    }
+
+    public void SetItemDataLength(int length)
+    {
+        mDataLength = length;
+        mFirst = 0;
+        Refresh();
+    }
+
+    public void UpdateListItem(int index)
+    {
+        int dataIndex = GetLoopScrollIndex(mFirst, index);
+        if (index < mItems.Count && dataIndex >= 0 && mOnItemChange != null)
+        {
+            mOnItemChange(mItems[index].gameObject, dataIndex);
+        }
+    }
+
+    /// <summary>The data index first + offset, or -1 past the ends of a list that does not loop.</summary>
+    public int GetLoopScrollIndex(int first, int offset)
+    {
+        int dataIndex = first + offset;
+        if (mLoop && mDataLength > 0)
+        {
+            return (dataIndex % mDataLength + mDataLength) % mDataLength;
+        }
+        return dataIndex >= 0 && dataIndex < mDataLength ? dataIndex : -1;
+    }
+
+    public List<UIWidget> GetItemList()
+    {
+        return mItems;
+    }
+
+    public Transform GetChild(int index)
+    {
+        return mItems[index].transform;
+    }
+
+    public void ClearItemList()
+    {
+        mItems.Clear();
+        mDataLength = 0;
+        mFirst = 0;
+    }
+
+    /// <summary>Scrolls the list back by one item.</summary>
+    public void UPSimulation()
+    {
+        Scroll(-1);
+    }
+
+    /// <summary>Scrolls the list on by one item.</summary>
+    public void DOWNSimulation()
+    {
+        Scroll(1);
+    }
+
+    private void Scroll(int step)
+    {
+        int first = mFirst + step;
+        if (!mLoop && (first < 0 || first + mItems.Count > mDataLength))
+        {
+            return;
+        }
+        mFirst = GetLoopScrollIndex(first, 0);
+        Refresh();
+    }
+
+    private void Refresh()
+    {
+        for (int i = 0; i < mItems.Count; i++)
+        {
+            UpdateListItem(i);
+            if (mCenter && mOnScaleItem != null)
+            {
+                mOnScaleItem(mItems[i].gameObject, i == mItems.Count / 2 ? mCenterScale : 1f);
+            }
+        }
+    }
+}
+
+public class LoopScrollViewUitil
+{
+    /// <summary>Sets up the loop scroll view on the object, adding it when missing.</summary>
+    public static void InitLoopScrollView(GameObject view, bool loop, LoopScrollView_ZX.OnItemChange onItemChange, LoopScrollView_ZX.OnClickItem onClickItem)
+    {
+        LoopScrollView_ZX scroll = view.GetComponent<LoopScrollView_ZX>();
+        if (scroll == null)
+        {
+            scroll = view.AddComponent<LoopScrollView_ZX>();
+        }
+        scroll.Init(false, loop, false, 1f);
+        scroll.SetDelegate(onItemChange, onClickItem, null);
+    }
+}
