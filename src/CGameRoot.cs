@@ -79,6 +79,7 @@ public class CGameRoot : MonoBehaviour
         CurState = EStateType.PreLoad;
         NewState = EStateType.PreLoad;
         AddSystem<CNetSys>(EStateType.PreLoad, EStateType.Login, EStateType.Initial, EStateType.PreMatch, EStateType.Match);
+        AddSystem<CSluaSys>(EStateType.PreLoad, EStateType.Login, EStateType.Initial, EStateType.PreMatch, EStateType.Match);
     }
 
     /// <summary>

@@ -70,6 +70,18 @@ public class LuaTests : IDisposable
         Assert.All(RoomData.Instance.guestTeamUser, Assert.Null);
     }
 
+    [Fact]
+    public void LuaTimersFireAsTheGameRuns()
+    {
+        int fired = 0;
+        new GameObject("GameRoot").AddComponent<CGameRoot>();
+        LuaTimer.add(200, id => fired++);
+
+        Assert.True(PlayerLoop.RunUntil(() => fired == 1, 0.05f, 20));
+        PlayerLoop.RunFrames(10, 0.05f);
+        Assert.Equal(1, fired);
+    }
+
     private const string Row = "{ charid = 10002, name = 'Mate', roleid = 2, skin_tone = 1, model = 2, faceid = 1, " +
         "modelScale = 0.95, modelHeight = 200, profession = 1, level = 3, partList = { 1, 2 } }";
 }
