@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
@@ -7,7 +8,8 @@ using UnityEngine;
 /// Options: --seconds N (run time, default 30), --until STATE (stop once the game is in STATE; the
 /// run fails if it is not reached), --url URL (CGameCfg.UrlBasePath; default the Assets/Server
 /// folder), --fps N (frames per second, default 30), --server PORT (start the game server stand-in on
-/// 127.0.0.1, TCP on PORT, 0 for any free one, and connect the game to it).
+/// 127.0.0.1, TCP on PORT, 0 for any free one, and connect the game to it), --go STATE[,STATE...] (once
+/// the game has left PreLoad, switch it on to each state in turn, the next once the last is reached).
 /// </summary>
 public static class Program
 {
@@ -17,6 +19,7 @@ public static class Program
         float fps = 30f;
         string until = null;
         string serverPort = null;
+        Queue<EStateType> go = new Queue<EStateType>();
         string root = FindRoot();
         string url = new Uri(Path.Combine(root, "Assets", "Server")).AbsoluteUri;
         for (int i = 0; i + 1 < args.Length; i += 2)
@@ -28,6 +31,17 @@ public static class Program
                 case "--url": url = args[i + 1]; break;
                 case "--fps": fps = float.Parse(args[i + 1]); break;
                 case "--server": serverPort = args[i + 1]; break;
+                case "--go":
+                    foreach (string state in args[i + 1].Split(','))
+                    {
+                        if (!Enum.TryParse(state, out EStateType goState))
+                        {
+                            Console.Error.WriteLine("unknown state " + state);
+                            return 2;
+                        }
+                        go.Enqueue(goState);
+                    }
+                    break;
                 default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
             }
         }
@@ -40,8 +54,20 @@ public static class Program
 
         Application.SetPaths(root, Path.Combine(Path.GetTempPath(), "GameHostCache"));
         CGameCfg.UrlBasePath = url;
-        CGameRoot.OnPostStateChange += (newState, oldState) => Console.WriteLine("state: " + oldState + " -> " + newState);
+        CGameRoot.OnPostStateChange += (newState, oldState) =>
+        {
+            Console.WriteLine("state: " + oldState + " -> " + newState);
+            if (newState != EStateType.PreLoad && go.Count > 0)
+                CGameRoot.SwitchToState(go.Dequeue());
+        };
 
+        GameObject cameraObject = new GameObject("Main Camera");
+        cameraObject.tag = "MainCamera";
+        cameraObject.AddComponent<Camera>();
+        UnityEngine.Object.DontDestroyOnLoad(cameraObject);
+        GameObject uiRootObject = new GameObject("UI Root");
+        uiRootObject.AddComponent<UIRoot>();
+        UnityEngine.Object.DontDestroyOnLoad(uiRootObject);
         GameObject rootObject = new GameObject("GameRoot");
         rootObject.AddComponent<CGameRoot>();
         Console.WriteLine("state: " + CGameRoot.CurState);

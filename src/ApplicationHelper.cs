@@ -10,6 +10,12 @@ public static class ApplicationHelper
     public static bool IsForceUpdate;
     public static string ForceUpdateUrl = string.Empty;
     public static bool isLoadOver;
+    public static bool GuideState;
+    public static bool CurrentPlayState;
+    public static bool ControlBlock;
+    public static bool IsOpenDefenceArea;
+    public static float DefenceDistance;
+    public static Vector3 ReboundBallPos;
 
     public static string GetCombinePath(string path1, string path2)
     {

@@ -14,6 +14,18 @@ public class CGameRoot : MonoBehaviour
     public static GameObject DynamicRoot;
 
     /// <summary>
+    /// The NGUI root of the start scene, the object named "UI Root"; null when there is none.
+    /// </summary>
+    public static UIRoot UIRoot
+    {
+        get
+        {
+            GameObject uiRoot = GameObject.Find("UI Root");
+            return uiRoot != null ? uiRoot.GetComponent<UIRoot>() : null;
+        }
+    }
+
+    /// <summary>
     /// CurState changes only when every system entering the new state has finished its SysEnterCo;
     /// until then NewState names the state being entered.
     /// </summary>
@@ -87,11 +99,11 @@ public class CGameRoot : MonoBehaviour
         AddSystem<YunvaSys>();
         AddSystem<CResourceSys>(EStateType.PreLoad);
         AddSystem<CPreLoadSys>(EStateType.PreLoad);
+        AddSystem<CameraSys>(EStateType.Login, EStateType.Initial, EStateType.PreMatch, EStateType.Match);
         AddSystem<CSceneLoadSys>(EStateType.Login, EStateType.Initial, EStateType.PreMatch, EStateType.Match);
         AddSystem<SoundSys>(EStateType.Login, EStateType.Initial, EStateType.PreMatch, EStateType.Match);
         AddSystem<MagicFileSys>(EStateType.Initial, EStateType.PreMatch, EStateType.Match);
         AddSystem<EffectSys>(EStateType.Initial, EStateType.PreMatch, EStateType.Match);
-        AddSystem<CameraSys>(EStateType.Initial, EStateType.PreMatch, EStateType.Match);
         AddSystem<ShowSkillSys>(EStateType.Initial);
         AddSystem<CloseUpCameraDataSys>(EStateType.Match);
         AddSystem<MVPCameraDataSys>(EStateType.Match);
@@ -143,14 +155,13 @@ public class CGameRoot : MonoBehaviour
             sys.EnableInState = newState;
             Debug.Log("SysEnter " + sys.GetType().Name + " in " + newState);
             if (sys.SysEnter())
+            {
                 mEnteredSystems.Add(sys);
+                yield return StartCoroutine(sys.SysEnterCo());
+            }
         }
-
-        CGameSystem[] entering = mEnteredSystems.ToArray();
-        for (int i = 0; i < entering.Length; i++)
-            yield return StartCoroutine(entering[i].SysEnterCo());
-        for (int i = 0; i < entering.Length; i++)
-            entering[i].EnterFinish();
+        for (int i = 0; i < mEnteredSystems.Count; i++)
+            mEnteredSystems[i].EnterFinish();
 
         CurState = newState;
         mSwitching = false;

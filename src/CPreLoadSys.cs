@@ -72,6 +72,7 @@ public class CPreLoadSys : CGameSystem
         LoadingUIManager.Instance.UpdateProgress(LoadingUIManager.LoadAssetShowInfo, 0);
         yield return StartCoroutine(SingletonO<PreloaderMgr>.Instance.preload(ABPathHelper.GamePreLoadConfigFile, new DownUpdating(LoadingUIManager.Instance.UpdateProgress)));
         yield return StartCoroutine(CSluaSys.Instance.preLoadLua());
+        TableMgrSys.Instance.LoadTableCoFromLocal();
         SingletonO<PreloaderMgr>.Instance.mCurrentPreload = false;
     }
 

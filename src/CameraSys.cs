@@ -69,6 +69,8 @@ public class CameraSys : CGameSystem
             mAvatarCamera = GameObject.Find("AvatarCamera").GetComponent<Camera>();
         }
         mMainCamera = Camera.main;
+        if (cameraMgr == null)
+            cameraMgr = new CameraMgr();
         cameraMgr.MgrInit();
 
         return base.SysEnter();

@@ -1124,7 +1124,7 @@ public class CharManager : SingletonO<CharManager>
 	{
 		// Delay is measured in milliseconds since startup and counted as a walk reply for
 		// CanSendWalkMsg.
-		SingletonO<RalveRix.NetDelayCount>.Instance.CalDelayTime(cmd.index, (ulong)(Time.realtimeSinceStartup * 1000d), (int)ECaculateInNetDelayCountType.Tile_PosTransfer);
+		SingletonO<RalveRix.NetDelayCount>.Instance.CalDelayTime(cmd.index, (ulong)(Time.realtimeSinceStartup * 1000d), (int)Cmd.SceneUserParam.MOVE_POS_INFO_USER_CMD);
 
 		mReceiveCount++;
 	}

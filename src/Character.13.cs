@@ -150,7 +150,7 @@ public partial class Character
                         // facing away with DriveInTurn180, a 180 turnaround.
                         if (this.mCurState == Cmd.CHARACTER_STATE.STATE_PIVOT && !this.isSkillFitOut(Skill_Out.DriveInPivot, SkillType.SkillRandom))
                         {
-                            shootSet = this.GetPostDirection(vec3, this.mVecPos, this.mRimPos) != DirEnum.DIR_POST_BACK ? (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT) : (shootSet = (!this.isSkillFitOut(Skill_Out.DriveInTurn180, SkillType.SkillNormal) ? Cmd.ShootSet.SHOOT_JUMPSHOOT : Cmd.ShootSet.SHOOT_DS_TURN_180));
+                            shootSet = this.GetPostDirection(vec3, this.mVecPos, this.mRimPos) != DirEnum.DIR_POST_BACK ? (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT) : (shootSet = (!this.isSkillFitOut(Skill_Out.DriveInTurn180, SkillType.SkillNormal) ? Cmd.ShootSet.SHOOT_JUMPSHOOT : Cmd.ShootSet.SHOOT_TURN_AROUND));
                         }
                         else if (this.GetPostDirection(vec3, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_FRONT)
                         {

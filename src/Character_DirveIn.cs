@@ -245,7 +245,7 @@ public partial class Character
                         if (locate3Side == DirEnum.DIR_LEFT)
                         {
                             StateFlow_DirveInStart(
-                                GetDirveinSkill(CharSkillTypeEnum.DirveInFakeSwap2LeftBack),
+                                CharSkillTypeEnum.DirveInFakeSwap2LeftBack,
                                 mDestCrossOverCharID,
                                 HandIndex.HAND_LEFT,
                                 false);
@@ -253,7 +253,7 @@ public partial class Character
                         else if (locate3Side == DirEnum.DIR_RIGHT)
                         {
                             StateFlow_DirveInStart(
-                                GetDirveinSkill(CharSkillTypeEnum.DirveInFakeSwap2RightBack),
+                                CharSkillTypeEnum.DirveInFakeSwap2RightBack,
                                 mDestCrossOverCharID,
                                 HandIndex.HAND_RIGHT,
                                 false);

@@ -342,7 +342,7 @@ public class EffectSys : CGameSystem
             if (ballDelayDestoryCo != null)
                 StopCoroutine(ballDelayDestoryCo);
             // During a movie the old shadow is still cleared, but no new one is shown.
-            if (MatchSys.CurMovieType == MovieType.MOVIE_TYPE_NONE)
+            if (MatchSys.CurMovieType == Cmd.MovieType.MOVIE_TYPE_NONE)
             {
                 ballShadowEffect = PlayEffectLoop(ballShadowEffectName, null, pos, Quaternion.identity, Vector3.one);
                 ballDelayDestoryCo = (Coroutine)StartCoroutine(DelayDestoryEff(ballShadowEffectName, time));

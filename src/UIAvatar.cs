@@ -261,13 +261,13 @@ public class UIAvatar
         mAvatar.SetAvatarLayer(layer);
     }
 
-    public void CastMagic(string magicName, UInt64 userID = 0, MagicCaster.AnimationFinish animFinish = null)
+    public void CastMagic(string magicName, UInt64 userID = 0, MagicCaster.AnimationFinish animFinish = null, float fSpeedScale = 1f, bool forceCast = false)
     {
         if (mAvatar == null || mAvatar.avatarModel == null)
         {
             return;
         }
-        mAvatar.CastMagic(magicName, userID, animFinish, 1f, false);
+        mAvatar.CastMagic(magicName, userID, animFinish, fSpeedScale, forceCast);
     }
 
     public void SetLocalPosition(float x, float y, float z)

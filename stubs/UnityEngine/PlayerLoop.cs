@@ -331,7 +331,8 @@ namespace UnityEngine
         }
 
         /// <summary>A level load: progress climbs to 0.9 over two frames, then, once activation is allowed, the
-        /// scene's root objects that are not kept on load are destroyed and the level counts as loaded.</summary>
+        /// scene's root objects that are not kept on load are destroyed, the children of the level's placeholder
+        /// (Assets/Scenes/name.prefab, if there is one) become its root objects and the level counts as loaded.</summary>
         private sealed class LevelLoad : AsyncOperation
         {
             private readonly string mLevelName;
@@ -352,6 +353,15 @@ namespace UnityEngine
                     foreach (GameObject go in sObjects.Where(g => g.transform.parent == null && !g.mKeepOnLoad).ToArray())
                     {
                         Object.DestroyImmediate(go);
+                    }
+                    string scene = System.IO.Path.Combine(Application.dataPath, "Scenes", mLevelName + ".prefab");
+                    if (System.IO.File.Exists(scene))
+                    {
+                        GameObject level = (GameObject)AssetFile.Read(scene, System.IO.File.ReadAllBytes(scene), typeof(GameObject));
+                        foreach (Transform child in level.transform)
+                        {
+                            Object.Instantiate(child.gameObject).name = child.name;
+                        }
                     }
                     Application.loadedLevelName = mLevelName;
                     progress = 1f;
