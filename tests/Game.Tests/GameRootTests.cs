@@ -9,48 +9,101 @@ using Xunit;
 
 public class GameRootTests : IDisposable
 {
+    private readonly string mCache = Path.Combine(Path.GetTempPath(), "GameRootTests" + Guid.NewGuid().ToString("N"));
     private readonly StringWriter mLog = new StringWriter();
     private readonly TextWriter mConsole = Console.Out;
-    private readonly List<string> mChanges = new List<string>();
 
     public GameRootTests()
     {
         PlayerLoop.Reset();
-        CGameRoot.OnPostStateChange += OnChange;
+        Application.SetPaths(Path.GetDirectoryName(Application.dataPath), mCache);
+        CGameCfg.UrlBasePath = new Uri(Path.Combine(Application.dataPath, "Server")).AbsoluteUri;
         Console.SetOut(mLog);
     }
 
     public void Dispose()
     {
         Console.SetOut(mConsole);
-        CGameRoot.OnPostStateChange -= OnChange;
         PlayerLoop.Reset();
+        ApplicationHelper.IsForceUpdate = false;
+        if (Directory.Exists(mCache))
+            Directory.Delete(mCache, true);
     }
 
-    private void OnChange(EStateType newState, EStateType oldState)
+    private static void StartGame()
     {
-        mChanges.Add(oldState + ">" + newState);
+        GameObject camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        UnityEngine.Object.DontDestroyOnLoad(camera);
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("UI Root").AddComponent<UIRoot>().gameObject);
+        new GameObject("GameRoot").AddComponent<CGameRoot>();
     }
 
-    private string[] LogLines(string prefix)
+    /// <summary>The systems logged as entering and as leaving since the last call.</summary>
+    private string[][] TakeLog()
     {
-        return mLog.ToString().Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith(prefix)).ToArray();
+        string[] lines = mLog.ToString().Split('\n').Select(l => l.Trim()).ToArray();
+        mLog.GetStringBuilder().Clear();
+        string[] entered = lines.Where(l => l.StartsWith("SysEnter ")).Select(l => l.Split(' ')[1]).ToArray();
+        string[] left = lines.Where(l => l.StartsWith("SysLeave ")).Select(l => l.Split(' ')[1]).ToArray();
+        return new[] { entered, left };
+    }
+
+    private static bool RunUntil(EStateType state)
+    {
+        return PlayerLoop.RunUntil(() => CGameRoot.CurState == state && CGameRoot.NewState == state, 0.05f, 3000);
     }
 
     [Fact]
-    public void PreLoadSystemsAreLeftOnSwitchToLogin()
+    public void StatesRunFromPreLoadThroughLoginAndInitialToMatch()
     {
-        new GameObject("GameRoot").AddComponent<CGameRoot>();
-        Assert.True(PlayerLoop.RunUntil(() => mChanges.Count == 1, 0.05f, 200));
-        string[] entered = LogLines("SysEnter ").Select(l => l.Substring(9).Replace(" in PreLoad", "")).ToArray();
+        string[] preLoad = { "CNetSys", "CSluaSys", "CResourceSys", "CPreLoadSys" };
+        string[] login = { "CNetSys", "CSluaSys", "CameraSys", "CSceneLoadSys", "SoundSys" };
+        string[] initial = login.Concat(new[] { "MagicFileSys", "EffectSys", "ShowSkillSys" }).ToArray();
+        string[] match = { "CNetSys", "CSluaSys", "CameraSys", "CSceneLoadSys", "SoundSys", "MagicFileSys", "EffectSys",
+            "CloseUpCameraDataSys", "MVPCameraDataSys", "EntranceCameraDataSys", "InputSys", "JoystickSys",
+            "ShootCurveManager", "ShootCurveNewbie", "MatchSys", "ReplaySys", "GuideSys" };
 
-        CGameRoot.SwitchToState(EStateType.Login);
-        Assert.Equal(EStateType.Login, CGameRoot.NewState);
-        Assert.Equal(EStateType.PreLoad, CGameRoot.CurState);
-        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Login, 0.05f, 200));
+        StartGame();
+        Assert.True(RunUntil(EStateType.Login));
+        string[][] log = TakeLog();
+        Assert.Equal(preLoad.Concat(login), log[0]);
+        Assert.Equal(preLoad, log[1]);
+        Assert.Equal("EmptyScence", Application.loadedLevelName);
 
-        Assert.Equal(new[] { "PreLoad>PreLoad", "PreLoad>Login" }, mChanges);
-        Assert.Equal(entered, LogLines("SysLeave ").Select(l => l.Substring(9)).ToArray());
+        CGameRoot.SwitchToState(EStateType.Initial);
+        Assert.True(RunUntil(EStateType.Initial));
+        log = TakeLog();
+        Assert.Equal(login, log[1]);
+        Assert.Equal(initial, log[0]);
+        Assert.Equal("train", Application.loadedLevelName);
+
+        CGameRoot.SwitchToState(EStateType.Match);
+        Assert.True(RunUntil(EStateType.Match));
+        log = TakeLog();
+        Assert.Equal(initial, log[1]);
+        Assert.Equal(match, log[0]);
+        Assert.NotNull(GameObject.Find("Frame"));
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    [Fact]
+    public void ForcedUpdateStopsBeforeLogin()
+    {
+        string served = Path.Combine(mCache, "Server");
+        Directory.CreateDirectory(served);
+        File.WriteAllText(Path.Combine(served, "ChannelConfig.xml"), File.ReadAllText(Path.Combine(Application.dataPath, "Server", "ChannelConfig.xml"))
+            .Replace("ForceUpdateAppVer=\"1\"", "ForceUpdateAppVer=\"99\""));
+        CGameCfg.UrlBasePath = new Uri(served).AbsoluteUri;
+
+        StartGame();
+        PlayerLoop.RunFrames(600, 0.05f);
+
+        Assert.True(ApplicationHelper.IsForceUpdate);
+        Assert.Equal("http://127.0.0.1/update", ApplicationHelper.ForceUpdateUrl);
+        Assert.Equal(EStateType.PreLoad, CGameRoot.NewState);
+        Assert.DoesNotContain("CSceneLoadSys", TakeLog()[0]);
         Assert.Empty(PlayerLoop.Exceptions);
     }
 }
