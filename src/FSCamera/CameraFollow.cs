@@ -68,7 +68,8 @@ namespace FSCamera
             {
                 return;
             }
-            Transform target = LookTarget != null ? LookTarget : BasketBall.Instance.BasketBallTransform;
+            GameObject ball = BasketBall.Instance.GetBallObj;
+            Transform target = LookTarget != null ? LookTarget : ball != null ? ball.transform : null;
             if (target == null)
             {
                 return;
