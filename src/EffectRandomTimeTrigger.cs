@@ -16,8 +16,17 @@ public class EffectRandomTimeTrigger : UnityEngine.MonoBehaviour
 		this.LastTime = UnityEngine.Random.Range(this.fMin, this.fMax);
 	}
 
+	/// <summary>
+	/// LastTime counts down to the next play, which draws a new random wait.
+	/// </summary>
 	private void Update()
 	{
+		this.LastTime -= UnityEngine.Time.deltaTime;
+		if (this.LastTime <= 0f)
+		{
+			this.PlayEffect();
+			this.LastTime = UnityEngine.Random.Range(this.fMin, this.fMax);
+		}
 	}
 
 	public void PlayEffect()

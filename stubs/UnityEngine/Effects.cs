@@ -1,8 +1,9 @@
 // Stand-in for the Unity engine: ParticleSystem and colliders. Nothing is emitted or collides; a particle system
-// that does not loop counts as playing for its duration after Play.
+// plays when its object becomes active (play on awake) and, when it does not loop, counts as playing for its
+// duration after Play.
 namespace UnityEngine
 {
-    public class ParticleSystem : Component
+    public class ParticleSystem : Behaviour
     {
         private bool mPlaying;
         private float mStartTime;
@@ -10,9 +11,19 @@ namespace UnityEngine
         public bool loop { get; set; } = true;
         public float duration { get; set; } = 5f;
 
+        public bool playOnAwake { get; set; } = true;
+
         public bool isPlaying
         {
             get { return mPlaying && (loop || Time.time - mStartTime < duration); }
+        }
+
+        private void OnEnable()
+        {
+            if (playOnAwake)
+            {
+                Play(false);
+            }
         }
 
         public void Play()

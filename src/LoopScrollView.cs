@@ -1,9 +1,10 @@
-// Stand-in for the UI's loop scroll views, which only the Lua binders name (Lua_LoopScrollView_Items,
-// Lua_LoopScrollView_ZX, Lua_LoopScrollViewUitil): a long data list shown through the few item widgets under
-// the view. Item i shows data index first + i and is filled through OnItemChange; with loop the indices wrap.
 using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// A long data list shown through the item widgets that are the view's children. Item i shows data
+/// index i and is filled through OnItemChange; with loop the indices wrap.
+/// </summary>
 public class LoopScrollView_Items : MonoBehaviour
 {
     public delegate void OnItemChange(GameObject item, int dataIndex);
@@ -23,7 +24,7 @@ public class LoopScrollView_Items : MonoBehaviour
     {
         mLoop = loop;
         mItems.Clear();
-        mItems.AddRange(GetComponentsInChildren<UIWidget>());
+        mItems.AddRange(LoopScrollViewUitil.GetItems(transform, OnClick));
         if (mItems.Count > itemCount)
         {
             mItems.RemoveRange(itemCount, mItems.Count - itemCount);
@@ -80,8 +81,23 @@ public class LoopScrollView_Items : MonoBehaviour
         mItems.Clear();
         mDataLength = 0;
     }
+
+    private void OnClick(GameObject item)
+    {
+        int index = mItems.FindIndex(w => w.gameObject == item);
+        if (index >= 0 && mOnClickItem != null)
+        {
+            mOnClickItem(item, GetLoopScrollIndex(index, 0));
+        }
+    }
 }
 
+/// <summary>
+/// A long data list shown through the few item widgets that are the view's children, in their order.
+/// A scroll by one item moves the widget that leaves at one end to the other end and fills only it
+/// with the data index that comes in there; with loop the indices wrap, without it the list stops at
+/// its ends.
+/// </summary>
 public class LoopScrollView_ZX : MonoBehaviour
 {
     public delegate void OnItemChange(GameObject item, int dataIndex);
@@ -101,8 +117,12 @@ public class LoopScrollView_ZX : MonoBehaviour
     private bool mLoop;
     private bool mCenter;
     private float mCenterScale = 1f;
+    private Vector3 mSpacing;
 
-    /// <summary>Takes the item widgets under the view; with center the middle item is scaled by centerScale.</summary>
+    /// <summary>
+    /// The items are spaced as the first two stand; with center the middle item is scaled by
+    /// centerScale.
+    /// </summary>
     public void Init(bool horizontal, bool loop, bool center, float centerScale)
     {
         mLoop = loop;
@@ -110,7 +130,8 @@ public class LoopScrollView_ZX : MonoBehaviour
         mCenterScale = centerScale;
         mFirst = 0;
         mItems.Clear();
-        mItems.AddRange(GetComponentsInChildren<UIWidget>());
+        mItems.AddRange(LoopScrollViewUitil.GetItems(transform, OnClick));
+        mSpacing = mItems.Count > 1 ? mItems[1].transform.localPosition - mItems[0].transform.localPosition : Vector3.zero;
     }
 
     public void SetDelegate(OnItemChange onItemChange, OnClickItem onClickItem, OnScaleItem onScaleItem)
@@ -124,7 +145,11 @@ public class LoopScrollView_ZX : MonoBehaviour
     {
         mDataLength = length;
         mFirst = 0;
-        Refresh();
+        for (int i = 0; i < mItems.Count; i++)
+        {
+            UpdateListItem(i);
+        }
+        ScaleItems();
     }
 
     public void UpdateListItem(int index)
@@ -152,6 +177,7 @@ public class LoopScrollView_ZX : MonoBehaviour
         return mItems;
     }
 
+    /// <summary>The item shown at that place, counted from the top or left.</summary>
     public Transform GetChild(int index)
     {
         return mItems[index].transform;
@@ -179,23 +205,35 @@ public class LoopScrollView_ZX : MonoBehaviour
     private void Scroll(int step)
     {
         int first = mFirst + step;
-        if (!mLoop && (first < 0 || first + mItems.Count > mDataLength))
+        if (mItems.Count == 0 || !mLoop && (first < 0 || first + mItems.Count > mDataLength))
         {
             return;
         }
         mFirst = GetLoopScrollIndex(first, 0);
-        Refresh();
+        int from = step > 0 ? 0 : mItems.Count - 1;
+        int to = mItems.Count - 1 - from;
+        UIWidget item = mItems[from];
+        item.transform.localPosition = mItems[to].transform.localPosition + mSpacing * step;
+        mItems.RemoveAt(from);
+        mItems.Insert(to, item);
+        UpdateListItem(to);
+        ScaleItems();
     }
 
-    private void Refresh()
+    private void ScaleItems()
     {
-        for (int i = 0; i < mItems.Count; i++)
+        for (int i = 0; mCenter && mOnScaleItem != null && i < mItems.Count; i++)
         {
-            UpdateListItem(i);
-            if (mCenter && mOnScaleItem != null)
-            {
-                mOnScaleItem(mItems[i].gameObject, i == mItems.Count / 2 ? mCenterScale : 1f);
-            }
+            mOnScaleItem(mItems[i].gameObject, i == mItems.Count / 2 ? mCenterScale : 1f);
+        }
+    }
+
+    private void OnClick(GameObject item)
+    {
+        int index = mItems.FindIndex(w => w.gameObject == item);
+        if (index >= 0 && mOnClickItem != null)
+        {
+            mOnClickItem(item, GetLoopScrollIndex(mFirst, index));
         }
     }
 }
@@ -212,5 +250,27 @@ public class LoopScrollViewUitil
         }
         scroll.Init(false, loop, false, 1f);
         scroll.SetDelegate(onItemChange, onClickItem, null);
+    }
+
+    /// <summary>The view's children that are widgets, each clicked through onClick.</summary>
+    internal static List<UIWidget> GetItems(Transform view, UIEventListener.VoidDelegate onClick)
+    {
+        List<UIWidget> items = new List<UIWidget>();
+        for (int i = 0; i < view.childCount; i++)
+        {
+            UIWidget item = view.GetChild(i).GetComponent<UIWidget>();
+            if (item == null)
+            {
+                continue;
+            }
+            UIEventListener listener = item.GetComponent<UIEventListener>();
+            if (listener == null)
+            {
+                listener = item.gameObject.AddComponent<UIEventListener>();
+            }
+            listener.onClick = onClick;
+            items.Add(item);
+        }
+        return items;
     }
 }

@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class EffectUiTests : IDisposable
+{
+    public EffectUiTests()
+    {
+        PlayerLoop.Reset();
+        Application.SetPaths(Path.GetDirectoryName(Application.dataPath), Path.Combine(Path.GetTempPath(), "EffectUiTests"));
+    }
+
+    public void Dispose()
+    {
+        PlayerLoop.Reset();
+    }
+
+    private static void StartGameRoot()
+    {
+        new GameObject("GameRoot").AddComponent<CGameRoot>();
+    }
+
+    [Fact]
+    public void AnEffectGoesBackToThePoolWhenItEndsAndTheNextOfItsNameReusesIt()
+    {
+        StartGameRoot();
+        GameObject once = EffectSys.Instance.PlayEffect("Effect/MatchEffect/Block_a_Shot", null, new Vector3(1f, 2f, 3f));
+        PlayerLoop.RunFrames(10, 0.05f);
+        Assert.True(once.activeInHierarchy);
+        PlayerLoop.RunFrames(20, 0.05f);
+        Assert.False(once.activeSelf);
+
+        GameObject loop = EffectSys.Instance.PlayEffectLoop("Effect/MatchEffect/Block_a_Shot");
+        Assert.Same(once, loop);
+        Assert.True(loop.activeInHierarchy);
+        PlayerLoop.RunFrames(40, 0.05f);
+        Assert.True(loop.activeSelf);
+
+        EffectSys.Instance.DestroyEffect(loop);
+        Assert.False(loop.activeSelf);
+        Assert.Same(loop, EffectSys.Instance.PlayEffectLoop("Effect/MatchEffect/Block_a_Shot"));
+        Assert.NotSame(loop, EffectSys.Instance.PlayEffectLoop("Effect/MatchEffect/Block_a_Shot"));
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    [Fact]
+    public void TheLoopScrollViewReusesItsFiveWidgetsForTwentyItems()
+    {
+        GameObject view = new GameObject("List");
+        for (int i = 0; i < 5; i++)
+        {
+            GameObject item = new GameObject("Item" + i);
+            item.AddComponent<UILabel>();
+            item.transform.parent = view.transform;
+            item.transform.localPosition = new Vector3(0f, -100f * i, 0f);
+        }
+        LoopScrollView_ZX list = view.AddComponent<LoopScrollView_ZX>();
+        list.Init(false, false, false, 1f);
+        list.SetDelegate((item, index) => item.GetComponent<UILabel>().text = index.ToString(), null, null);
+        list.SetItemDataLength(20);
+        Assert.Equal(new[] { "0", "1", "2", "3", "4" }, list.GetItemList().Select(w => ((UILabel)w).text));
+
+        Transform top = list.GetChild(0);
+        list.DOWNSimulation();
+        list.DOWNSimulation();
+        Assert.Equal(new[] { "2", "3", "4", "5", "6" }, list.GetItemList().Select(w => ((UILabel)w).text));
+        Assert.Equal(5, list.GetItemList().Count);
+        Assert.Same(top, list.GetChild(3));
+        Assert.Equal(-500f, top.localPosition.y);
+    }
+
+    [Fact]
+    public void TheDirtyWordFilterStarsAListedWordAndLeavesACleanStringAlone()
+    {
+        Assert.True(GameSysManager.CheckIfHasDirtyWord("you IDIOT!"));
+        Assert.Equal("you *****!", GameSysManager.ReplaceDirtyWord("you IDIOT!"));
+        Assert.False(GameSysManager.CheckIfHasDirtyWord("nice pass"));
+        Assert.Equal("nice pass", GameSysManager.ReplaceDirtyWord("nice pass"));
+    }
+
+    [Fact]
+    public void BeginRecordGivesNoRecordWithoutTheVoiceSystemAndAnIdWithIt()
+    {
+        Assert.Equal(0, YunvaManager.BeginRecord());
+        StartGameRoot();
+        long record = YunvaManager.BeginRecord();
+        Assert.NotEqual(0, record);
+        YunvaManager.EndRecord();
+        Assert.NotEqual(record, YunvaManager.BeginRecord(1, 2, 3));
+    }
+}
