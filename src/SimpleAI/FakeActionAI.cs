@@ -71,7 +71,7 @@ namespace SimpleAI
         public override void Init()
         {
             base.Init();
-            selfType = AIType.ARBITRARYLAYUP;
+            selfType = AIType.FAKEACTION;
         }
 
         protected override void GenEvents()

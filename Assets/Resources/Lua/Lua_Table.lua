@@ -66,7 +66,7 @@ Lua_Table = {
     },
     Table_BasicRule = {
         { newbieId = 1, bShowReboundArea = 1, bFixedDefenceArea = 0, ShootLineSection = 2, CollisionProb = "0.5,0.5",
-          GoalUnderDunkProb = "1,0.5#2,0.5", CloseDunkProb = "1,1", DirveInDunkProb = "1,0.8", bNeedPivotShoot = 0, bShouldCloseUpShoot = 1 },
+          GoalUnderDunkProb = "1,30#2,70", CloseDunkProb = "", DirveInDunkProb = "1,20", bNeedPivotShoot = 0, bShouldCloseUpShoot = 1 },
     },
     Table_UpdatesNotice = {
         { id = 1 },
