@@ -14,12 +14,14 @@ public class GuideTests : IDisposable
         PlayerLoop.Reset();
         Application.SetPaths(Path.GetDirectoryName(Application.dataPath), mCache);
         CGameCfg.UrlBasePath = new Uri(Path.Combine(Application.dataPath, "Server")).AbsoluteUri;
+        UserData.Instance.Dispose();
     }
 
     public void Dispose()
     {
         CharManager.Instance.Clear();
         CharManager.Instance.mMyCharID = 0;
+        UserData.Instance.Dispose();
         PlayerLoop.Reset();
         if (Directory.Exists(mCache))
             Directory.Delete(mCache, true);
