@@ -13,6 +13,7 @@ public class ABRequestManager : SingletonO<ABRequestManager>
     {
         { ERequestType.DEFAULT, new DefaultRequestManager() },
         { ERequestType.PRELOAD, new PreloadRequestManager() },
+        { ERequestType.BUNDLE, new BundleRequestManager() },
         { ERequestType.ICON, new IConRequestManager() },
     };
 

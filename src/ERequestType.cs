@@ -1,10 +1,11 @@
 /// <summary>
 /// Which request manager serves a request: DEFAULT keeps the bytes, PRELOAD stores them in the
-/// cache, ICON makes a texture of an icon bundle.
+/// cache, BUNDLE loads a local bundle into ABManager, ICON makes a texture of an icon bundle.
 /// </summary>
 public enum ERequestType
 {
     DEFAULT,
     PRELOAD,
+    BUNDLE,
     ICON,
 }
