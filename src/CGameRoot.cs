@@ -110,7 +110,7 @@ public class CGameRoot : MonoBehaviour
         AddSystem<EntranceCameraDataSys>(EStateType.Match);
         AddSystem<InputSys>(EStateType.PreMatch, EStateType.Match);
         AddSystem<JoystickSys>(EStateType.PreMatch, EStateType.Match);
-        AddSystem<ShootCurveManager>(EStateType.PreMatch, EStateType.Match);
+        AddSystem<ShootCurveManager>(EStateType.Initial, EStateType.PreMatch, EStateType.Match);
         AddSystem<ShootCurveSpace.ShootCurveNewbie>(EStateType.Match);
         AddSystem<MatchSys>(EStateType.PreMatch, EStateType.Match);
         AddSystem<ReplaySys>(EStateType.Match);

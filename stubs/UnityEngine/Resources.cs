@@ -42,7 +42,7 @@ namespace UnityEngine
 
         private static Object LoadFile(string file, Type type)
         {
-            string key = file + "|" + type.Name;
+            string key = file + "|" + type.Name + "|" + File.GetLastWriteTimeUtc(file).Ticks;
             if (!sLoaded.TryGetValue(key, out Object asset) || !asset)
             {
                 asset = AssetFile.Read(file, File.Exists(file) ? File.ReadAllBytes(file) : new byte[0], type);

@@ -60,7 +60,7 @@ public class GameRootTests : IDisposable
     {
         string[] preLoad = { "CNetSys", "CSluaSys", "CResourceSys", "CPreLoadSys" };
         string[] login = { "CNetSys", "CSluaSys", "CameraSys", "CSceneLoadSys", "SoundSys" };
-        string[] initial = login.Concat(new[] { "MagicFileSys", "EffectSys", "ShowSkillSys" }).ToArray();
+        string[] initial = login.Concat(new[] { "MagicFileSys", "EffectSys", "ShowSkillSys", "ShootCurveManager" }).ToArray();
         string[] match = { "CNetSys", "CSluaSys", "CameraSys", "CSceneLoadSys", "SoundSys", "MagicFileSys", "EffectSys",
             "CloseUpCameraDataSys", "MVPCameraDataSys", "EntranceCameraDataSys", "InputSys", "JoystickSys",
             "ShootCurveManager", "ShootCurveNewbie", "MatchSys", "ReplaySys", "GuideSys" };
