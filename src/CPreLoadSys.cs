@@ -73,6 +73,7 @@ public class CPreLoadSys : CGameSystem
         yield return StartCoroutine(SingletonO<PreloaderMgr>.Instance.preload(ABPathHelper.GamePreLoadConfigFile, new DownUpdating(LoadingUIManager.Instance.UpdateProgress)));
         yield return StartCoroutine(CSluaSys.Instance.preLoadLua());
         TableMgrSys.Instance.LoadTableCoFromLocal();
+        yield return StartCoroutine(MagicFileSys.Instance.preLoadMagic(new DownUpdating(LoadingUIManager.Instance.UpdateProgress)));
         SingletonO<PreloaderMgr>.Instance.mCurrentPreload = false;
     }
 

@@ -779,7 +779,7 @@ public partial class Character
 
     public void Event_BlockCatch()
     {
-        if (!isMe || !this.isSkillFitOut((ulong)SkillNormal_1.Skill_BlockCatch))
+        if (!isMe || !this.isSkillFitOut((ulong)SkillNormal_1.Skill_BlockSteal))
             return;
 
         // A catch is possible only within COLLISION_GAP of the block starting, since

@@ -54,7 +54,6 @@ namespace RalveRix
         Skill_CutIn=(1ul<< 31),                 //空切
         Skill_AutoFaceup = (1ul << 32),         //背身背对篮筐自动背身
         Skill_BackDown = (1ul << 33),           //背打
-        Skill_BlockCatch = (1ul << 34),
         /// <summary>
         /// COUNT is not a bit. Its value 32 is the same as Skill_DriveIn_Pass (1 &lt;&lt; 5), so it
         /// must not go into a mask.

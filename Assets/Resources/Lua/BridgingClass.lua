@@ -26,7 +26,7 @@ function BridgingClass.GetRoomData() return room end
 function BridgingClass.GetCurrentScenceName() return "courtSimple" end
 function BridgingClass.GetHallRoleSex() return 1 end
 function BridgingClass.GetEquipSkillsTable() return { { 10005 }, {} } end
-function BridgingClass.GetTeachCoachSkill() return { { id = 1, skillNum = 1 } } end
+function BridgingClass.GetTeachCoachSkill() return { { id = 101, skillNum = 5 }, { id = 134, skillNum = 5 } } end
 function BridgingClass.GetPreviewSkill() return { { preSkillId = 1, preSkillName = "Shoot" } } end
 function BridgingClass.GetMVPCharID() return player.charid end
 function BridgingClass.ShowThumbUPCharacter() return { 10001, 10002, 20001 } end

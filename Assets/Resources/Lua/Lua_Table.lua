@@ -26,11 +26,15 @@ Lua_Table = {
         { id = 2, ArtResource = 204 },
     },
     Table_SkillAnimation = {
-        { skillID = 2005, aniName = "skill_2005" },
-        { skillID = 1002005, aniName = "skill_2005_f" },
+        { skillID = 1010101, aniName = "m_stand_none" },
+        { skillID = 1010102, aniName = "m_stand_left" },
+        { skillID = 1140401, aniName = "m_layup_free" },
+        { skillID = 2010101, aniName = "f_stand_none" },
+        { skillID = 2010102, aniName = "f_stand_left" },
+        { skillID = 2140401, aniName = "f_layup_free" },
     },
     Table_skill = {
-        { id = 1, SkillAnimation = 2005, AnimationDistanceX = 1.5, AnimationDistanceY = 0.0, AnimationType = 1, CameraType = 1, IsInterval = 0 },
+        { id = 10005, SkillAnimation = 1140401, AnimationDistanceX = 0.0, AnimationDistanceY = 2.0, AnimationType = 2, CameraType = 1, IsInterval = 1 },
     },
     Table_SkillShow = {
         { iconID = 10005 },
@@ -46,9 +50,8 @@ Lua_Table = {
         { id = 149, ZH = "防守时要跟紧对手" },
     },
     Table_CoachSkillType = {
-        { id = 1, coachTypeName = "初级教练" },
-        { id = 2, coachTypeName = "中级教练" },
-        { id = 3, coachTypeName = "高级教练" },
+        { id = 101, coachTypeName = "扣篮释放" },
+        { id = 134, coachTypeName = "运球丢球" },
     },
     Table_AndroidDestroy = {
         { id = 1 },

@@ -1,0 +1,109 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using RalveRix;
+using UnityEngine;
+using Xunit;
+
+public class SkillTests : IDisposable
+{
+    private readonly string mCache = Path.Combine(Path.GetTempPath(), "SkillTests" + Guid.NewGuid().ToString("N"));
+
+    public SkillTests()
+    {
+        PlayerLoop.Reset();
+        Application.SetPaths(Path.GetDirectoryName(Application.dataPath), mCache);
+        CGameCfg.UrlBasePath = new Uri(Path.Combine(Application.dataPath, "Server")).AbsoluteUri;
+    }
+
+    public void Dispose()
+    {
+        PlayerLoop.Reset();
+        if (Directory.Exists(mCache))
+            Directory.Delete(mCache, true);
+    }
+
+    private static void StartGame(EStateType state)
+    {
+        GameObject camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        UnityEngine.Object.DontDestroyOnLoad(camera);
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("UI Root").AddComponent<UIRoot>().gameObject);
+        new GameObject("GameRoot").AddComponent<CGameRoot>();
+        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Login, 0.05f, 3000));
+        if (state != EStateType.Login)
+        {
+            CGameRoot.SwitchToState(state);
+            Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == state, 0.05f, 3000));
+        }
+    }
+
+    [Fact]
+    public void PreLoadMagicCachesEachTableRowAndRetriesAFailedOne()
+    {
+        string broken = Path.Combine(mCache, "Magic", "m_layup_free.xml");
+        Directory.CreateDirectory(Path.GetDirectoryName(broken));
+        File.WriteAllText(broken, "<MagicFile>");
+        StartGame(EStateType.Login);
+        MagicFileSys sys = MagicFileSys.Instance;
+        Assert.Throws<KeyNotFoundException>(() => sys.GetMagic("m_layup_free"));
+
+        File.Delete(broken);
+        List<float> progress = new List<float>();
+        IEnumerator co = sys.preLoadMagic((data, p) => progress.Add(p));
+        while (co.MoveNext())
+        {
+        }
+        List<SkillAnimationBase> rows = TableMgrSys.Instance.GetAllRecords<SkillAnimationBase>(TableMgrSys.SkillAniBaseIdx);
+        Assert.All(rows, r => Assert.Equal(r.aniName, sys.GetMagic(r.aniName).getCurStateName()));
+        Assert.Equal(rows.Count, progress.Count);
+        Assert.True(progress[0] > 0.5f && progress.SequenceEqual(progress.OrderBy(p => p)) && progress.Last() == 1f);
+        Assert.Equal(0.7f, sys.GetMagic("m_layup_free").GetMagicEventTime(ActionKeyType.MT_LAYUPBALLOUT));
+
+        MagicFile none = null;
+        sys.LoadMagic("m_not_shipped", ref none);
+        Assert.Null(none);
+        Assert.Null(TableMgrSys.Instance.GetSkillAnimationBase(1999999));
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    [Fact]
+    public void ParseUIskillGivesTheMasksThatPickTheSkills()
+    {
+        Character me = new Character();
+        SkillUtil.ParseUIskill(new uint[] { 13001, 11404, 13001, 99 }, new uint[] { 11304, 11306, 11405, 99 },
+            out me.UISkill_Normal_1, out me.UISkill_Random_1, out me.UISkill_Repeate_1);
+
+        Assert.Equal((ulong)(SkillNormal_1.Skill_Disturb | SkillNormal_1.Skill_JumpLayup), me.UISkill_Normal_1);
+        Assert.Equal((ulong)SkillRandom_1.Skill_NegativeDunk, me.UISkill_Random_1);
+        Assert.Equal((ulong)(SkillRepeat_1.Skill_KobeDunk | SkillRepeat_1.Skill_LayUpFloatingAngledDrops), me.UISkill_Repeate_1);
+        Assert.True(SkillConfig.LayUp);
+        Assert.True(me.isSkillFitOut((ulong)SkillNormal_1.Skill_JumpLayup));
+        Assert.False(me.isSkillFitOut((ulong)SkillNormal_1.Skill_BackDown));
+        Assert.True(me.isSkillFitOut((ulong)SkillRepeat_1.Skill_KobeDunk, SkillType.SkillRepeat));
+        Assert.False(me.isSkillFitOut(me.UISkill_Normal_1, SkillType.COUNT));
+    }
+
+    [Fact]
+    public void ParseCoachSkillGivesTheOddsOfTheCoachSkills()
+    {
+        StartGame(EStateType.Login);
+        CoachSkillProb coach;
+        Assert.True(SkillUtil.ParseCoachSkill(SingletonO<CoachData>.Instance.coachSkill, out coach));
+
+        float prob = 80f;
+        int id;
+        Assert.True(coach.GetCoachSkillProb(CoachSkill.Skill_Dunk_Release, ref prob, out id));
+        Assert.Equal(25f, prob, 3);
+        Assert.Equal("扣篮释放", TableMgrSys.Instance.GetCoachSkillType(id).coachTypeName);
+        prob = 50f;
+        Assert.True(coach.GetCoachSkillProb(CoachSkill.Skill_Dribble_LostBall, ref prob, out id));
+        Assert.Equal(10f, prob, 3);
+        prob = 50f;
+        Assert.False(coach.GetCoachSkillProb(CoachSkill.Skill_BoxOut_Resist, ref prob, out id));
+        Assert.Equal(50f, prob);
+    }
+}
