@@ -10,6 +10,7 @@ using Xunit;
 public class ResourceTests : IDisposable
 {
     private readonly string mCache = Path.Combine(Path.GetTempPath(), "ResourceTests" + Guid.NewGuid().ToString("N"));
+    private readonly string mUrlBasePath = CGameCfg.UrlBasePath;
 
     public ResourceTests()
     {
@@ -21,6 +22,7 @@ public class ResourceTests : IDisposable
     public void Dispose()
     {
         PlayerLoop.Reset();
+        CGameCfg.UrlBasePath = mUrlBasePath;
         if (Directory.Exists(mCache))
             Directory.Delete(mCache, true);
     }
