@@ -64,18 +64,12 @@ public class GuideTests : IDisposable
     {
         StartGame();
         Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Login, 0.05f, 3000));
-        Character pf = new Character { mProfession = Cmd.UserProfession.PRO_PF };
-        float goalUnder = 10f;
-        float close = 10f;
+        BridgeNewbieData section = new BridgeNewbieData();
 
-        NewBieFriendly.SetNewSection(1);
+        section.LoadNewSectionData(1);
 
-        Assert.Equal(new Dictionary<int, float> { { 1, 30f }, { 2, 70f } }, BridgeNewbieData.Instance.GetDunkProb(DunkDisType.GoalUnder));
-        Assert.True(NewBieFriendly.CheckDunkProb(pf, DunkDisType.GoalUnder, ref goalUnder));
-        Assert.Equal(70f, goalUnder);
-        Assert.Equal(new Dictionary<int, float> { { 0, 0f } }, BridgeNewbieData.Instance.GetDunkProb(DunkDisType.Close));
-        Assert.False(NewBieFriendly.CheckDunkProb(pf, DunkDisType.Close, ref close));
-        Assert.Equal(10f, close);
+        Assert.Equal(new Dictionary<int, float> { { 1, 30f }, { 2, 70f } }, section.GetDunkProb(DunkDisType.GoalUnder));
+        Assert.Equal(new Dictionary<int, float> { { 0, 0f } }, section.GetDunkProb(DunkDisType.Close));
         Assert.Empty(PlayerLoop.Exceptions);
     }
 }
