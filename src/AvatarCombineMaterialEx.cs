@@ -891,7 +891,7 @@ public class AvatarCombineMaterialEx : MonoBehaviour
             ci.mesh = smrsLow[i].sharedMesh;
             mCombineList.Add(ci);
         }
-        meshTmp.Clear();
+        meshTmp = new Mesh();
         meshTmp.CombineMeshes(this.mCombineList.ToArray(), false, false);
         mLodMeshes.Add(meshTmp);
 

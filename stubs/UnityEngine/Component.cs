@@ -61,7 +61,7 @@ namespace UnityEngine
                 return;
             }
             DestroyComponent();
-            mGameObject.components.Remove(this);
+            mGameObject.components.RemoveAll(c => ReferenceEquals(c, this));
         }
 
         internal virtual void DestroyComponent()

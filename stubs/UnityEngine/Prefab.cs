@@ -2,8 +2,9 @@
 // plain XML: a <GameObject name=".." active="false"> element holds its components and child GameObjects. A component
 // element is named after its type (engine, plug-in or game type) and sets the public fields or properties named by
 // its attributes ("1.5", "true", "Loop", "0 1 0" for a vector, quaternion or colour, "t v in out; ..." for a curve)
-// and by its child elements (an array or list holds one element per item, a nested class its own members). A field
-// that refers to an object of the prefab names its path from the root ("Bip001/Head"; "" for the root itself).
+// and by its child elements (an array or list holds one element per item, a nested class its own members; a mesh or
+// material is made in place: <Material name=".." shader=".." />). A field that refers to an object of the prefab
+// names its path from the root ("Bip001/Head"; "" for the root itself); an array of them one path per item.
 // An empty prefab file is a blank object.
 using System;
 using System.Collections;
@@ -133,6 +134,19 @@ namespace UnityEngine
             {
                 sReferences.Add(root => assign(FindObject(root, attribute.Value, type)));
             }
+            else if (source is XElement refs && type.IsArray && typeof(Component).IsAssignableFrom(type.GetElementType()))
+            {
+                string[] paths = refs.Elements().Select(i => i.Value).ToArray();
+                sReferences.Add(root =>
+                {
+                    Array items = Array.CreateInstance(type.GetElementType(), paths.Length);
+                    for (int i = 0; i < paths.Length; i++)
+                    {
+                        items.SetValue(FindObject(root, paths[i], type.GetElementType()), i);
+                    }
+                    assign(items);
+                });
+            }
             else
             {
                 assign(source is XAttribute value ? Parse(value.Value, type) : ReadValue((XElement)source, type));
@@ -164,6 +178,12 @@ namespace UnityEngine
                     }
                 }
                 return list;
+            }
+            if (type == typeof(Material) || type == typeof(Mesh))
+            {
+                Object asset = type == typeof(Mesh) ? new Mesh() : new Material(Shader.Find((string)e.Attribute("shader") ?? ""));
+                asset.name = (string)e.Attribute("name") ?? "";
+                return asset;
             }
             if (type == typeof(string) || type.IsEnum || type.IsPrimitive || type.Namespace == typeof(Object).Namespace)
             {

@@ -4,15 +4,16 @@ Lua_Table = {
     Table_Avatar = {
         { dwID = 101, bSex = 1, bPartType = 2, resourceName = "m_1_body_101", bFitNude = 0, coverTypeList = {} },
         { dwID = 102, bSex = 1, bPartType = 4, resourceName = "m_1_hair_102", bFitNude = 0, coverTypeList = {} },
-        { dwID = 103, bSex = 1, bPartType = 8, resourceName = "m_1_shoes_103", bFitNude = 0, coverTypeList = {} },
+        { dwID = 103, bSex = 1, bPartType = 3, resourceName = "m_1_head_103", bFitNude = 0, coverTypeList = {} },
         { dwID = 104, bSex = 1, bPartType = 2, resourceName = "m_1_jersey_104", bFitNude = 1, coverTypeList = { 2 } },
         { dwID = 201, bSex = 2, bPartType = 2, resourceName = "f_1_body_201", bFitNude = 0, coverTypeList = {} },
         { dwID = 202, bSex = 2, bPartType = 4, resourceName = "f_1_hair_202", bFitNude = 0, coverTypeList = {} },
+        { dwID = 203, bSex = 2, bPartType = 3, resourceName = "f_1_head_203", bFitNude = 0, coverTypeList = {} },
         { dwID = 204, bSex = 2, bPartType = 2, resourceName = "f_1_jersey_204", bFitNude = 1, coverTypeList = { 2 } },
     },
     Table_Model = {
         { modelID = 1, mSex = 1, mParts = { 101, 102, 103 } },
-        { modelID = 2, mSex = 2, mParts = { 201, 202 } },
+        { modelID = 2, mSex = 2, mParts = { 201, 202, 203 } },
     },
     Table_Role = {
         { roleID = 1, modelID = 1, needSex = 1, modelScale = 1.0, headIcon = 1 },
