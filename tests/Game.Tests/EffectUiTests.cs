@@ -17,9 +17,10 @@ public class EffectUiTests : IDisposable
         PlayerLoop.Reset();
     }
 
+    /// <summary>The game root with its systems, kept from switching states.</summary>
     private static void StartGameRoot()
     {
-        new GameObject("GameRoot").AddComponent<CGameRoot>();
+        new GameObject("GameRoot").AddComponent<CGameRoot>().enabled = false;
     }
 
     [Fact]
