@@ -159,6 +159,7 @@ public class AvatarCombineMaterialEx : MonoBehaviour
 
     public void InitAvatarLightDirection()
     {
+        InitShader();
         ClearRender();
 
         SkinnedMeshRenderer[] arrRenders = this.GetComponentsInChildren<SkinnedMeshRenderer>();

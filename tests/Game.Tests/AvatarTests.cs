@@ -89,6 +89,18 @@ public class AvatarTests : IDisposable
     }
 
     [Fact]
+    public void InAMatchEachPartSwitchesToItsFarMesh()
+    {
+        CAvatar avatar = CAvatar.CreateAvatar(1);
+        avatar.CombineAvatar();
+
+        avatar.SetLODLevel(1);
+        SkinnedMeshRenderer[] parts = avatar.mAvatarModel.GetComponentsInChildren<SkinnedMeshRenderer>();
+        Assert.Equal(new[] { "m_1_body_101_low", "m_1_hair_102_low", "m_1_head_103_low" }, parts.Select(r => r.sharedMesh.name).OrderBy(n => n));
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    [Fact]
     public void GridClustersGroupTheLodsOfOneCell()
     {
         MB2_LODManager.BakerPrototype prototype = new MB2_LODManager.BakerPrototype { meshBaker = new GameObject("Baker").AddComponent<MB2_MeshBaker>() };
