@@ -119,16 +119,18 @@ public class AvatarTests : IDisposable
     }
 
     [Fact]
-    public void DynamicBoneControllerAppliesTheTableConfig()
+    public void TheUiAvatarHoldsTheBallAndTakesTheTablesHairBone()
     {
-        CAvatar avatar = CAvatar.CreateAvatar(2, false);
+        CAvatar avatar = UIAvatar.CreateCAvatar(2).mAvatar;
         PlayerLoop.Step(0.05f);
 
+        Assert.Equal("Basketball_01(Clone)", avatar.mSkeletonCtrl.m_bHand_r.GetChild(0).name);
         DynamicBoneXml config = TableMgrSys.Instance.Dynamic_Bone_Config[DynamicType.DynamicHair];
         DynamicBone hair = avatar.mDynamicCtrl.dicBones[DynamicType.DynamicHair];
         Assert.Same(avatar.mAvatarModel.FindNode(config.Root), hair.m_Root);
         Assert.Equal(config.Damping, hair.m_Damping);
         Assert.Equal(config.Radius, hair.m_Radius);
         Assert.Equal(4, avatar.mAvatarModel.GetComponents<DynamicBone>().Length);
+        Assert.Empty(PlayerLoop.Exceptions);
     }
 }
