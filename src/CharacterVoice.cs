@@ -1,12 +1,13 @@
 /// <summary>
-/// A role's voice lines (Table_CharacterVoice): Point and Gratitude list the sound names joined by
-/// ','.
+/// A role's voice lines (Table_CharacterVoice): Point, Gratitude and Touch list the sound names
+/// joined by ','.
 /// </summary>
 public class CharacterVoice : table_csharp_interface
 {
     public uint id;
     public string Point;
     public string Gratitude;
+    public string Touch;
 
     public string[] GetPointSoundList()
     {
@@ -16,6 +17,11 @@ public class CharacterVoice : table_csharp_interface
     public string[] GetGratitudeSoundList()
     {
         return Split(Gratitude);
+    }
+
+    public string[] GetTouchSoundList()
+    {
+        return Split(Touch);
     }
 
     static string[] Split(string names)
@@ -28,6 +34,7 @@ public class CharacterVoice : table_csharp_interface
         id = System.Convert.ToUInt32(table["id"]);
         Point = table["Point"] as string;
         Gratitude = table["Gratitude"] as string;
+        Touch = table["Touch"] as string;
         return id;
     }
 }

@@ -8,6 +8,7 @@ using SLua;
 public class MatchSys : CGameSystem
 {
     private const string cUIPerfabPath = "UI/Match/Match";
+    private GameObject mMatchUI;
     #region state machine
 
     //唯一访问对象
@@ -684,6 +685,10 @@ public class MatchSys : CGameSystem
     /// </summary>
     public void LoadMatchRes()
     {
+        if (mMatchUI == null)
+        {
+            mMatchUI = ResourceManager.Instance.RGet(cUIPerfabPath, null, CGameRoot.UIRoot != null ? CGameRoot.UIRoot.transform : null);
+        }
         SingletonO<CharManager>.Instance.LoadAllRes();
         SingletonO<BasketBall>.Instance.LoadAllRes();
 
@@ -706,6 +711,8 @@ public class MatchSys : CGameSystem
         SingletonO<CharManager>.Instance.Clear();
         CGameRoot.DynamicRoot = null;
         SingletonO<MatchTips>.Instance.Clear();
+        ResourceManager.Instance.UnLoad(mMatchUI);
+        mMatchUI = null;
         SingletonO<RalveRix.NetDelayCount>.Instance.Clear();
         SingletonO<Basketery>.Instance.UnLoad();
         DestroyThreeLine();

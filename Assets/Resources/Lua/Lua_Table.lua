@@ -44,7 +44,10 @@ Lua_Table = {
         { id = 1 },
     },
     Table_BGMlist = {
-        { id = 1 },
+        { id = 1, Music = "resources/music/login01" },
+        { id = 2, Music = "resources/music/hall01" },
+        { id = 3, Music = "resources/music/match_01" },
+        { id = 4, Music = "resources/music/match_02" },
     },
     Table_Language = {
         { id = 1, ZH = "好球！" },
@@ -62,11 +65,18 @@ Lua_Table = {
         { id = 2, text = "抢到篮板就能再次进攻" },
     },
     Table_MatchSound = {
-        { id = 1 },
+        { id = 42, Sound = "resources/sound/ui/btn_click,resources/sound/ui/btn_close" },
+        { id = 43, Sound = "resources/sound/guide/guide_1,resources/sound/guide/guide_2" },
+        { id = 44, Sound = "resources/sound/match/buzzer" },
+        { id = 46, Sound = "resources/sound/match/hurry_up" },
+        { id = 47, Sound = "resources/sound/cv/cv_a/easy,resources/sound/cv/cv_b/easy" },
+        { id = 48, Sound = "resources/sound/cv/cv_a/careful,resources/sound/cv/cv_b/careful" },
+        { id = 49, Sound = "resources/sound/match/countdown" },
+        { id = 50, Sound = "resources/sound/match/go" },
     },
     Table_CharacterVoice = {
-        { id = 1, Point = "point_1,point_2", Gratitude = "thanks_1" },
-        { id = 2, Point = "point_3", Gratitude = "thanks_2" },
+        { id = 1, Point = "point_1,point_2", Gratitude = "thanks_1", Touch = "m_click,m_choose,m_choose_2" },
+        { id = 2, Point = "point_3", Gratitude = "thanks_2", Touch = "f_click,f_choose,f_choose_2" },
     },
     Table_BasicRule = {
         { newbieId = 1, bShowReboundArea = 1, bFixedDefenceArea = 0, ShootLineSection = 2, CollisionProb = "0.5,0.5",
