@@ -13,6 +13,7 @@ public class AvatarTests : IDisposable
     public AvatarTests()
     {
         PlayerLoop.Reset();
+        UserData.Instance.Dispose();
         Application.SetPaths(Path.GetDirectoryName(Application.dataPath), mCache);
         CGameCfg.UrlBasePath = new Uri(Path.Combine(Application.dataPath, "Server")).AbsoluteUri;
         GameObject camera = new GameObject("Main Camera");
