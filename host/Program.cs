@@ -9,7 +9,8 @@ using UnityEngine;
 /// run fails if it is not reached), --url URL (CGameCfg.UrlBasePath; default the Assets/Server
 /// folder), --fps N (frames per second, default 30), --server PORT (start the game server stand-in on
 /// 127.0.0.1, TCP on PORT, 0 for any free one, and connect the game to it), --go STATE[,STATE...] (once
-/// the game has left PreLoad, switch it on to each state in turn, the next once the last is reached).
+/// the game has left PreLoad, switch it on to each state in turn, the next once the last is reached),
+/// --match (play the scripted one-against-one of MatchScript against the server stand-in).
 /// </summary>
 public static class Program
 {
@@ -20,6 +21,8 @@ public static class Program
         string until = null;
         string serverPort = null;
         Queue<EStateType> go = new Queue<EStateType>();
+        bool match = Array.IndexOf(args, "--match") >= 0;
+        args = Array.FindAll(args, a => a != "--match");
         string root = FindRoot();
         string url = new Uri(Path.Combine(root, "Assets", "Server")).AbsoluteUri;
         for (int i = 0; i + 1 < args.Length; i += 2)
@@ -71,11 +74,22 @@ public static class Program
         GameObject rootObject = new GameObject("GameRoot");
         rootObject.AddComponent<CGameRoot>();
         Console.WriteLine("state: " + CGameRoot.CurState);
-        if (serverPort != null)
+        MatchScript script = null;
+        if (serverPort != null || match)
         {
             GameServer.LocalGameServer server = new GameServer.LocalGameServer();
-            server.Start(int.Parse(serverPort));
+            server.Start(int.Parse(serverPort ?? "0"));
             NetManager.GameConn("127.0.0.1", server.TcpPort, ok => Console.WriteLine("server: 127.0.0.1:" + server.TcpPort + (ok ? " connected" : " not connected")));
+            if (match)
+            {
+                script = new MatchScript(server);
+                go.Enqueue(EStateType.Match);
+            }
+        }
+        if (script != null && !script.Play(1f / fps, (int)(seconds * fps)))
+        {
+            Console.Error.WriteLine("the match did not start");
+            return 1;
         }
 
         PlayerLoop.RunUntil(() => Application.QuitRequested || until != null && CGameRoot.CurState == target, 1f / fps, (int)(seconds * fps));

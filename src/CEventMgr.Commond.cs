@@ -17,6 +17,8 @@ public partial class CEventMgr
     public static readonly List<Func<object>> CommondHandlerOwners = new List<Func<object>>
     {
         () => SingletonO<RalveRix.NetDelayCount>.Instance,
+        () => SingletonO<CharManager>.Instance,
+        () => MatchSys.Instance,
     };
 
     /// <summary>

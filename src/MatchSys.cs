@@ -220,6 +220,7 @@ public class MatchSys : CGameSystem
             // list.
             LoadMatchRes();
             GameStart();
+            ApplicationHelper.isLoadOver = true;
             LoadingCmd cmd = new LoadingCmd();
             // PreMatch with bGetAdvanceState reports ROOM_WAITING instead of the current room
             // type.

@@ -21,6 +21,7 @@ namespace GameServer
         public const byte SceneCmd = 2;
         public const byte FlagCompress = 0x01;
         public const byte FlagEncrypt = 0x02;
+        public const byte HeartbeatParam = 5;
         private const int HeadLen = 3;
         private static readonly byte[] DesKey = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24 };
 
@@ -45,6 +46,12 @@ namespace GameServer
         private Thread m_thread;
         private volatile bool m_running;
         private int m_nextId;
+
+        /// <summary>
+        /// What the server sends the room for a client's scene command, on the server's thread; by
+        /// default the command itself, none for null. The heartbeat's echo goes back to no one.
+        /// </summary>
+        public Func<byte[], byte[]> Answer = payload => payload;
 
         public int TcpPort { get; private set; }
         public int UdpPort { get; private set; }
@@ -261,7 +268,7 @@ namespace GameServer
                 }
                 byte[] payload = data.GetRange(pos + HeadLen, len).ToArray();
                 pos += HeadLen + len;
-                if (payload.Length >= 2 && payload[0] == SceneCmd)
+                if (payload.Length >= 2 && payload[0] == SceneCmd && payload[1] != HeartbeatParam && (payload = Answer(payload)) != null)
                 {
                     byte[] frame = Pack(payload, false, false);
                     foreach (Client m in m_clients)

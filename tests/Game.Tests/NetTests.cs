@@ -9,7 +9,7 @@ using Xunit;
 
 public class NetTests : IDisposable
 {
-    private static readonly byte[] Payload = new byte[] { 2, 5 }.Concat(Enumerable.Repeat((byte)7, 300)).ToArray();
+    private static readonly byte[] Payload = new byte[] { 2, 21 }.Concat(Enumerable.Repeat((byte)7, 300)).ToArray();
     private readonly LocalGameServer mServer = new LocalGameServer();
     private readonly NetConnection mConn = new NetConnection();
     private TcpConnectionStrategy mTcp;
@@ -56,8 +56,8 @@ public class NetTests : IDisposable
     public void EncryptedAndCompressedPacketsUnpack()
     {
         ConnectTcp();
-        mServer.Send(2, 5, Payload.Skip(2).ToArray(), false, true);
-        mServer.Send(2, 5, Payload.Skip(2).ToArray(), true, false);
+        mServer.Send(2, 21, Payload.Skip(2).ToArray(), false, true);
+        mServer.Send(2, 21, Payload.Skip(2).ToArray(), true, false);
         Assert.Equal(Payload, Pop(mConn));
         Assert.Equal(Payload, Pop(mConn));
     }
@@ -98,7 +98,7 @@ public class NetTests : IDisposable
     }
 
     /// <summary>
-    /// Once the match core is in, the message is also checked at CharManager.revMoveStateCmd.
+    /// The message also reaches CharManager.revMoveStateCmd, which moves the character it names.
     /// </summary>
     [Fact]
     public void SceneMessageComesBackToItsHandler()
@@ -109,6 +109,9 @@ public class NetTests : IDisposable
         Action<byte[]> recorder = recorded.Add;
         CEventMgr.CommondHandlerOwners.Add(owner);
         CEventMgr.SceneMsgRecorders.Add(recorder);
+        Character mover = new Character();
+        mover.mID = 9;
+        SingletonO<CharManager>.Instance.addCharacter(mover);
         try
         {
             new GameObject("GameRoot").AddComponent<CGameRoot>();
@@ -129,6 +132,8 @@ public class NetTests : IDisposable
             Assert.Equal(150, probe.Got.tpos.x);
             Assert.Equal(-200, probe.Got.tpos.z);
             Assert.Equal(270, probe.Got.rotate);
+            Assert.Equal(CHARACTER_STATE.STATE_MOVE, mover.mCurState);
+            Assert.Equal(new Vector3(1.5f, 0f, -2f), mover.mMotionHander.targetPos);
             Assert.Single(recorded);
             probe.Got = null;
             CEventMgr.Instance.HandleCommond(recorded[0]);
@@ -138,6 +143,7 @@ public class NetTests : IDisposable
         }
         finally
         {
+            SingletonO<CharManager>.Instance.removeCharacter(mover.mID);
             CEventMgr.CommondHandlerOwners.Remove(owner);
             CEventMgr.SceneMsgRecorders.Remove(recorder);
         }

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Cmd;
+using GameServer;
+using UnityEngine;
+
+/// <summary>
+/// The scripted one-against-one of --match. The server stand-in plays the server: it scores the
+/// shot (result 1), the room gives the match two players' MapUserData, the game goes to Match, the
+/// stand-in sends the scene state PLAY and the ball to me, then the keys run right and shoot. It
+/// prints my character's states, the ball's states and the score that the server sends.
+/// </summary>
+public class MatchScript
+{
+    public const ulong Me = 10001;
+    public const ulong Rival = 20001;
+
+    private readonly LocalGameServer mServer;
+    private CHARACTER_STATE mMyState = (CHARACTER_STATE)(-1);
+    private BALL_STATE mBallState = BALL_STATE.STATE_NULL;
+    private bool mScored;
+
+    public MatchScript(LocalGameServer server)
+    {
+        mServer = server;
+        mServer.Answer = Answer;
+        CEventMgr.CommondHandlerOwners.Add(() => this);
+        CharMatchDatas.mCurrentRoomType = RoomType.ROOM_PVP;
+        CharMatchDatas.AddAllCharMatchDatas(new List<MapUserData>
+        {
+            Player(Me, "Player", 1, 1, new Vector3(8f, 0f, 4f)),
+            Player(Rival, "Rival", 2, 4, new Vector3(8f, 0f, 7f)),
+        });
+    }
+
+    private static MapUserData Player(ulong charid, string name, uint teamid, uint playid, Vector3 pos)
+    {
+        MapUserData user = new MapUserData();
+        user.charid = charid;
+        user.name = name;
+        user.roleid = 1001;
+        user.skin_tone = 1;
+        user.level = 1;
+        user.costumeid.Add(1);
+        user.profession = 1;
+        user.teamid = teamid;
+        user.playid = playid;
+        user.pos = MatchTinyUtil.SendMsgPos(pos);
+        user.fRotate = 0f;
+        return user;
+    }
+
+    /// <summary>
+    /// The stand-in's answer to a scene command: a shot comes back scored, anything else as sent.
+    /// </summary>
+    private static byte[] Answer(byte[] payload)
+    {
+        if (payload[1] != (byte)SceneUserParam.SHOOT_BALL_ANIM_CMD)
+            return payload;
+        ShootBallAnimCmd shot = CUtility.UnSerializeProtoToBytes<ShootBallAnimCmd>(Body(payload));
+        shot.result = 1;
+        return Payload(shot.param, shot);
+    }
+
+    private static byte[] Body(byte[] payload)
+    {
+        byte[] body = new byte[payload.Length - 2];
+        Array.Copy(payload, 2, body, 0, body.Length);
+        return body;
+    }
+
+    private static byte[] Payload<T>(SceneUserParam param, T cmd)
+    {
+        MemoryStream stream = new MemoryStream();
+        stream.WriteByte((byte)Command.SCENE_USER_PROTOCMD);
+        stream.WriteByte((byte)param);
+        ProtoBuf.Serializer.Serialize(stream, cmd);
+        return stream.ToArray();
+    }
+
+    private void Send<T>(SceneUserParam param, T cmd)
+    {
+        byte[] payload = Payload(param, cmd);
+        mServer.Send(payload[0], payload[1], Body(payload));
+    }
+
+    public void revShot(ShootBallAnimCmd cmd)
+    {
+        Console.WriteLine("frame " + Time.frameCount + " server: shot of " + cmd.charid + " result " + cmd.result);
+    }
+
+    public void revScore(TeamScoreInfoCmd cmd)
+    {
+        foreach (StructTeamScore team in cmd.infos)
+            Console.WriteLine("score: team " + team.team + " " + team.score);
+    }
+
+    /// <summary>
+    /// Runs the match until the shot is scored and the ball is free, or maxFrames pass.
+    /// </summary>
+    public bool Play(float dt, int maxFrames)
+    {
+        if (!PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Match && MyChar != null && MyChar.mAvatar != null, dt, maxFrames))
+            return false;
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_PLAY });
+        Send(SceneUserParam.CHANGE_BALL_POSSESSION_CMD, new ChangeBallPossessionCmd { attackteam = 1, canscore = true });
+        Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { charid = Me, ballpos = new MsgPos(), ballspeed = new MsgPos() });
+        Step(dt, 30, null);
+        Step(dt, 30, KeyCodeType.KEYCODE_RIGHT);
+        Step(dt, 10, null);
+        Step(dt, 20, KeyCodeType.KEYCODE_D);
+        return Step(dt, 150, null);
+    }
+
+    private static Character MyChar
+    {
+        get { return SingletonO<CharManager>.Instance.getCharacter(Me); }
+    }
+
+    private bool Step(float dt, int frames, KeyCodeType? key)
+    {
+        if (key != null)
+            InputSys.Instance.PressKey(key.Value);
+        for (int i = 0; i < frames; i++)
+        {
+            PlayerLoop.Step(dt);
+            Report();
+        }
+        if (key != null)
+        {
+            InputSys.Instance.ReleaseKey(key.Value);
+            PlayerLoop.Step(dt);
+            Report();
+        }
+        return true;
+    }
+
+    private void Report()
+    {
+        Character me = MyChar;
+        if (me != null && me.mCurState != mMyState)
+        {
+            mMyState = me.mCurState;
+            Console.WriteLine("frame " + Time.frameCount + " me: " + mMyState + " at " + me.mVecPos);
+        }
+        BALL_STATE ball = SingletonO<BasketBall>.Instance.eBallState;
+        if (ball != mBallState)
+        {
+            mBallState = ball;
+            Console.WriteLine("frame " + Time.frameCount + " ball: " + ball + " held by " + SingletonO<BasketBall>.Instance.mBelongID);
+        }
+    }
+}
