@@ -159,6 +159,7 @@ public class AvatarCombineMaterialEx : MonoBehaviour
 
     public void InitAvatarLightDirection()
     {
+        InitShader();
         ClearRender();
 
         SkinnedMeshRenderer[] arrRenders = this.GetComponentsInChildren<SkinnedMeshRenderer>();
@@ -891,7 +892,7 @@ public class AvatarCombineMaterialEx : MonoBehaviour
             ci.mesh = smrsLow[i].sharedMesh;
             mCombineList.Add(ci);
         }
-        meshTmp.Clear();
+        meshTmp = new Mesh();
         meshTmp.CombineMeshes(this.mCombineList.ToArray(), false, false);
         mLodMeshes.Add(meshTmp);
 

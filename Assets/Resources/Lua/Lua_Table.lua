@@ -4,15 +4,16 @@ Lua_Table = {
     Table_Avatar = {
         { dwID = 101, bSex = 1, bPartType = 2, resourceName = "m_1_body_101", bFitNude = 0, coverTypeList = {} },
         { dwID = 102, bSex = 1, bPartType = 4, resourceName = "m_1_hair_102", bFitNude = 0, coverTypeList = {} },
-        { dwID = 103, bSex = 1, bPartType = 8, resourceName = "m_1_shoes_103", bFitNude = 0, coverTypeList = {} },
+        { dwID = 103, bSex = 1, bPartType = 3, resourceName = "m_1_head_103", bFitNude = 0, coverTypeList = {} },
         { dwID = 104, bSex = 1, bPartType = 2, resourceName = "m_1_jersey_104", bFitNude = 1, coverTypeList = { 2 } },
         { dwID = 201, bSex = 2, bPartType = 2, resourceName = "f_1_body_201", bFitNude = 0, coverTypeList = {} },
         { dwID = 202, bSex = 2, bPartType = 4, resourceName = "f_1_hair_202", bFitNude = 0, coverTypeList = {} },
+        { dwID = 203, bSex = 2, bPartType = 3, resourceName = "f_1_head_203", bFitNude = 0, coverTypeList = {} },
         { dwID = 204, bSex = 2, bPartType = 2, resourceName = "f_1_jersey_204", bFitNude = 1, coverTypeList = { 2 } },
     },
     Table_Model = {
         { modelID = 1, mSex = 1, mParts = { 101, 102, 103 } },
-        { modelID = 2, mSex = 2, mParts = { 201, 202 } },
+        { modelID = 2, mSex = 2, mParts = { 201, 202, 203 } },
     },
     Table_Role = {
         { roleID = 1, modelID = 1, needSex = 1, modelScale = 1.0, headIcon = 1 },
@@ -26,11 +27,15 @@ Lua_Table = {
         { id = 2, ArtResource = 204 },
     },
     Table_SkillAnimation = {
-        { skillID = 2005, aniName = "skill_2005" },
-        { skillID = 1002005, aniName = "skill_2005_f" },
+        { skillID = 1010101, aniName = "m_stand_none" },
+        { skillID = 1010102, aniName = "m_stand_left" },
+        { skillID = 1140401, aniName = "m_layup_free" },
+        { skillID = 2010101, aniName = "f_stand_none" },
+        { skillID = 2010102, aniName = "f_stand_left" },
+        { skillID = 2140401, aniName = "f_layup_free" },
     },
     Table_skill = {
-        { id = 1, SkillAnimation = 2005, AnimationDistanceX = 1.5, AnimationDistanceY = 0.0, AnimationType = 1, CameraType = 1, IsInterval = 0 },
+        { id = 10005, SkillAnimation = 1140401, AnimationDistanceX = 0.0, AnimationDistanceY = 2.0, AnimationType = 2, CameraType = 1, IsInterval = 1 },
     },
     Table_SkillShow = {
         { iconID = 10005 },
@@ -46,9 +51,8 @@ Lua_Table = {
         { id = 149, ZH = "防守时要跟紧对手" },
     },
     Table_CoachSkillType = {
-        { id = 1, coachTypeName = "初级教练" },
-        { id = 2, coachTypeName = "中级教练" },
-        { id = 3, coachTypeName = "高级教练" },
+        { id = 101, coachTypeName = "扣篮释放" },
+        { id = 134, coachTypeName = "运球丢球" },
     },
     Table_AndroidDestroy = {
         { id = 1 },
@@ -66,7 +70,7 @@ Lua_Table = {
     },
     Table_BasicRule = {
         { newbieId = 1, bShowReboundArea = 1, bFixedDefenceArea = 0, ShootLineSection = 2, CollisionProb = "0.5,0.5",
-          GoalUnderDunkProb = "1,0.5#2,0.5", CloseDunkProb = "1,1", DirveInDunkProb = "1,0.8", bNeedPivotShoot = 0, bShouldCloseUpShoot = 1 },
+          GoalUnderDunkProb = "1,30#2,70", CloseDunkProb = "", DirveInDunkProb = "1,20", bNeedPivotShoot = 0, bShouldCloseUpShoot = 1 },
     },
     Table_UpdatesNotice = {
         { id = 1 },
