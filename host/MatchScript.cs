@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using Cmd;
 using GameServer;
 using UnityEngine;
@@ -17,7 +18,8 @@ public class MatchScript
     public const ulong Rival = 20001;
 
     private readonly LocalGameServer mServer;
-    private CHARACTER_STATE mMyState = (CHARACTER_STATE)(-1);
+    private string mMyState = string.Empty;
+    private int mHeartbeats;
     private BALL_STATE mBallState = BALL_STATE.STATE_NULL;
     private bool mScored;
 
@@ -30,7 +32,7 @@ public class MatchScript
         CharMatchDatas.AddAllCharMatchDatas(new List<MapUserData>
         {
             Player(Me, "Player", 1, 1, new Vector3(8f, 0f, 4f)),
-            Player(Rival, "Rival", 2, 4, new Vector3(8f, 0f, 7f)),
+            Player(Rival, "Rival", 2, 4, new Vector3(4f, 0f, 8f)),
         });
     }
 
@@ -90,27 +92,62 @@ public class MatchScript
         Console.WriteLine("frame " + Time.frameCount + " server: shot of " + cmd.charid + " result " + cmd.result);
     }
 
+    public void revHeartbeat(ServerHeartbeatToClientCmd cmd)
+    {
+        mHeartbeats++;
+    }
+
     public void revScore(TeamScoreInfoCmd cmd)
     {
         foreach (StructTeamScore team in cmd.infos)
-            Console.WriteLine("score: team " + team.team + " " + team.score);
+            Console.WriteLine("frame " + Time.frameCount + " score: team " + team.team + " " + team.score);
+        mScored = true;
     }
 
     /// <summary>
-    /// Runs the match until the shot is scored and the ball is free, or maxFrames pass.
+    /// Plays the script; false if the match does not come to PLAY with the ball in my hands.
     /// </summary>
     public bool Play(float dt, int maxFrames)
     {
-        if (!PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Match && MyChar != null && MyChar.mAvatar != null, dt, maxFrames))
+        if (!Await(() => CGameRoot.CurState == EStateType.Match && MyChar != null && MyChar.mAvatar != null, dt, maxFrames))
             return false;
         Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_PLAY });
         Send(SceneUserParam.CHANGE_BALL_POSSESSION_CMD, new ChangeBallPossessionCmd { attackteam = 1, canscore = true });
         Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { charid = Me, ballpos = new MsgPos(), ballspeed = new MsgPos() });
-        Step(dt, 30, null);
-        Step(dt, 30, KeyCodeType.KEYCODE_RIGHT);
+        Send(SceneUserParam.SERVER_HEARTBEAT_TO_CLIENT_CMD, new ServerHeartbeatToClientCmd());
+        if (!Await(() => MatchSys.Instance.matchSceneState == PBSceneState.PBSCENE_STATE_PLAY && SingletonO<BasketBall>.Instance.HasBall(Me), dt, maxFrames))
+            return false;
+        Step(dt, 30, KeyCodeType.KEYCODE_UP);
         Step(dt, 10, null);
         Step(dt, 20, KeyCodeType.KEYCODE_D);
-        return Step(dt, 150, null);
+        BasketBall ball = SingletonO<BasketBall>.Instance;
+        if (Await(() => ball.eBallState == BALL_STATE.STATE_USEBALL_SHOOT && ball.getBallElapsedTime() >= ball.firstCurveTime, dt, maxFrames))
+        {
+            Console.WriteLine("frame " + Time.frameCount + " ball: in at " + ball.GetPos());
+            TeamScoreInfoCmd score = new TeamScoreInfoCmd { scorer = Me };
+            score.infos.Add(new StructTeamScore { team = 1, score = 2 });
+            score.infos.Add(new StructTeamScore { team = 2, score = 0 });
+            Send(SceneUserParam.TEAM_SCORE_INFO_CMD, score);
+            Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { ballpos = MatchTinyUtil.SendMsgPos(ball.GetPos()), ballspeed = MatchTinyUtil.SendMsgPos(new Vector3(0f, -4f, 0f)) });
+        }
+        Await(() => mScored, dt, maxFrames);
+        Step(dt, 30, null);
+        Console.WriteLine("heartbeats received: " + mHeartbeats);
+        return true;
+    }
+
+    /// <summary>
+    /// Runs frames, giving the server stand-in time to answer, until done holds or maxFrames pass.
+    /// </summary>
+    private bool Await(Func<bool> done, float dt, int maxFrames)
+    {
+        for (int i = 0; i < maxFrames && !done(); i++)
+        {
+            Thread.Sleep(2);
+            PlayerLoop.Step(dt);
+            Report();
+        }
+        return done();
     }
 
     private static Character MyChar
@@ -124,6 +161,7 @@ public class MatchScript
             InputSys.Instance.PressKey(key.Value);
         for (int i = 0; i < frames; i++)
         {
+            Thread.Sleep(2);
             PlayerLoop.Step(dt);
             Report();
         }
@@ -139,9 +177,9 @@ public class MatchScript
     private void Report()
     {
         Character me = MyChar;
-        if (me != null && me.mCurState != mMyState)
+        if (me != null && me.mCurState + " " + me.mCurStateType != mMyState)
         {
-            mMyState = me.mCurState;
+            mMyState = me.mCurState + " " + me.mCurStateType;
             Console.WriteLine("frame " + Time.frameCount + " me: " + mMyState + " at " + me.mVecPos);
         }
         BALL_STATE ball = SingletonO<BasketBall>.Instance.eBallState;

@@ -30,6 +30,8 @@ Lua_Table = {
         { skillID = 1010101, aniName = "m_stand_none" },
         { skillID = 1010102, aniName = "m_stand_left" },
         { skillID = 1140401, aniName = "m_layup_free" },
+        { skillID = 1050103, aniName = "m_shoot_normal" },
+        { skillID = 1050104, aniName = "m_shoot_normal_fake" },
         { skillID = 2010101, aniName = "f_stand_none" },
         { skillID = 2010102, aniName = "f_stand_left" },
         { skillID = 2140401, aniName = "f_layup_free" },
