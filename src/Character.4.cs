@@ -724,7 +724,7 @@ public partial class Character
 		}
 
         ProfilerSample.BeginSample("playSkillAnimation");
-        mAvatar.CastMagic(baseinfo.aniName, mID, null, fSpeedScale, forceCast);
+        mAvatar.CastMagic(baseinfo.aniName, mID, animFinish, fSpeedScale, forceCast);
         ProfilerSample.EndSample();
     }   
 

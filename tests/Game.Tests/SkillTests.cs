@@ -70,6 +70,59 @@ public class SkillTests : IDisposable
         Assert.Empty(PlayerLoop.Exceptions);
     }
 
+    /// <summary>The key events that the magic states send (ANIM_KEY_EVT) while running frames until done holds.</summary>
+    private static List<ActionKeyType> KeysUntil(Func<bool> done)
+    {
+        List<ActionKeyType> keys = new List<ActionKeyType>();
+        SEventData[] map = { new SEventData((int)CGameEvent.CGameEventId.ANIM_KEY_EVT, e => { keys.Add((ActionKeyType)e.GetParam1()); return false; }) };
+        CEventMgr.Instance.AddEventMap(map);
+        Assert.True(PlayerLoop.RunUntil(done, 0.05f, 100));
+        CEventMgr.Instance.RemoveEventMap(map);
+        return keys;
+    }
+
+    private static readonly ActionKeyType[] LayUpKeys = { ActionKeyType.MT_BEGINCHANGE, ActionKeyType.MT_LAYUPBALLOUT, ActionKeyType.MT_ENDCHANGE };
+
+    [Fact]
+    public void ASkillCastOnACharacterPlaysItsStatesInOrderFiresItsEventsAndEndsInAnimationFinish()
+    {
+        StartGame(EStateType.Match);
+        Character c = new Character();
+        c.mID = 20001;
+        c.mAvatar = CAvatar.CreateAvatar(1);
+        Animation anim = c.mAvatar.mAvatarModel.GetComponent<Animation>();
+        c.revToStandState(Cmd.CharSkillTypeEnum.StandNone);
+        PlayerLoop.RunFrames(3, 0.05f);
+
+        c.StateFlow_LayUpStart(Cmd.CharSkillTypeEnum.LayUpFreeSFMiddle);
+        Assert.Equal("m_layup_free", c.mAvatar.GetMagicCurName());
+        PlayerLoop.RunFrames(3, 0.05f);
+        Assert.Equal(0f, anim["m_stand_none"].weight);
+        Assert.Equal(LayUpKeys, KeysUntil(() => c.mCurState == Cmd.CHARACTER_STATE.STATE_STAND));
+        Assert.Equal("m_stand_none", c.mAvatar.GetMagicCurName());
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    [Fact]
+    public void ShowSkillPlaysTheSkillOnTheHallAvatarAndAgainAfterItsPause()
+    {
+        StartGame(EStateType.Initial);
+        UIAvatar avatar = UIAvatar.CreateCAvatar(1);
+        Transform hand = avatar.GetBall().transform.parent;
+        GameSysManager.ShowSkill(10005);
+        Assert.Equal("m_layup_free", avatar.mAvatar.GetMagicCurName());
+
+        Assert.Equal(LayUpKeys, KeysUntil(() => avatar.mAvatar.GetMagicCurName() == "m_stand_left"));
+        Assert.True(Vector3.Distance(new Vector3(8.1f, 0f, 10.1f), avatar.mAvatar.mAvatarModel.transform.position) < 0.01f);
+        Assert.Null(avatar.GetBall().transform.parent);
+        Assert.True(PlayerLoop.RunUntil(() => avatar.mAvatar.GetMagicCurName() == "m_layup_free", 0.05f, 30));
+        Assert.Same(hand, avatar.GetBall().transform.parent);
+
+        ShowSkillSys.Instance.PlayAniId(99999);
+        Assert.Equal("m_layup_free", avatar.mAvatar.GetMagicCurName());
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
     [Fact]
     public void ParseUIskillGivesTheMasksThatPickTheSkills()
     {
