@@ -16,11 +16,21 @@ public class SkillTests : IDisposable
         PlayerLoop.Reset();
         Application.SetPaths(Path.GetDirectoryName(Application.dataPath), mCache);
         CGameCfg.UrlBasePath = new Uri(Path.Combine(Application.dataPath, "Server")).AbsoluteUri;
+        DropLuaFunctions();
+    }
+
+    /// <summary>The data singletons keep the Lua functions of the state a game started before.</summary>
+    private static void DropLuaFunctions()
+    {
+        UserData.Instance.Dispose();
+        RoomData.Instance.Dispose();
+        SingletonO<CoachData>.Instance.Dispose();
     }
 
     public void Dispose()
     {
         PlayerLoop.Reset();
+        DropLuaFunctions();
         if (Directory.Exists(mCache))
             Directory.Delete(mCache, true);
     }
