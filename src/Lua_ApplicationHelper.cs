@@ -104,6 +104,150 @@ public class Lua_ApplicationHelper : LuaObject {
 			return error(l,e);
 		}
 	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int get_GuideState(IntPtr l) {
+		try {
+			pushValue(l,true);
+			pushValue(l,ApplicationHelper.GuideState);
+			return 2;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int set_GuideState(IntPtr l) {
+		try {
+			System.Boolean v;
+			checkType(l,2,out v);
+			ApplicationHelper.GuideState=v;
+			pushValue(l,true);
+			return 1;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int get_CurrentPlayState(IntPtr l) {
+		try {
+			pushValue(l,true);
+			pushValue(l,ApplicationHelper.CurrentPlayState);
+			return 2;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int set_CurrentPlayState(IntPtr l) {
+		try {
+			System.Boolean v;
+			checkType(l,2,out v);
+			ApplicationHelper.CurrentPlayState=v;
+			pushValue(l,true);
+			return 1;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int get_ControlBlock(IntPtr l) {
+		try {
+			pushValue(l,true);
+			pushValue(l,ApplicationHelper.ControlBlock);
+			return 2;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int set_ControlBlock(IntPtr l) {
+		try {
+			System.Boolean v;
+			checkType(l,2,out v);
+			ApplicationHelper.ControlBlock=v;
+			pushValue(l,true);
+			return 1;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int get_IsOpenDefenceArea(IntPtr l) {
+		try {
+			pushValue(l,true);
+			pushValue(l,ApplicationHelper.IsOpenDefenceArea);
+			return 2;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int set_IsOpenDefenceArea(IntPtr l) {
+		try {
+			System.Boolean v;
+			checkType(l,2,out v);
+			ApplicationHelper.IsOpenDefenceArea=v;
+			pushValue(l,true);
+			return 1;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int get_DefenceDistance(IntPtr l) {
+		try {
+			pushValue(l,true);
+			pushValue(l,ApplicationHelper.DefenceDistance);
+			return 2;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int set_DefenceDistance(IntPtr l) {
+		try {
+			System.Single v;
+			checkType(l,2,out v);
+			ApplicationHelper.DefenceDistance=v;
+			pushValue(l,true);
+			return 1;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int get_ReboundBallPos(IntPtr l) {
+		try {
+			pushValue(l,true);
+			pushValue(l,ApplicationHelper.ReboundBallPos);
+			return 2;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static public int set_ReboundBallPos(IntPtr l) {
+		try {
+			UnityEngine.Vector3 v;
+			checkType(l,2,out v);
+			ApplicationHelper.ReboundBallPos=v;
+			pushValue(l,true);
+			return 1;
+		}
+		catch(Exception e) {
+			return error(l,e);
+		}
+	}
 	static public void reg(IntPtr l) {
 		getTypeTable(l,"ApplicationHelper");
 		addMember(l,GetCombinePath_s);
@@ -111,6 +255,12 @@ public class Lua_ApplicationHelper : LuaObject {
 		addMember(l,"IsForceUpdate",get_IsForceUpdate,set_IsForceUpdate,false);
 		addMember(l,"ForceUpdateUrl",get_ForceUpdateUrl,set_ForceUpdateUrl,false);
 		addMember(l,"isLoadOver",get_isLoadOver,set_isLoadOver,false);
+		addMember(l,"GuideState",get_GuideState,set_GuideState,false);
+		addMember(l,"CurrentPlayState",get_CurrentPlayState,set_CurrentPlayState,false);
+		addMember(l,"ControlBlock",get_ControlBlock,set_ControlBlock,false);
+		addMember(l,"IsOpenDefenceArea",get_IsOpenDefenceArea,set_IsOpenDefenceArea,false);
+		addMember(l,"DefenceDistance",get_DefenceDistance,set_DefenceDistance,false);
+		addMember(l,"ReboundBallPos",get_ReboundBallPos,set_ReboundBallPos,false);
 		createTypeMetatable(l,null, typeof(ApplicationHelper));
 	}
 }

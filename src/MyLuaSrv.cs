@@ -14,14 +14,20 @@ public class MyLuaSrv : SingletonO<MyLuaSrv>
     public LuaState luaState { get; private set; }
 
     /// <summary>
-    /// Creates a new state and runs every binder of the [LuaBinder] lists in their order. While no
-    /// list is in the build, every Lua_* binder that is in it runs instead.
+    /// Creates a new state and runs every binder of the [LuaBinder] lists (SLua.BindCustom) in
+    /// their order. The Lua readers drop the functions they hold from an earlier state.
     /// </summary>
     public void Start()
     {
         if (luaState != null)
         {
             luaState.Dispose();
+            SingletonO<UserData>.Instance.Dispose();
+            SingletonO<RoomData>.Instance.Dispose();
+            SingletonO<SkillData>.Instance.Dispose();
+            SingletonO<CoachData>.Instance.Dispose();
+            SingletonO<PreviewSkillData>.Instance.Dispose();
+            SingletonO<MsgManager>.Instance.Dispose();
         }
         luaState = new LuaState();
         foreach (Action<IntPtr> reg in GetBindList())
@@ -32,23 +38,11 @@ public class MyLuaSrv : SingletonO<MyLuaSrv>
 
     static List<Action<IntPtr>> GetBindList()
     {
-        Type[] types = typeof(MyLuaSrv).Assembly.GetTypes();
         List<Action<IntPtr>> list = new List<Action<IntPtr>>();
-        IEnumerable<Type> binders = types.Where(t => t.GetCustomAttribute<LuaBinderAttribute>() != null);
+        IEnumerable<Type> binders = typeof(MyLuaSrv).Assembly.GetTypes().Where(t => t.GetCustomAttribute<LuaBinderAttribute>() != null);
         foreach (Type t in binders.OrderBy(t => t.GetCustomAttribute<LuaBinderAttribute>().order))
         {
             list.AddRange((Action<IntPtr>[])t.GetMethod("GetBindList").Invoke(null, null));
-        }
-        if (list.Count == 0)
-        {
-            foreach (Type t in types.Where(t => t.IsSubclassOf(typeof(LuaObject))).OrderBy(t => t.Name))
-            {
-                MethodInfo reg = t.GetMethod("reg", new[] { typeof(IntPtr) });
-                if (reg != null)
-                {
-                    list.Add((Action<IntPtr>)reg.CreateDelegate(typeof(Action<IntPtr>)));
-                }
-            }
         }
         return list;
     }

@@ -16,13 +16,12 @@ public class LuaTests : IDisposable
         {
         }
         mLua = SingletonO<MyLuaSrv>.Instance.luaState;
-        UserData.Instance.Dispose();
-        RoomData.Instance.Dispose();
     }
 
     public void Dispose()
     {
         SkillConfig.ConsoleBtn = false;
+        GameSysManager.cameraPositionInt = 2;
         PlayerLoop.Reset();
     }
 
@@ -32,11 +31,14 @@ public class LuaTests : IDisposable
         object[] ret = (object[])mLua.doString(@"
             SkillConfig.InitFromUISkill((1 << 26) | (1 << 13))
             SkillConfig.ConsoleBtn = true
-            return SkillConfig.FreeLayup, SkillConfig.GetNextDriveInSkill(), CSexType.Female, CAvatarPartType.ShoseLink");
+            GameSysManager.setCameraPositionInt(3)
+            return SkillConfig.FreeLayup, SkillConfig.GetNextDriveInSkill(), CSexType.Female, CAvatarPartType.ShoseLink,
+                GameSysManager.getCameraPositionInt()");
 
         Assert.True(SkillConfig.ConsoleBtn);
         Assert.True(SkillConfig.FreeLayup);
-        Assert.Equal(new object[] { true, 1L << 13, 2L, 8L }, ret);
+        Assert.Equal(3, PlayerPrefs.GetInt("Settings_1_Camera_Position"));
+        Assert.Equal(new object[] { true, 1L << 13, 2L, 8L, 3L }, ret);
     }
 
     [Fact]
@@ -80,6 +82,20 @@ public class LuaTests : IDisposable
         Assert.True(PlayerLoop.RunUntil(() => fired == 1, 0.05f, 20));
         PlayerLoop.RunFrames(10, 0.05f);
         Assert.Equal(1, fired);
+    }
+
+    [Fact]
+    public void EveryTableLoadsThroughTableMgrSys()
+    {
+        TableMgrSys tables = new GameObject("Tables").AddComponent<TableMgrSys>();
+        tables.LoadTableCoFromLocal();
+
+        RoleBase role = tables.GetRoleBase(2);
+        Assert.Equal(2, role.needSex);
+        Assert.All(tables.GetModelBase(role.modelID).mParts, id => Assert.NotNull(tables.GetAvatarBase(id)));
+        Assert.NotNull(tables.GetAvatarBase(tables.GetCostume(2).ArtResource));
+        Assert.Equal("m_layup_free", tables.GetSkillAnimationBase(tables.GetShowSkillType(10005).SkillAnimation).aniName);
+        Assert.True(tables.haveLoadFinish);
     }
 
     private const string Row = "{ charid = 10002, name = 'Mate', roleid = 2, skin_tone = 1, model = 2, faceid = 1, " +
