@@ -1,8 +1,9 @@
 // Stands in for the game server: a plain local server, not the real one. It listens on 127.0.0.1 over
 // TCP and over UDP with KCP, and reads the client's frames: [flags u8][length u16, high byte first]
-// [id1 u8][id2 u8][protobuf]. Each scene command (id1 2) goes back to every client of the sender's
-// room, the sender included; Send hands a message from a test or the host to every client. A scene
-// command goes over a client's UDP link where it has one, anything else over TCP.
+// [id1 u8][id2 u8][protobuf]. Each scene command (id1 2) goes back, as its Answer makes it, to every
+// client of the sender's room, the sender included; the heartbeat's echo goes back to no one. Send hands
+// a message from a test or the host to every client. A scene command goes over a client's UDP link
+// where it has one, anything else over TCP.
 using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
