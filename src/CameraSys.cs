@@ -46,14 +46,15 @@ public class CameraSys : CGameSystem
     #region 重载函数
 
     /// <summary>
-    /// A scene load end starts the begin show in a match. The reset-follow event returns to the
-    /// follow camera. Rim hits go to the active camera.
+    /// A scene load end, or the start movie that ends the match's loading, starts the begin show in
+    /// a match. The reset-follow event returns to the follow camera. Rim hits go to the active camera.
     /// </summary>
     public override SEventData[] GetEventMap ()
     {
         return new SEventData[]
             {
                 new SEventData(EGameEvent.eGameEvent_Scene_LoadEnd,new DGameEventHandle(this.evtLoadingEnd)),
+                new SEventData(EGameEvent.EVT_PRESUM_MATCH,new DGameEventHandle(this.evtLoadingEnd)),
                 new SEventData(EGameEvent.eGameEvent_ReseFollowCamera,new DGameEventHandle(this.evtResetFollowCamera)),
                 new SEventData(EGameEvent.eGameEvent_Character_HitRim,new DGameEventHandle(this.EvtHitRim)),
             };

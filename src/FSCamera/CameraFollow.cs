@@ -5,7 +5,8 @@ namespace FSCamera
     /// <summary>
     /// Follows LookTarget (my character), or the ball when there is none, from the side that
     /// GameSysManager.cameraFollowViewType names. EnterDunkMode pulls the camera in, and it eases
-    /// back out over DunkTime unless StopDunkModeAtOnce ends it first.
+    /// back out over DunkTime unless StopDunkModeAtOnce ends it first. The point followed moves to the
+    /// target at once on Reset and then at CameraSys.followCameraSpeed, the followed character's speed.
     /// </summary>
     public class CameraFollow : FSCamera
     {
@@ -14,6 +15,7 @@ namespace FSCamera
         private static readonly Vector3 LookOffset = new Vector3(0.0f, 1.0f, 0.0f);
 
         private float mDunkLeftTime;
+        private Vector3 mFollowPos;
 
         public CameraFollow()
         {
@@ -25,7 +27,7 @@ namespace FSCamera
             base.Reset();
             MainCamera = Camera.main;
             mDunkLeftTime = 0.0f;
-            Follow();
+            Follow(float.MaxValue);
         }
 
         public override bool Update()
@@ -35,13 +37,14 @@ namespace FSCamera
             {
                 mDunkLeftTime -= Time.deltaTime;
             }
-            Follow();
+            Follow(CameraSys.Instance.followCameraSpeed * Time.deltaTime);
             return true;
         }
 
         public void EnterDunkMode()
         {
             mDunkLeftTime = DunkTime;
+            Debug.Log("camera: " + cameraType + " dunk");
         }
 
         public void StopDunkModeAtOnce()
@@ -62,7 +65,7 @@ namespace FSCamera
             }
         }
 
-        private void Follow()
+        private void Follow(float maxStep)
         {
             if (MainCamera == null)
             {
@@ -79,8 +82,9 @@ namespace FSCamera
             {
                 offset *= Mathf.Lerp(1.0f, DunkZoom, mDunkLeftTime / DunkTime);
             }
-            MainCamera.transform.position = target.position + offset;
-            MainCamera.transform.LookAt(target.position + LookOffset);
+            mFollowPos = Vector3.MoveTowards(mFollowPos, target.position, maxStep);
+            MainCamera.transform.position = mFollowPos + offset;
+            MainCamera.transform.LookAt(mFollowPos + LookOffset);
         }
     }
 }
