@@ -89,6 +89,18 @@ public class AvatarTests : IDisposable
     }
 
     [Fact]
+    public void InAMatchEachPartSwitchesToItsFarMesh()
+    {
+        CAvatar avatar = CAvatar.CreateAvatar(1);
+        avatar.CombineAvatar();
+
+        avatar.SetLODLevel(1);
+        SkinnedMeshRenderer[] parts = avatar.mAvatarModel.GetComponentsInChildren<SkinnedMeshRenderer>();
+        Assert.Equal(new[] { "m_1_body_101_low", "m_1_hair_102_low", "m_1_head_103_low" }, parts.Select(r => r.sharedMesh.name).OrderBy(n => n));
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    [Fact]
     public void GridClustersGroupTheLodsOfOneCell()
     {
         MB2_LODManager.BakerPrototype prototype = new MB2_LODManager.BakerPrototype { meshBaker = new GameObject("Baker").AddComponent<MB2_MeshBaker>() };
@@ -107,16 +119,18 @@ public class AvatarTests : IDisposable
     }
 
     [Fact]
-    public void DynamicBoneControllerAppliesTheTableConfig()
+    public void TheUiAvatarHoldsTheBallAndTakesTheTablesHairBone()
     {
-        CAvatar avatar = CAvatar.CreateAvatar(2, false);
+        CAvatar avatar = UIAvatar.CreateCAvatar(2).mAvatar;
         PlayerLoop.Step(0.05f);
 
+        Assert.Equal("Basketball_01(Clone)", avatar.mSkeletonCtrl.m_bHand_r.GetChild(0).name);
         DynamicBoneXml config = TableMgrSys.Instance.Dynamic_Bone_Config[DynamicType.DynamicHair];
         DynamicBone hair = avatar.mDynamicCtrl.dicBones[DynamicType.DynamicHair];
         Assert.Same(avatar.mAvatarModel.FindNode(config.Root), hair.m_Root);
         Assert.Equal(config.Damping, hair.m_Damping);
         Assert.Equal(config.Radius, hair.m_Radius);
         Assert.Equal(4, avatar.mAvatarModel.GetComponents<DynamicBone>().Length);
+        Assert.Empty(PlayerLoop.Exceptions);
     }
 }
