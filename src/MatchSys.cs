@@ -267,6 +267,7 @@ public class MatchSys : CGameSystem
 
     public override void SysFinalize()
     {
+        CGameRoot.OnPostStateChange -= OnMatchBegin;
         ClearMatchRes();
         DestroyScreenTexture();
         SingletonO<MatchTips>.Instance.DestroyScoreTips();

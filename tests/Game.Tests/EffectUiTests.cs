@@ -19,8 +19,6 @@ public class EffectUiTests : IDisposable
 
     public void Dispose()
     {
-        if (MatchSys.Instance != null)
-            CGameRoot.OnPostStateChange -= MatchSys.Instance.OnMatchBegin;
         PlayerLoop.Reset();
         ForgetLua();
         CharMatchDatas.Clear();
