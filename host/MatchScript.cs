@@ -23,6 +23,11 @@ public class MatchScript
     private BALL_STATE mBallState = BALL_STATE.STATE_NULL;
     private bool mScored;
 
+    /// <summary>
+    /// The newbie lesson played in place of the scripted keys; None plays the keys.
+    /// </summary>
+    public GuideType Lesson;
+
     public MatchScript(LocalGameServer server)
     {
         mServer = server;
@@ -117,9 +122,16 @@ public class MatchScript
         Send(SceneUserParam.SERVER_HEARTBEAT_TO_CLIENT_CMD, new ServerHeartbeatToClientCmd());
         if (!Await(() => MatchSys.Instance.matchSceneState == PBSceneState.PBSCENE_STATE_PLAY && SingletonO<BasketBall>.Instance.HasBall(Me), dt, maxFrames))
             return false;
-        Step(dt, 30, KeyCodeType.KEYCODE_UP);
-        Step(dt, 10, null);
-        Step(dt, 20, KeyCodeType.KEYCODE_D);
+        if (Lesson != GuideType.None)
+        {
+            PlayLesson(dt, maxFrames);
+        }
+        else
+        {
+            Step(dt, 30, KeyCodeType.KEYCODE_UP);
+            Step(dt, 10, null);
+            Step(dt, 20, KeyCodeType.KEYCODE_D);
+        }
         BasketBall ball = SingletonO<BasketBall>.Instance;
         if (Await(() => ball.eBallState == BALL_STATE.STATE_USEBALL_SHOOT && ball.getBallElapsedTime() >= ball.firstCurveTime, dt, maxFrames))
         {
@@ -134,6 +146,20 @@ public class MatchScript
         Step(dt, 30, null);
         Console.WriteLine("heartbeats received: " + mHeartbeats);
         return true;
+    }
+
+    /// <summary>
+    /// Starts the lesson as the guide's UI does (guide on, the lesson, then its drill, the AIType of
+    /// the same number, in place of the player) and runs until the drill hands the keys back.
+    /// </summary>
+    private void PlayLesson(float dt, int maxFrames)
+    {
+        ApplicationHelper.GuideState = true;
+        GameSysManager.SetCurrentGuideType((int)Lesson);
+        GameSysManager.ChangeAIInputSrc((int)Lesson);
+        Console.WriteLine("frame " + Time.frameCount + " guide: lesson " + Lesson + ", drill " + InputSys.Instance.CurAI.GetType().Name);
+        if (Await(() => InputSys.Instance.CurAI == null, dt, maxFrames))
+            Console.WriteLine("frame " + Time.frameCount + " guide: the drill hands the keys back");
     }
 
     /// <summary>

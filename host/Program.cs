@@ -10,7 +10,9 @@ using UnityEngine;
 /// folder), --fps N (frames per second, default 30), --server PORT (start the game server stand-in on
 /// 127.0.0.1, TCP on PORT, 0 for any free one, and connect the game to it), --go STATE[,STATE...] (once
 /// the game has left PreLoad, switch it on to each state in turn, the next once the last is reached),
-/// --match (play the scripted one-against-one of MatchScript against the server stand-in).
+/// --match (play the scripted one-against-one of MatchScript against the server stand-in), --guide
+/// LESSON (the same match with the newbie lesson LESSON, a GuideType such as Shoot, in place of the
+/// scripted keys: its drill takes over the keys until it hands them back).
 /// </summary>
 public static class Program
 {
@@ -21,6 +23,7 @@ public static class Program
         string until = null;
         string serverPort = null;
         Queue<EStateType> go = new Queue<EStateType>();
+        GuideType lesson = GuideType.None;
         bool match = Array.IndexOf(args, "--match") >= 0;
         args = Array.FindAll(args, a => a != "--match");
         string root = FindRoot();
@@ -34,6 +37,14 @@ public static class Program
                 case "--url": url = args[i + 1]; break;
                 case "--fps": fps = float.Parse(args[i + 1]); break;
                 case "--server": serverPort = args[i + 1]; break;
+                case "--guide":
+                    if (!Enum.TryParse(args[i + 1], out lesson))
+                    {
+                        Console.Error.WriteLine("unknown lesson " + args[i + 1]);
+                        return 2;
+                    }
+                    match = true;
+                    break;
                 case "--go":
                     foreach (string state in args[i + 1].Split(','))
                     {
@@ -82,7 +93,7 @@ public static class Program
             NetManager.GameConn("127.0.0.1", server.TcpPort, ok => Console.WriteLine("server: 127.0.0.1:" + server.TcpPort + (ok ? " connected" : " not connected")));
             if (match)
             {
-                script = new MatchScript(server);
+                script = new MatchScript(server) { Lesson = lesson };
                 go.Enqueue(EStateType.Match);
             }
         }
