@@ -17,12 +17,18 @@ public partial class CEventMgr
     public static readonly List<Func<object>> CommondHandlerOwners = new List<Func<object>>
     {
         () => SingletonO<RalveRix.NetDelayCount>.Instance,
+        () => SingletonO<CharManager>.Instance,
+        () => MatchSys.Instance,
     };
 
     /// <summary>
-    /// Called with each live scene message (id1 2) before its handlers; replayed ones are not recorded again.
+    /// Called with each live scene message (id1 2) after its handlers, so a message that starts a replay
+    /// is not in it; replayed ones are not recorded again.
     /// </summary>
-    public static readonly List<Action<byte[]>> SceneMsgRecorders = new List<Action<byte[]>>();
+    public static readonly List<Action<byte[]>> SceneMsgRecorders = new List<Action<byte[]>>
+    {
+        msg => ReplaySys.Instance.addReplaySceneMsg(msg),
+    };
 
     private static Dictionary<int, Type> mCmdTypes;
     private readonly Dictionary<KeyValuePair<Type, Type>, MethodInfo[]> mCmdHandlers = new Dictionary<KeyValuePair<Type, Type>, MethodInfo[]>();
@@ -39,24 +45,25 @@ public partial class CEventMgr
     {
         if (msg == null || msg.Length < 2)
             return;
+        Type type;
+        if (GetCmdTypes().TryGetValue(msg[0] << 8 | msg[1], out type))
+        {
+            object[] args = { Serializer.NonGeneric.Deserialize(type, new MemoryStream(msg, 2, msg.Length - 2)) };
+            Func<object>[] owners = CommondHandlerOwners.ToArray();
+            for (int i = 0; i < owners.Length; i++)
+            {
+                object owner = owners[i]();
+                if (owner == null)
+                    continue;
+                MethodInfo[] handlers = GetHandlers(owner.GetType(), type);
+                for (int j = 0; j < handlers.Length; j++)
+                    handlers[j].Invoke(owner, BindingFlags.DoNotWrapExceptions, null, args, null);
+            }
+        }
         if (live && msg[0] == (byte)Cmd.Command.SCENE_USER_PROTOCMD)
         {
             for (int i = 0; i < SceneMsgRecorders.Count; i++)
                 SceneMsgRecorders[i](msg);
-        }
-        Type type;
-        if (!GetCmdTypes().TryGetValue(msg[0] << 8 | msg[1], out type))
-            return;
-        object[] args = { Serializer.NonGeneric.Deserialize(type, new MemoryStream(msg, 2, msg.Length - 2)) };
-        Func<object>[] owners = CommondHandlerOwners.ToArray();
-        for (int i = 0; i < owners.Length; i++)
-        {
-            object owner = owners[i]();
-            if (owner == null)
-                continue;
-            MethodInfo[] handlers = GetHandlers(owner.GetType(), type);
-            for (int j = 0; j < handlers.Length; j++)
-                handlers[j].Invoke(owner, BindingFlags.DoNotWrapExceptions, null, args, null);
         }
     }
 

@@ -1038,6 +1038,7 @@ public class ReplaySys : CGameSystem
                 _catchBallInfoSegment.Clear();
                 _ruleTwoReplaySegment.Clear();
                 _ruleThreeReplaySegment.Clear();
+                _ruleFourReplaySegment.Clear();
                 _mScoringBehaivorList.Clear();
                 _mMvpReplayState = MvpReplayState.Init;
                 _getMvpCharId = null;
@@ -1466,13 +1467,9 @@ public class ReplaySys : CGameSystem
                 var diffVal = scoringBehaviorReplaySceneMsg.msgTime - replayMSG.msgTime;
                 if (diffVal <= mSeconds)
                 {
-                    for (int j = i; j <= scoringBehaviorIndex; j++)
+                    if (IsMeetTheFancySkillsAndTheExtraSkills(replayMSG))
                     {
-                        ReplaySceneMsg replayMSGForJ = mReplaySceneMsg[j];
-                        if (IsMeetTheFancySkillsAndTheExtraSkills(replayMSGForJ))
-                        {
-                            matchedIndexes.Add(i);
-                        }
+                        matchedIndexes.Add(i);
                     }
                 }
                 else
