@@ -148,7 +148,7 @@ public class CameraTests : IDisposable
         PlayerLoop.Step(Dt);
         Assert.True((Camera.main.transform.position - new Vector3(0f, 4f, -7f)).magnitude > 1f);
 
-        CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.CGameEventId.EVT_PRESUM_MATCH));
+        MatchSys.Instance.SwitchToSceneState(new Cmd.SwitchSceneState { state = Cmd.PBSceneState.PBSCENE_STATE_START_MOVIE, movieType = 1 });
         Assert.Equal(FSCameraType.CAMERABEGINSHOW, Mgr.CurFSCamera.cameraType);
         PlayerLoop.RunFrames(24, Dt);
         Assert.Equal(FSCameraType.CAMERABEGINSHOW, Mgr.CurFSCamera.cameraType);
