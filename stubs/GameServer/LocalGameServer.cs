@@ -1,8 +1,9 @@
 // Stands in for the game server: a plain local server, not the real one. It listens on 127.0.0.1 over
 // TCP and over UDP with KCP, and reads the client's frames: [flags u8][length u16, high byte first]
-// [id1 u8][id2 u8][protobuf]. Each scene command (id1 2) goes back to every client of the sender's
-// room, the sender included; Send hands a message from a test or the host to every client. A scene
-// command goes over a client's UDP link where it has one, anything else over TCP.
+// [id1 u8][id2 u8][protobuf]. Each scene command (id1 2) goes back, as its Answer makes it, to every
+// client of the sender's room, the sender included; the heartbeat's echo goes back to no one. Send hands
+// a message from a test or the host to every client. A scene command goes over a client's UDP link
+// where it has one, anything else over TCP.
 using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
@@ -21,6 +22,7 @@ namespace GameServer
         public const byte SceneCmd = 2;
         public const byte FlagCompress = 0x01;
         public const byte FlagEncrypt = 0x02;
+        public const byte HeartbeatParam = 5;
         private const int HeadLen = 3;
         private static readonly byte[] DesKey = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24 };
 
@@ -45,6 +47,12 @@ namespace GameServer
         private Thread m_thread;
         private volatile bool m_running;
         private int m_nextId;
+
+        /// <summary>
+        /// What the server sends the room for a client's scene command, on the server's thread; by
+        /// default the command itself, none for null. The heartbeat's echo goes back to no one.
+        /// </summary>
+        public Func<byte[], byte[]> Answer = payload => payload;
 
         public int TcpPort { get; private set; }
         public int UdpPort { get; private set; }
@@ -261,7 +269,7 @@ namespace GameServer
                 }
                 byte[] payload = data.GetRange(pos + HeadLen, len).ToArray();
                 pos += HeadLen + len;
-                if (payload.Length >= 2 && payload[0] == SceneCmd)
+                if (payload.Length >= 2 && payload[0] == SceneCmd && payload[1] != HeartbeatParam && (payload = Answer(payload)) != null)
                 {
                     byte[] frame = Pack(payload, false, false);
                     foreach (Client m in m_clients)
