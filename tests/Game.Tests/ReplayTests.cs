@@ -1,0 +1,238 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Cmd;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A match of me (10001, the MVP that Lua names) and a teammate against a rival: the server stand-in
+/// sends the scene messages, the client receives them through CNetSys, its handlers take them and
+/// ReplaySys records them, from the server's LOADING_CMD with the players' places on.
+/// </summary>
+public class ReplayTests : IDisposable
+{
+    private const ulong Me = 10001, Mate = 10002, Rival = 20001;
+    private const float Dt = 1f / 30f;
+    private readonly LocalGameServer mServer = new LocalGameServer();
+    private readonly string mCache = Path.Combine(Path.GetTempPath(), "ReplayTests" + Guid.NewGuid().ToString("N"));
+    private readonly Probe mProbe = new Probe();
+    private readonly Func<object> mOwner;
+    private readonly List<byte[]> mReceived = new List<byte[]>();
+    private readonly Action<byte[]> mRecorder;
+
+    /// <summary>
+    /// A handler owner beside the game's: it notes each message that reaches the handlers.
+    /// </summary>
+    public class Probe
+    {
+        public readonly List<string> Got = new List<string>();
+        public readonly List<float> At = new List<float>();
+
+        private void Add(string name)
+        {
+            Got.Add(name);
+            At.Add(ReplaySys.Instance.mCurReplayTime);
+        }
+
+        public void ball(BallStateChangeCmd cmd) { Add("ball " + cmd.charid); }
+        public void move(MovePosInfoUserCmd cmd) { Add("move " + cmd.charid); }
+        public void dunk(DunkAnimCmd cmd) { Add("dunk " + cmd.charid); }
+        public void pass(PassBallAnimCmd cmd) { Add("pass " + cmd.charid); }
+        public void score(TeamScoreInfoCmd cmd) { Add("score " + cmd.scorer + "/" + cmd.assist); }
+        public void force(ForceChangeUserPos cmd) { Add("force " + cmd.infos.Count); }
+        public void state(SwitchSceneState cmd) { Add("state " + cmd.state); }
+    }
+
+    public ReplayTests()
+    {
+        PlayerLoop.Reset();
+        ForgetLua();
+        Application.SetPaths(Path.GetDirectoryName(Application.dataPath), mCache);
+        CGameCfg.UrlBasePath = new Uri(Path.Combine(Application.dataPath, "Server")).AbsoluteUri;
+        mServer.Start();
+        GameObject camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        UnityEngine.Object.DontDestroyOnLoad(camera);
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("UI Root").AddComponent<UIRoot>().gameObject);
+        new GameObject("GameRoot").AddComponent<CGameRoot>();
+        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Login, 0.05f, 3000));
+        Assert.True(CNetSys.Instance.Connect("127.0.0.1", mServer.TcpPort));
+        List<MapUserData> users = new List<MapUserData>
+        {
+            Player(Me, 1, new Vector3(8f, 0f, 4f)), Player(Mate, 1, new Vector3(12f, 0f, 6f)), Player(Rival, 2, new Vector3(4f, 0f, 8f)),
+        };
+        CharMatchDatas.mCurrentRoomType = RoomType.ROOM_PVP;
+        CharMatchDatas.AddAllCharMatchDatas(users);
+        CGameRoot.SwitchToState(EStateType.Match);
+        Assert.True(Await(() => CGameRoot.CurState == EStateType.Match && SingletonO<CharManager>.Instance.getCharacterNum() == 3
+            && Recorded.Count > 0 && Recorded[0].paramType == (uint)SceneUserParam.LOADING_CMD));
+        mRecorder = mReceived.Add;
+        CEventMgr.SceneMsgRecorders.Add(mRecorder);
+        LoadingCmd loading = new LoadingCmd();
+        loading.user.AddRange(users);
+        Send(SceneUserParam.LOADING_CMD, loading, 1);
+        mOwner = () => mProbe;
+        CEventMgr.CommondHandlerOwners.Add(mOwner);
+    }
+
+    public void Dispose()
+    {
+        CEventMgr.CommondHandlerOwners.Remove(mOwner);
+        CEventMgr.SceneMsgRecorders.Remove(mRecorder);
+        CGameRoot.OnPostStateChange -= MatchSys.Instance.OnMatchBegin;
+        PlayerLoop.Reset();
+        ForgetLua();
+        CharMatchDatas.Clear();
+        CharMatchDatas.mCurrentRoomType = RoomType.ROOM_LOBBY;
+        mServer.Stop();
+        if (Directory.Exists(mCache))
+            Directory.Delete(mCache, true);
+    }
+
+    private static void ForgetLua()
+    {
+        UserData.Instance.Dispose();
+        RoomData.Instance.Dispose();
+        SkillData.Instance.Dispose();
+        CoachData.Instance.Dispose();
+        PreviewSkillData.Instance.Dispose();
+    }
+
+    private static MapUserData Player(ulong charid, uint teamid, Vector3 pos)
+    {
+        MapUserData user = new MapUserData { charid = charid, name = "P" + charid, roleid = 1001, skin_tone = 1, level = 1, profession = 1, teamid = teamid };
+        user.costumeid.Add(1);
+        user.pos = MatchTinyUtil.SendMsgPos(pos);
+        return user;
+    }
+
+    private static List<ReplaySys.ReplaySceneMsg> Recorded
+    {
+        get { return ReplaySys.Instance.mRepSceneMsgList; }
+    }
+
+    private static bool Await(Func<bool> done)
+    {
+        for (int i = 0; i < 600 && !done(); i++)
+        {
+            Thread.Sleep(2);
+            PlayerLoop.Step(Dt);
+        }
+        return done();
+    }
+
+    /// <summary>
+    /// The server sends the message; once the client has it, frames more frames pass.
+    /// </summary>
+    private void Send<T>(SceneUserParam param, T cmd, int frames)
+    {
+        int count = mReceived.Count;
+        MemoryStream body = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(body, cmd);
+        mServer.Send(2, (uint)param, body.ToArray());
+        Assert.True(Await(() => mReceived.Count > count));
+        PlayerLoop.RunFrames(frames, Dt);
+    }
+
+    private static MsgPos Pos(float x, float z)
+    {
+        return MatchTinyUtil.SendMsgPos(new Vector3(x, 0f, z));
+    }
+
+    private void SendBall(ulong holder, int frames)
+    {
+        Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { charid = holder, ballpos = new MsgPos(), ballspeed = new MsgPos() }, frames);
+    }
+
+    /// <summary>
+    /// My windmill dunk, then my pass that the mate dunks from.
+    /// </summary>
+    private void PlayDunkAndAssist()
+    {
+        SendBall(Me, 60);
+        Send(SceneUserParam.MOVE_POS_INFO_USER_CMD, new MovePosInfoUserCmd { charid = Rival, tpos = Pos(5f, 9f), rotate = 90 }, 15);
+        Send(SceneUserParam.DUNK_ANIM_CMD, new DunkAnimCmd { charid = Me, shoottype = (int)CharSkillTypeEnum.DunkWindmill, curPos = Pos(8f, 10f) }, 20);
+        Send(SceneUserParam.TEAM_SCORE_INFO_CMD, new TeamScoreInfoCmd { scorer = Me }, 30);
+        SendBall(Me, 60);
+        Send(SceneUserParam.PASS_BALL_ANIM_CMD, new PassBallAnimCmd { charid = Me, curPos = Pos(8f, 6f) }, 10);
+        SendBall(Mate, 10);
+        Send(SceneUserParam.DUNK_ANIM_CMD, new DunkAnimCmd { charid = Mate, shoottype = (int)CharSkillTypeEnum.DunkNearForward, curPos = Pos(9f, 10f) }, 20);
+        Send(SceneUserParam.TEAM_SCORE_INFO_CMD, new TeamScoreInfoCmd { scorer = Mate, assist = Me }, 30);
+    }
+
+    private List<ReplaySys.MvpReplayState> PlayMvpReplay(StringWriter log)
+    {
+        FieldInfo field = typeof(ReplaySys).GetField("_mMvpReplayState", BindingFlags.NonPublic | BindingFlags.Instance);
+        List<ReplaySys.MvpReplayState> states = new List<ReplaySys.MvpReplayState>();
+        TextWriter console = Console.Out;
+        Console.SetOut(log);
+        try
+        {
+            mProbe.Got.Clear();
+            GameSysManager.startMVPReplaying();
+            for (int i = 0; i < 600 && ReplaySys.Instance.isMVPReplaying; i++)
+            {
+                states.Add((ReplaySys.MvpReplayState)field.GetValue(ReplaySys.Instance));
+                PlayerLoop.Step(Dt);
+            }
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return states.Distinct().ToList();
+    }
+
+    [Fact]
+    public void MvpReplayPlaysTheSegmentRuleOneKeeps()
+    {
+        PlayDunkAndAssist();
+        StringWriter log = new StringWriter();
+        List<ReplaySys.MvpReplayState> states = PlayMvpReplay(log);
+
+        Assert.Equal(new[] { "ball 10001", "force 3", "ball 10001", "move 20001", "dunk 10001", "score 10001/0" }, mProbe.Got);
+        Assert.Equal(ReplaySys.MvpReplayState.CutOutSegmentAccordingToRuleOne, states[states.Count - 2]);
+        Assert.Contains("BridgingClass.OpenMatchOverPanel()", log.ToString());
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    [Fact]
+    public void AnEmptyCutFallsThroughToRuleOneThenToTheEnd()
+    {
+        SendBall(Rival, 60);
+        Send(SceneUserParam.TEAM_SCORE_INFO_CMD, new TeamScoreInfoCmd { scorer = Rival }, 30);
+        StringWriter log = new StringWriter();
+        List<ReplaySys.MvpReplayState> states = PlayMvpReplay(log);
+
+        Assert.Equal(new[]
+        {
+            ReplaySys.MvpReplayState.Init, ReplaySys.MvpReplayState.CutOutSegmentWithoutLoadDetailed, ReplaySys.MvpReplayState.CutOutSegmentAccordingToRuleFour,
+            ReplaySys.MvpReplayState.CutOutSegmentAccordingToRuleThree, ReplaySys.MvpReplayState.CutOutSegmentAccordingToRuleTwo,
+            ReplaySys.MvpReplayState.CutOutSegmentAccordingToRuleOne, ReplaySys.MvpReplayState.MvpReplayFinish,
+        }, states);
+        Assert.Empty(mProbe.Got);
+        Assert.Contains("BridgingClass.OpenMatchOverPanel()", log.ToString());
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    [Fact]
+    public void SaveReplayDataWritesOneLinePerMessage()
+    {
+        PlayDunkAndAssist();
+        int count = Recorded.Count;
+        float first = Recorded[0].msgTime;
+        typeof(ReplaySys).GetMethod("SaveReplayData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ReplaySys.Instance, null);
+
+        string file = Directory.GetFiles(Path.Combine(mCache, "Replay"), "*.rep").Single();
+        string[] lines = File.ReadAllLines(file);
+        Assert.Equal(count, lines.Length);
+        Assert.StartsWith(first + " ", lines[0]);
+        Assert.Empty(Recorded);
+    }
+}
