@@ -22,6 +22,8 @@ public class MatchScript
     private int mHeartbeats;
     private BALL_STATE mBallState = BALL_STATE.STATE_NULL;
     private bool mScored;
+    private string mCurve = string.Empty;
+    private float mOffCurve;
 
     public MatchScript(LocalGameServer server)
     {
@@ -90,6 +92,10 @@ public class MatchScript
     public void revShot(ShootBallAnimCmd cmd)
     {
         Console.WriteLine("frame " + Time.frameCount + " server: shot of " + cmd.charid + " result " + cmd.result);
+        int index = cmd.result == 1 ? cmd.succIndex : cmd.failIndex;
+        ShootSolution solution = ShootCurveManager.Instance.GetSolution(index / 100);
+        ShootData curve = cmd.result == 1 ? solution.succShootList[index % 100] : solution.failShootList[index % 100];
+        mCurve = "sector " + index / 100 + (cmd.result == 1 ? " success " : " fail ") + index % 100 + " (" + curve.mFlyTime + " s to " + Show(curve.mFinPos) + ")";
     }
 
     public void revHeartbeat(ServerHeartbeatToClientCmd cmd)
@@ -123,7 +129,7 @@ public class MatchScript
         BasketBall ball = SingletonO<BasketBall>.Instance;
         if (Await(() => ball.eBallState == BALL_STATE.STATE_USEBALL_SHOOT && ball.getBallElapsedTime() >= ball.firstCurveTime, dt, maxFrames))
         {
-            Console.WriteLine("frame " + Time.frameCount + " ball: in at " + ball.GetPos());
+            Console.WriteLine("frame " + Time.frameCount + " ball: in at " + Show(ball.GetPos()) + ", flew the curve of " + mCurve + ", at most " + mOffCurve.ToString("F3") + " off it");
             TeamScoreInfoCmd score = new TeamScoreInfoCmd { scorer = Me };
             score.infos.Add(new StructTeamScore { team = 1, score = 2 });
             score.infos.Add(new StructTeamScore { team = 2, score = 0 });
@@ -174,6 +180,11 @@ public class MatchScript
         return true;
     }
 
+    private static string Show(Vector3 v)
+    {
+        return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F3}, {1:F3}, {2:F3})", v.x, v.y, v.z);
+    }
+
     private void Report()
     {
         Character me = MyChar;
@@ -183,6 +194,15 @@ public class MatchScript
             Console.WriteLine("frame " + Time.frameCount + " me: " + mMyState + " at " + me.mVecPos);
         }
         BALL_STATE ball = SingletonO<BasketBall>.Instance.eBallState;
+        PathShootParam shot = ball == BALL_STATE.STATE_USEBALL_SHOOT ? SingletonO<BasketBall>.Instance.getShootParam() : null;
+        if (shot != null && shot.mShootData != null)
+        {
+            // Where the curve has the ball at the horizontal progress the ball has made.
+            Vector3 pos = SingletonO<BasketBall>.Instance.GetPos(), from = shot.mSourcePos, to = shot.mShootData.mFinPos, on = Vector3.zero;
+            float part = Vector3.Distance(new Vector3(pos.x, 0f, pos.z), new Vector3(from.x, 0f, from.z)) / Vector3.Distance(new Vector3(to.x, 0f, to.z), new Vector3(from.x, 0f, from.z));
+            shot.GetPos(Mathf.Clamp01(part) * shot.mShootData.mFlyTime, ref on);
+            mOffCurve = Mathf.Max(mOffCurve, Vector3.Distance(pos, on));
+        }
         if (ball != mBallState)
         {
             mBallState = ball;
