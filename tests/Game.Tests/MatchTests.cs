@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.IO;
 using System.Threading;
 using Cmd;
@@ -37,7 +36,7 @@ public class MatchTests : IDisposable
         CharMatchDatas.mCurrentRoomType = RoomType.ROOM_PVP;
         CharMatchDatas.AddAllCharMatchDatas(new List<MapUserData>
         {
-            Player(Me, 1, new Vector3(8f, 0f, 4f)), Player(Mate, 1, new Vector3(12f, 0f, 6f)), Player(Rival, 2, new Vector3(4f, 0f, 8f)),
+            Player(Me, 1, new Vector3(8f, 0f, 6f)), Player(Mate, 1, new Vector3(12f, 0f, 6f)), Player(Rival, 2, new Vector3(4f, 0f, 8f)),
         });
         CGameRoot.SwitchToState(EStateType.Match);
         Assert.True(Await(() => CGameRoot.CurState == EStateType.Match && Char(Rival) != null && Char(Rival).mAvatar != null));
@@ -136,7 +135,7 @@ public class MatchTests : IDisposable
 
         Assert.Equal(CHARACTER_STATE.STATE_MOVE, me.mCurState);
         Assert.Equal(8f, me.mVecPos.x, 3);
-        Assert.Equal(4f + me.mSpeed * 30 * Dt, me.mVecPos.z, 3);
+        Assert.Equal(6f + me.mSpeed * 30 * Dt, me.mVecPos.z, 3);
         Assert.Empty(PlayerLoop.Exceptions);
     }
 
@@ -149,6 +148,69 @@ public class MatchTests : IDisposable
 
         Assert.False(MatchSys.Instance.isCanGetKey);
         Assert.Equal(CHARACTER_STATE.STATE_STAND, me.mCurState);
-        Assert.Equal(new Vector3(8f, 0f, 4f), me.mVecPos);
+        Assert.Equal(new Vector3(8f, 0f, 6f), me.mVecPos);
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    [Theory]
+    [InlineData(1)]
+    [InlineData(0)]
+    public void TheServersResultDecidesScoreOrMiss(int result)
+    {
+        mServer.Answer = payload =>
+        {
+            if (payload[1] != (byte)SceneUserParam.SHOOT_BALL_ANIM_CMD)
+                return payload;
+            ShootBallAnimCmd shot = Read<ShootBallAnimCmd>(payload);
+            shot.result = result;
+            return Payload(SceneUserParam.SHOOT_BALL_ANIM_CMD, shot);
+        };
+        Play(1, Me);
+        InputSys.Instance.PressKey(KeyCodeType.KEYCODE_D);
+        Assert.True(Await(() => Ball.eBallState == BALL_STATE.STATE_USEBALL_SHOOT && Ball.getBallElapsedTime() >= Ball.firstCurveTime));
+
+        Assert.Equal(result == 1 ? Me : 0UL, SingletonO<CharManager>.Instance.goalInPlayer);
+        Assert.Equal(result == 1, Vector3.Distance(Ball.GetPos(), new Vector3(8f, 3.05f, 10.5f)) < 0.1f);
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    [Fact]
+    public void APassReachesTheTeammate()
+    {
+        mServer.Answer = payload =>
+        {
+            if (payload[1] != (byte)SceneUserParam.PASS_BALL_ANIM_CMD)
+                return payload;
+            PassBallAnimCmd pass = Read<PassBallAnimCmd>(payload);
+            return Payload(SceneUserParam.PASS_BALL_RET_CMD, new PassBallRetCmd { charid = pass.charid, passtype = pass.passtype, passtarget = pass.tcharid, curPos = pass.curPos, flyms = 500, result = 1 });
+        };
+        Play(1, Me);
+        InputSys.Instance.PressKey(KeyCodeType.KEYCODE_S);
+        Assert.True(Await(() => SingletonO<CharManager>.Instance.mPassInCharacterID == Mate));
+        Assert.Equal(CHARACTER_STATE.STATE_PASSOUT, Char(Me).mCurState);
+
+        Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { isfly = true, ballpos = new MsgPos(), ballspeed = new MsgPos() });
+        Transform catchPoint = Char(Mate).mSkeletonCtrl.m_catchMiddleNormal;
+        Assert.True(Await(() => Ball.eBallState == BALL_STATE.STATE_USEBALL_PASS && Vector3.Distance(Ball.GetPos(), catchPoint.position) < 1e-3f));
+        Send(SceneUserParam.PASS_BALL_IN_NOTIFY_CMD, new PassBallInNotifyCmd { charid = Mate, fcharid = Me, animType = (int)CharSkillTypeEnum.CatchPassFrontMiddle, tgtPos = new MsgPos { x = 1200, z = 600 } });
+        Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { charid = Mate, ballpos = new MsgPos(), ballspeed = new MsgPos() });
+        Assert.True(Await(() => Ball.HasBall(Mate)));
+        Assert.Equal(CHARACTER_STATE.STATE_PASSIN, Char(Mate).mCurState);
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    [Fact]
+    public void AStealIsAnsweredByTheServer()
+    {
+        Play(2, Rival);
+        InputSys.Instance.PressKey(KeyCodeType.KEYCODE_S);
+        Assert.True(Await(() => SingletonO<CharManager>.Instance.stealCharID == Me));
+        Assert.Equal(CHARACTER_STATE.STATE_STEALIN, Char(Me).mCurState);
+
+        Send(SceneUserParam.STEAL_OUT_ACTION_CMD, new StealOutActionCmd { charid = Rival, animType = (int)CharSkillTypeEnum.StealOutNormal, tgtPos = new MsgPos { x = 400, z = 800 } });
+        Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { charid = Me, ballpos = new MsgPos(), ballspeed = new MsgPos() });
+        Assert.True(Await(() => Ball.HasBall(Me)));
+        Assert.Equal(CHARACTER_STATE.STATE_STEALOUT, Char(Rival).mCurState);
+        Assert.Empty(PlayerLoop.Exceptions);
     }
 }
