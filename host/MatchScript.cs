@@ -20,6 +20,7 @@ public class MatchScript
     private readonly LocalGameServer mServer;
     private string mMyState = string.Empty;
     private int mHeartbeats;
+    private PBSceneState mSceneState;
     private BALL_STATE mBallState = BALL_STATE.STATE_NULL;
     private bool mScored;
 
@@ -111,6 +112,9 @@ public class MatchScript
     {
         if (!Await(() => CGameRoot.CurState == EStateType.Match && MyChar != null && MyChar.mAvatar != null, dt, maxFrames))
             return false;
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_3SECOND });
+        Await(() => MatchSys.Instance.matchSceneState == PBSceneState.PBSCENE_STATE_3SECOND, dt, maxFrames);
+        Step(dt, 90, null);
         Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_PLAY });
         Send(SceneUserParam.CHANGE_BALL_POSSESSION_CMD, new ChangeBallPossessionCmd { attackteam = 1, canscore = true });
         Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { charid = Me, ballpos = new MsgPos(), ballspeed = new MsgPos() });
@@ -131,7 +135,8 @@ public class MatchScript
             Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { ballpos = MatchTinyUtil.SendMsgPos(ball.GetPos()), ballspeed = MatchTinyUtil.SendMsgPos(new Vector3(0f, -4f, 0f)) });
         }
         Await(() => mScored, dt, maxFrames);
-        Step(dt, 30, null);
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_MOVIE });
+        Step(dt, 150, null);
         Console.WriteLine("heartbeats received: " + mHeartbeats);
         return true;
     }
@@ -176,6 +181,11 @@ public class MatchScript
 
     private void Report()
     {
+        if (MatchSys.Instance.matchSceneState != mSceneState)
+        {
+            mSceneState = MatchSys.Instance.matchSceneState;
+            Console.WriteLine("frame " + Time.frameCount + " scene: " + mSceneState);
+        }
         Character me = MyChar;
         if (me != null && me.mCurState + " " + me.mCurStateType != mMyState)
         {
