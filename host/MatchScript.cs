@@ -20,8 +20,16 @@ public class MatchScript
     private readonly LocalGameServer mServer;
     private string mMyState = string.Empty;
     private int mHeartbeats;
+    private PBSceneState mSceneState;
     private BALL_STATE mBallState = BALL_STATE.STATE_NULL;
     private bool mScored;
+    private string mCurve = string.Empty;
+    private float mOffCurve;
+
+    /// <summary>
+    /// The newbie lesson played in place of the scripted keys; None plays the keys.
+    /// </summary>
+    public GuideType Lesson;
 
     public MatchScript(LocalGameServer server)
     {
@@ -90,6 +98,10 @@ public class MatchScript
     public void revShot(ShootBallAnimCmd cmd)
     {
         Console.WriteLine("frame " + Time.frameCount + " server: shot of " + cmd.charid + " result " + cmd.result);
+        int index = cmd.result == 1 ? cmd.succIndex : cmd.failIndex;
+        ShootSolution solution = ShootCurveManager.Instance.GetSolution(index / 100);
+        ShootData curve = cmd.result == 1 ? solution.succShootList[index % 100] : solution.failShootList[index % 100];
+        mCurve = "sector " + index / 100 + (cmd.result == 1 ? " success " : " fail ") + index % 100 + " (" + curve.mFlyTime + " s to " + Show(curve.mFinPos) + ")";
     }
 
     public void revHeartbeat(ServerHeartbeatToClientCmd cmd)
@@ -111,19 +123,29 @@ public class MatchScript
     {
         if (!Await(() => CGameRoot.CurState == EStateType.Match && MyChar != null && MyChar.mAvatar != null, dt, maxFrames))
             return false;
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_3SECOND });
+        Await(() => MatchSys.Instance.matchSceneState == PBSceneState.PBSCENE_STATE_3SECOND, dt, maxFrames);
+        Step(dt, 90, null);
         Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_PLAY });
         Send(SceneUserParam.CHANGE_BALL_POSSESSION_CMD, new ChangeBallPossessionCmd { attackteam = 1, canscore = true });
         Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { charid = Me, ballpos = new MsgPos(), ballspeed = new MsgPos() });
         Send(SceneUserParam.SERVER_HEARTBEAT_TO_CLIENT_CMD, new ServerHeartbeatToClientCmd());
         if (!Await(() => MatchSys.Instance.matchSceneState == PBSceneState.PBSCENE_STATE_PLAY && SingletonO<BasketBall>.Instance.HasBall(Me), dt, maxFrames))
             return false;
-        Step(dt, 30, KeyCodeType.KEYCODE_UP);
-        Step(dt, 10, null);
-        Step(dt, 20, KeyCodeType.KEYCODE_D);
+        if (Lesson != GuideType.None)
+        {
+            PlayLesson(dt, maxFrames);
+        }
+        else
+        {
+            Step(dt, 30, KeyCodeType.KEYCODE_UP);
+            Step(dt, 10, null);
+            Step(dt, 20, KeyCodeType.KEYCODE_D);
+        }
         BasketBall ball = SingletonO<BasketBall>.Instance;
         if (Await(() => ball.eBallState == BALL_STATE.STATE_USEBALL_SHOOT && ball.getBallElapsedTime() >= ball.firstCurveTime, dt, maxFrames))
         {
-            Console.WriteLine("frame " + Time.frameCount + " ball: in at " + ball.GetPos());
+            Console.WriteLine("frame " + Time.frameCount + " ball: in at " + Show(ball.GetPos()) + ", flew the curve of " + mCurve + ", at most " + mOffCurve.ToString("F3") + " off it");
             TeamScoreInfoCmd score = new TeamScoreInfoCmd { scorer = Me };
             score.infos.Add(new StructTeamScore { team = 1, score = 2 });
             score.infos.Add(new StructTeamScore { team = 2, score = 0 });
@@ -131,9 +153,24 @@ public class MatchScript
             Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { ballpos = MatchTinyUtil.SendMsgPos(ball.GetPos()), ballspeed = MatchTinyUtil.SendMsgPos(new Vector3(0f, -4f, 0f)) });
         }
         Await(() => mScored, dt, maxFrames);
-        Step(dt, 30, null);
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_MOVIE });
+        Step(dt, 150, null);
         Console.WriteLine("heartbeats received: " + mHeartbeats);
         return true;
+    }
+
+    /// <summary>
+    /// Starts the lesson as the guide's UI does (guide on, the lesson, then its drill, the AIType of
+    /// the same number, in place of the player) and runs until the drill hands the keys back.
+    /// </summary>
+    private void PlayLesson(float dt, int maxFrames)
+    {
+        ApplicationHelper.GuideState = true;
+        GameSysManager.SetCurrentGuideType((int)Lesson);
+        GameSysManager.ChangeAIInputSrc((int)Lesson);
+        Console.WriteLine("frame " + Time.frameCount + " guide: lesson " + Lesson + ", drill " + InputSys.Instance.CurAI.GetType().Name);
+        if (Await(() => InputSys.Instance.CurAI == null, dt, maxFrames))
+            Console.WriteLine("frame " + Time.frameCount + " guide: the drill hands the keys back");
     }
 
     /// <summary>
@@ -174,8 +211,18 @@ public class MatchScript
         return true;
     }
 
+    private static string Show(Vector3 v)
+    {
+        return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F3}, {1:F3}, {2:F3})", v.x, v.y, v.z);
+    }
+
     private void Report()
     {
+        if (MatchSys.Instance.matchSceneState != mSceneState)
+        {
+            mSceneState = MatchSys.Instance.matchSceneState;
+            Console.WriteLine("frame " + Time.frameCount + " scene: " + mSceneState);
+        }
         Character me = MyChar;
         if (me != null && me.mCurState + " " + me.mCurStateType != mMyState)
         {
@@ -183,6 +230,15 @@ public class MatchScript
             Console.WriteLine("frame " + Time.frameCount + " me: " + mMyState + " at " + me.mVecPos);
         }
         BALL_STATE ball = SingletonO<BasketBall>.Instance.eBallState;
+        PathShootParam shot = ball == BALL_STATE.STATE_USEBALL_SHOOT ? SingletonO<BasketBall>.Instance.getShootParam() : null;
+        if (shot != null && shot.mShootData != null)
+        {
+            // Where the curve has the ball at the horizontal progress the ball has made.
+            Vector3 pos = SingletonO<BasketBall>.Instance.GetPos(), from = shot.mSourcePos, to = shot.mShootData.mFinPos, on = Vector3.zero;
+            float part = Vector3.Distance(new Vector3(pos.x, 0f, pos.z), new Vector3(from.x, 0f, from.z)) / Vector3.Distance(new Vector3(to.x, 0f, to.z), new Vector3(from.x, 0f, from.z));
+            shot.GetPos(Mathf.Clamp01(part) * shot.mShootData.mFlyTime, ref on);
+            mOffCurve = Mathf.Max(mOffCurve, Vector3.Distance(pos, on));
+        }
         if (ball != mBallState)
         {
             mBallState = ball;
