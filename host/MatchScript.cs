@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Cmd;
 using GameServer;
@@ -10,7 +11,8 @@ using UnityEngine;
 /// The scripted one-against-one of --match. The server stand-in plays the server: it scores the
 /// shot (result 1), the room gives the match two players' MapUserData, the game goes to Match, the
 /// stand-in sends the scene state PLAY and the ball to me, then the keys run right and shoot. It
-/// prints my character's states, the ball's states and the score that the server sends.
+/// prints my character's states, the ball's states and the score that the server sends, the name
+/// plates, what the match UI shows and each effect that starts.
 /// </summary>
 public class MatchScript
 {
@@ -25,6 +27,8 @@ public class MatchScript
     private bool mScored;
     private string mCurve = string.Empty;
     private float mOffCurve;
+    private readonly HashSet<GameObject> mEffects = new HashSet<GameObject>();
+    private readonly Dictionary<string, string> mShown = new Dictionary<string, string>();
 
     /// <summary>
     /// The newbie lesson played in place of the scripted keys; None plays the keys.
@@ -123,6 +127,8 @@ public class MatchScript
     {
         if (!Await(() => CGameRoot.CurState == EStateType.Match && MyChar != null && MyChar.mAvatar != null, dt, maxFrames))
             return false;
+        foreach (Character c in SingletonO<CharManager>.Instance.getListCharacters())
+            Console.WriteLine("frame " + Time.frameCount + " name plate of " + c.mID + ": " + string.Join(", ", GameObject.Find("CharUIRoot" + c.mName).GetComponentsInChildren<UIWidget>().Select(w => w.name + " " + (w is UILabel ? ((UILabel)w).text : ((UISprite)w).spriteName))));
         Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_3SECOND });
         Await(() => MatchSys.Instance.matchSceneState == PBSceneState.PBSCENE_STATE_3SECOND, dt, maxFrames);
         Step(dt, 90, null);
@@ -138,6 +144,7 @@ public class MatchScript
         }
         else
         {
+            Block();
             Step(dt, 30, KeyCodeType.KEYCODE_UP);
             Step(dt, 10, null);
             Step(dt, 20, KeyCodeType.KEYCODE_D);
@@ -153,10 +160,23 @@ public class MatchScript
             Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { ballpos = MatchTinyUtil.SendMsgPos(ball.GetPos()), ballspeed = MatchTinyUtil.SendMsgPos(new Vector3(0f, -4f, 0f)) });
         }
         Await(() => mScored, dt, maxFrames);
-        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_MOVIE });
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_MOVIE, movieType = (uint)MovieType.MOVIE_TYPE_SIGLE_HIGH1 });
         Step(dt, 150, null);
         Console.WriteLine("heartbeats received: " + mHeartbeats);
         return true;
+    }
+
+    /// <summary>
+    /// The rival blocks the ball in my hands, which then comes back to me.
+    /// </summary>
+    private void Block()
+    {
+        Vector3 rival = new Vector3(4f, 0f, 8f);
+        Console.WriteLine("frame " + Time.frameCount + " server: block of " + Rival);
+        Send(SceneUserParam.BLOCK_ANIM_CMD, new BlockAnimCmd { charid = Rival, blocktype = (int)CharSkillTypeEnum.BlockNormalVictory, IsUseBallLoc = true, blockpos = MatchTinyUtil.SendMsgPos(SingletonO<BasketBall>.Instance.GetPos()), targetPos = MatchTinyUtil.SendMsgPos(rival), curPos = MatchTinyUtil.SendMsgPos(rival) });
+        Step(1f / 30f, 45, null);
+        Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { charid = Me, ballpos = new MsgPos(), ballspeed = new MsgPos() });
+        Step(1f / 30f, 5, null);
     }
 
     /// <summary>
@@ -243,6 +263,27 @@ public class MatchScript
         {
             mBallState = ball;
             Console.WriteLine("frame " + Time.frameCount + " ball: " + ball + " held by " + SingletonO<BasketBall>.Instance.mBelongID);
+        }
+        foreach (Component effect in Resources.FindObjectsOfTypeAll<EffectAutoDestroy>().Concat<Component>(Resources.FindObjectsOfTypeAll<ParticleAndAnimation>()))
+        {
+            if (!effect.gameObject.activeInHierarchy)
+                mEffects.Remove(effect.gameObject);
+            else if (mEffects.Add(effect.gameObject))
+                Console.WriteLine("frame " + Time.frameCount + " effect: " + effect.name + " at " + Show(effect.transform.position));
+        }
+        Transform ui = CGameRoot.UIRoot.transform;
+        for (int i = 0; i < ui.childCount; i++)
+        {
+            if (mShown.TryAdd(ui.GetChild(i).name, null))
+                Console.WriteLine("frame " + Time.frameCount + " match UI: " + ui.GetChild(i).name);
+        }
+        foreach (UIWidget widget in ui.GetComponentsInChildren<UIWidget>())
+        {
+            string name = widget.transform.parent.name + "/" + widget.name, was;
+            string shown = widget is UILabel ? ((UILabel)widget).text : widget is UISprite ? ((UISprite)widget).spriteName : null;
+            if (!string.IsNullOrEmpty(shown) && (!mShown.TryGetValue(name, out was) || was != shown))
+                Console.WriteLine("frame " + Time.frameCount + " match UI: " + name + " " + shown);
+            mShown[name] = shown;
         }
     }
 }

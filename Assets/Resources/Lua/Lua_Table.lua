@@ -32,6 +32,7 @@ Lua_Table = {
         { skillID = 1140401, aniName = "m_layup_free" },
         { skillID = 1050103, aniName = "m_shoot_normal" },
         { skillID = 1050104, aniName = "m_shoot_normal_fake" },
+        { skillID = 1110101, aniName = "m_block_normal" },
         { skillID = 2010101, aniName = "f_stand_none" },
         { skillID = 2010102, aniName = "f_stand_left" },
         { skillID = 2140401, aniName = "f_layup_free" },
