@@ -10,7 +10,9 @@ using UnityEngine;
 /// The scripted one-against-one of --match. The server stand-in plays the server: it scores the
 /// shot (result 1), the room gives the match two players' MapUserData, the game goes to Match, the
 /// stand-in sends the scene state PLAY and the ball to me, then the keys run right and shoot. It
-/// prints my character's states, the ball's states and the score that the server sends.
+/// prints my character's states, the ball's states and the score that the server sends. The start
+/// movie comes before PLAY; after the goal come a dunk of mine and the celebration, close-up replay,
+/// game-over and MVP states, and the game logs each camera it switches to.
 /// </summary>
 public class MatchScript
 {
@@ -111,6 +113,9 @@ public class MatchScript
     {
         if (!Await(() => CGameRoot.CurState == EStateType.Match && MyChar != null && MyChar.mAvatar != null, dt, maxFrames))
             return false;
+        SwitchState(PBSceneState.PBSCENE_STATE_START_MOVIE, MovieType.MOVIE_TYPE_BEGINGAME1);
+        Await(() => CurCamera == FSCamera.FSCameraType.CAMERABEGINSHOW, dt, maxFrames);
+        Await(() => CurCamera == FSCamera.FSCameraType.CAMERAFOLLOW, dt, maxFrames);
         Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_PLAY });
         Send(SceneUserParam.CHANGE_BALL_POSSESSION_CMD, new ChangeBallPossessionCmd { attackteam = 1, canscore = true });
         Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { charid = Me, ballpos = new MsgPos(), ballspeed = new MsgPos() });
@@ -132,8 +137,48 @@ public class MatchScript
         }
         Await(() => mScored, dt, maxFrames);
         Step(dt, 30, null);
+        Dunk(dt);
+        Cameras(dt, maxFrames);
         Console.WriteLine("heartbeats received: " + mHeartbeats);
         return true;
+    }
+
+    /// <summary>
+    /// The stand-in relays a dunk of mine, as it relays the dunk that my character sends.
+    /// </summary>
+    private void Dunk(float dt)
+    {
+        SwitchState(PBSceneState.PBSCENE_STATE_PLAY, MovieType.MOVIE_TYPE_NONE);
+        Send(SceneUserParam.DUNK_ANIM_CMD, new DunkAnimCmd { charid = Me, result = 1, curPos = MatchTinyUtil.SendMsgPos(MyChar.mVecPos) });
+        Step(dt, 60, null);
+    }
+
+    /// <summary>
+    /// After the goal: the celebration, the close-up replay, the game over and the MVP show.
+    /// </summary>
+    private void Cameras(float dt, int maxFrames)
+    {
+        SwitchState(PBSceneState.PBSCENE_STATE_MOVIE, MovieType.MOVIE_TYPE_SIGLE_HIGH1);
+        Await(() => CurCamera == FSCamera.FSCameraType.CAMERACELEBRATE, dt, maxFrames);
+        SwitchState(PBSceneState.PBSCENE_STATE_MOVIE, MovieType.MOVIE_TYPE_FOLLOW);
+        Await(() => CurCamera == FSCamera.FSCameraType.CAMERAPLAYBACK, dt, 150);
+        SwitchState(PBSceneState.PBSCENE_STATE_GAMEOVER, MovieType.MOVIE_TYPE_NONE);
+        SwitchState(PBSceneState.PBSCENE_STATE_EVALUATION, MovieType.MOVIE_TYPE_NONE);
+        Await(() => CurCamera == FSCamera.FSCameraType.CAMERAGAMEOVER, dt, maxFrames);
+        Step(dt, 30, null);
+        SwitchState(PBSceneState.PBSCENE_STATE_MVP_DISPLAY, MovieType.MOVIE_TYPE_NONE);
+        Await(() => CurCamera == FSCamera.FSCameraType.CAMERASHOWMVP, dt, maxFrames);
+        Step(dt, 90, null);
+    }
+
+    private void SwitchState(PBSceneState state, MovieType movie)
+    {
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = state, movieType = (uint)movie });
+    }
+
+    private static FSCamera.FSCameraType CurCamera
+    {
+        get { return CameraSys.Instance.cameraMgr.CurFSCamera.cameraType; }
     }
 
     /// <summary>

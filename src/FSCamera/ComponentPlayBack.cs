@@ -85,10 +85,10 @@ namespace FSCamera
             SingletonO<CharManager>.Instance.OnCameraCloseUpTriggerCharsChangeSkinAndCharsOutLine(0.003f);
             ProfilerSample.EndSample();
             ProfilerSample.BeginSample("_curMovieIndex");
-            // Only types from OVERLOOK up to, but not including, End are accepted. Any other value
-            // logs an error and returns before the timers, fade, slow motion and screen effects
-            // are reset and before param is recreated.
-            if (MatchSys.CurMovieType >= Cmd.MovieType.MOVIE_TYPE_OVERLOOK && MatchSys.CurMovieType < Cmd.MovieType.MOVIE_TYPE_CLOSEUP_END)
+            // Only the close-up types, above TEAM_HIGH_END and below CLOSEUP_END, are accepted. Any
+            // other value logs an error and returns before the timers, fade, slow motion and screen
+            // effects are reset and before param is recreated.
+            if (MatchSys.CurMovieType > Cmd.MovieType.MOVIE_TYPE_TEAM_HIGH_END && MatchSys.CurMovieType < Cmd.MovieType.MOVIE_TYPE_CLOSEUP_END)
             {
                 _curMovieIndex = CloseUpCameraDataSys.Instance.GetCurrentTypeIndex(MatchSys.CurMovieType);
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using FSCamera;
@@ -26,28 +27,41 @@ public class CameraTests : IDisposable
     public void Dispose()
     {
         Console.SetOut(mConsole);
+        MatchSys match = CGameRoot.GetGameSystem<MatchSys>();
+        if (match != null)
+            CGameRoot.OnPostStateChange -= match.OnMatchBegin;
+        CharMatchDatas.Clear();
+        CharMatchDatas.mCurrentRoomType = Cmd.RoomType.ROOM_LOBBY;
         Time.timeScale = 1f;
         PlayerLoop.Reset();
         if (Directory.Exists(mCache))
             Directory.Delete(mCache, true);
     }
 
-    private class FreshRoomData : SingletonO<RoomData>
+    /// <summary>
+    /// The game in Match with me (10001) and a rival, who wait for the scene state PLAY.
+    /// </summary>
+    private static Character StartMatch()
     {
-        public static void Reset()
-        {
-            _instance = null;
-        }
-    }
-
-    private static void StartMatch()
-    {
-        FreshRoomData.Reset();
+        UserData.Instance.Dispose();
+        RoomData.Instance.Dispose();
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("UI Root").AddComponent<UIRoot>().gameObject);
         new GameObject("GameRoot").AddComponent<CGameRoot>();
         Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Login, Dt, 3000));
+        CharMatchDatas.mCurrentRoomType = Cmd.RoomType.ROOM_PVP;
+        CharMatchDatas.AddAllCharMatchDatas(new List<Cmd.MapUserData> { Player(10001, 1, new Vector3(8f, 0f, 4f)), Player(20001, 2, new Vector3(8f, 0f, 8f)) });
         CGameRoot.SwitchToState(EStateType.Match);
-        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Match, Dt, 3000));
+        Character me = null;
+        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Match && (me = SingletonO<CharManager>.Instance.getCharacter(10001)) != null && me.mAvatar != null, Dt, 3000));
+        return me;
+    }
+
+    private static Cmd.MapUserData Player(ulong charid, uint teamid, Vector3 pos)
+    {
+        Cmd.MapUserData user = new Cmd.MapUserData { charid = charid, name = "P" + charid, roleid = 1001, skin_tone = 1, level = 1, profession = 1, teamid = teamid };
+        user.costumeid.Add(1);
+        user.pos = MatchTinyUtil.SendMsgPos(pos);
+        return user;
     }
 
     private static CameraMgr Mgr
@@ -58,19 +72,21 @@ public class CameraTests : IDisposable
     [Fact]
     public void FollowCameraKeepsItsOffsetBehindAMovingCharacter()
     {
-        StartMatch();
-        Transform me = new GameObject("me").transform;
-        me.position = new Vector3(8f, 0f, 4f);
-        CameraSys.Instance.mMainCharacter = me.gameObject;
+        Transform me = StartMatch().mAvatarObj.transform;
         CameraSys.Instance.ResetFollowCamera();
+        MatchSys.Instance.SwitchToSceneState(new Cmd.SwitchSceneState { state = Cmd.PBSceneState.PBSCENE_STATE_PLAY });
+        Vector3 start = me.position;
+        InputSys.Instance.PressKey(KeyCodeType.KEYCODE_RIGHT);
 
-        for (int i = 0; i < 32; i++)
+        for (int i = 0; i < 30; i++)
         {
-            me.position += new Vector3(CameraSys.Instance.followCameraSpeed * Dt, 0f, 0f);
+            // The cameras update before the characters move in a frame, so the camera is placed
+            // from where my character stood when the frame began.
+            Vector3 stood = me.position;
             PlayerLoop.Step(Dt);
-            Assert.True((Camera.main.transform.position - me.position - new Vector3(0f, 4f, -7f)).magnitude < 1e-4f);
+            Assert.True((Camera.main.transform.position - stood - new Vector3(0f, 4f, -7f)).magnitude < 1e-3f);
         }
-        Assert.True(me.position.x > 13f);
+        Assert.True((me.position - start).magnitude > 3f);
         Assert.Equal(FSCameraType.CAMERAFOLLOW, Mgr.CurFSCamera.cameraType);
         Assert.Empty(PlayerLoop.Exceptions);
     }
@@ -102,7 +118,7 @@ public class CameraTests : IDisposable
     }
 
     [Fact]
-    public void FadeAndSlowMoveFollowTheirParametersAndEnd()
+    public void CloseUpFadeRisesHoldsAndFallsAsItsParametersSay()
     {
         StartMatch();
         FadeParm fade = CloseUpCameraDataSys.Instance.CloseUpCameraFadeParms[5];
@@ -118,45 +134,49 @@ public class CameraTests : IDisposable
         Assert.False(CameraSys.Instance.GetFadIng());
         Assert.Equal(0f, (float)alpha.GetValue(MatchSys.Instance));
 
-        CameraSlowMoveController slow = SingletonO<CameraSlowMoveController>.Instance;
-        slow.Reset(5);
-        Assert.Equal(slow.mCameraSlowMoveParm.CubeMoveSpd, slow.CubeMoveUpdate());
-        CameraTimeController time = SingletonO<CameraTimeController>.Instance;
-        ComponentPlayBack.SendSeverTimeWithoutTimeScaleChange = 2f;
-        time.Reset(5);
-        time.SendCorrectMovieTime();
-        for (int i = 0; i < time.PlayBackWholeAnimationDuration / 2f / Dt; i++)
-        {
-            PlayerLoop.Step(Dt);
-            time.Update();
-        }
-        Assert.Equal(CloseUpCameraDataSys.Instance.CloseUpCameraAnimationCurves[5].Evaluate(time.CurAmount), Time.timeScale, 3);
-        Assert.True(Time.timeScale < 1f);
-        time.Clear();
-        Assert.Equal(1f, Time.timeScale);
         Assert.Empty(PlayerLoop.Exceptions);
     }
 
     [Fact]
-    public void SwitchingToTheBeginShowAndBackResetsTheFollowCamera()
+    public void PlaybackSlowsTimeAsItsCurveSaysAndTheFollowCameraRestoresIt()
     {
-        StartMatch();
-        Transform me = new GameObject("me").transform;
-        CameraSys.Instance.mMainCharacter = me.gameObject;
+        Transform me = StartMatch().mAvatarObj.transform;
         CameraSys.Instance.ResetFollowCamera();
         CameraSys.Instance.FollowCameraChangeToDunk();
         PlayerLoop.Step(Dt);
-        Assert.True((Camera.main.transform.position - new Vector3(0f, 4f, -7f)).magnitude > 1f);
+        Assert.True((Camera.main.transform.position - me.position - new Vector3(0f, 4f, -7f)).magnitude > 1f);
 
+        // The flash's white screen, which the match UI holds.
+        new GameObject("FlashEffectSprite").transform.SetParent(new GameObject("ScreenEffectPanel").transform);
+        MatchSys.CurMovieType = Cmd.MovieType.MOVIE_TYPE_FOLLOW;
+        SingletonO<CharManager>.Instance.goalInPlayer = 10001;
+        ComponentPlayBack.SendSeverTimeWithoutTimeScaleChange = 2f;
+        CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.CGameEventId.EVT_PLAYBACK));
+        Assert.Equal(FSCameraType.CAMERAPLAYBACK, Mgr.CurFSCamera.cameraType);
+        CameraTimeController time = SingletonO<CameraTimeController>.Instance;
+        PlayerLoop.RunFrames((int)(time.PlayBackWholeAnimationDuration / 2f / Dt), Dt);
+        Assert.Equal(time.PlayBackWholeCurve.Evaluate(time.CurAmount), Time.timeScale, 3);
+        Assert.True(Time.timeScale < 0.5f);
+        Assert.Equal(CloseUpCameraDataSys.Instance.CloseUpCameraSlowMoveParm[5], SingletonO<CameraSlowMoveController>.Instance.mCameraSlowMoveParm);
+
+        CameraSys.Instance.ResetFollowCamera();
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(0f, time.PlayBackWholeAnimationDuration);
+        Assert.True((Camera.main.transform.position - me.position - new Vector3(0f, 4f, -7f)).magnitude < 1e-3f);
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
+    [Fact]
+    public void StartMovieFliesTheBeginShowAndThenFollows()
+    {
+        Transform me = StartMatch().mAvatarObj.transform;
         MatchSys.Instance.SwitchToSceneState(new Cmd.SwitchSceneState { state = Cmd.PBSceneState.PBSCENE_STATE_START_MOVIE, movieType = 1 });
         Assert.Equal(FSCameraType.CAMERABEGINSHOW, Mgr.CurFSCamera.cameraType);
         PlayerLoop.RunFrames(24, Dt);
-        Assert.Equal(FSCameraType.CAMERABEGINSHOW, Mgr.CurFSCamera.cameraType);
         Assert.True((Camera.main.transform.position - new Vector3(8f, 4f, -9f)).magnitude < 1e-3f);
 
-        CameraSys.Instance.ResetFollowCamera();
-        Assert.Equal(FSCameraType.CAMERAFOLLOW, Mgr.CurFSCamera.cameraType);
-        Assert.True((Camera.main.transform.position - new Vector3(0f, 4f, -7f)).magnitude < 1e-4f);
+        Assert.True(PlayerLoop.RunUntil(() => Mgr.CurFSCamera.cameraType == FSCameraType.CAMERAFOLLOW, Dt, 200));
+        Assert.True((Camera.main.transform.position - me.position - new Vector3(0f, 4f, -7f)).magnitude < 1e-3f);
         Assert.Empty(PlayerLoop.Exceptions);
     }
 }
