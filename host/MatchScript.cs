@@ -22,8 +22,11 @@ public class MatchScript
     private readonly LocalGameServer mServer;
     private string mMyState = string.Empty;
     private int mHeartbeats;
+    private PBSceneState mSceneState;
     private BALL_STATE mBallState = BALL_STATE.STATE_NULL;
     private bool mScored;
+    private string mCurve = string.Empty;
+    private float mOffCurve;
 
     public MatchScript(LocalGameServer server)
     {
@@ -92,6 +95,10 @@ public class MatchScript
     public void revShot(ShootBallAnimCmd cmd)
     {
         Console.WriteLine("frame " + Time.frameCount + " server: shot of " + cmd.charid + " result " + cmd.result);
+        int index = cmd.result == 1 ? cmd.succIndex : cmd.failIndex;
+        ShootSolution solution = ShootCurveManager.Instance.GetSolution(index / 100);
+        ShootData curve = cmd.result == 1 ? solution.succShootList[index % 100] : solution.failShootList[index % 100];
+        mCurve = "sector " + index / 100 + (cmd.result == 1 ? " success " : " fail ") + index % 100 + " (" + curve.mFlyTime + " s to " + Show(curve.mFinPos) + ")";
     }
 
     public void revHeartbeat(ServerHeartbeatToClientCmd cmd)
@@ -116,6 +123,9 @@ public class MatchScript
         SwitchState(PBSceneState.PBSCENE_STATE_START_MOVIE, MovieType.MOVIE_TYPE_BEGINGAME1);
         Await(() => CurCamera == FSCamera.FSCameraType.CAMERABEGINSHOW, dt, maxFrames);
         Await(() => CurCamera == FSCamera.FSCameraType.CAMERAFOLLOW, dt, maxFrames);
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_3SECOND });
+        Await(() => MatchSys.Instance.matchSceneState == PBSceneState.PBSCENE_STATE_3SECOND, dt, maxFrames);
+        Step(dt, 90, null);
         Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_PLAY });
         Send(SceneUserParam.CHANGE_BALL_POSSESSION_CMD, new ChangeBallPossessionCmd { attackteam = 1, canscore = true });
         Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { charid = Me, ballpos = new MsgPos(), ballspeed = new MsgPos() });
@@ -128,7 +138,7 @@ public class MatchScript
         BasketBall ball = SingletonO<BasketBall>.Instance;
         if (Await(() => ball.eBallState == BALL_STATE.STATE_USEBALL_SHOOT && ball.getBallElapsedTime() >= ball.firstCurveTime, dt, maxFrames))
         {
-            Console.WriteLine("frame " + Time.frameCount + " ball: in at " + ball.GetPos());
+            Console.WriteLine("frame " + Time.frameCount + " ball: in at " + Show(ball.GetPos()) + ", flew the curve of " + mCurve + ", at most " + mOffCurve.ToString("F3") + " off it");
             TeamScoreInfoCmd score = new TeamScoreInfoCmd { scorer = Me };
             score.infos.Add(new StructTeamScore { team = 1, score = 2 });
             score.infos.Add(new StructTeamScore { team = 2, score = 0 });
@@ -136,7 +146,8 @@ public class MatchScript
             Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { ballpos = MatchTinyUtil.SendMsgPos(ball.GetPos()), ballspeed = MatchTinyUtil.SendMsgPos(new Vector3(0f, -4f, 0f)) });
         }
         Await(() => mScored, dt, maxFrames);
-        Step(dt, 30, null);
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_MOVIE });
+        Step(dt, 150, null);
         Dunk(dt);
         Cameras(dt, maxFrames);
         Console.WriteLine("heartbeats received: " + mHeartbeats);
@@ -161,7 +172,8 @@ public class MatchScript
         SwitchState(PBSceneState.PBSCENE_STATE_MOVIE, MovieType.MOVIE_TYPE_SIGLE_HIGH1);
         Await(() => CurCamera == FSCamera.FSCameraType.CAMERACELEBRATE, dt, maxFrames);
         SwitchState(PBSceneState.PBSCENE_STATE_MOVIE, MovieType.MOVIE_TYPE_FOLLOW);
-        Await(() => CurCamera == FSCamera.FSCameraType.CAMERAPLAYBACK, dt, 150);
+        Await(() => CurCamera == FSCamera.FSCameraType.CAMERAPLAYBACK, dt, maxFrames);
+        Step(dt, 10, null);
         SwitchState(PBSceneState.PBSCENE_STATE_GAMEOVER, MovieType.MOVIE_TYPE_NONE);
         SwitchState(PBSceneState.PBSCENE_STATE_EVALUATION, MovieType.MOVIE_TYPE_NONE);
         Await(() => CurCamera == FSCamera.FSCameraType.CAMERAGAMEOVER, dt, maxFrames);
@@ -219,8 +231,18 @@ public class MatchScript
         return true;
     }
 
+    private static string Show(Vector3 v)
+    {
+        return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F3}, {1:F3}, {2:F3})", v.x, v.y, v.z);
+    }
+
     private void Report()
     {
+        if (MatchSys.Instance.matchSceneState != mSceneState)
+        {
+            mSceneState = MatchSys.Instance.matchSceneState;
+            Console.WriteLine("frame " + Time.frameCount + " scene: " + mSceneState);
+        }
         Character me = MyChar;
         if (me != null && me.mCurState + " " + me.mCurStateType != mMyState)
         {
@@ -228,6 +250,15 @@ public class MatchScript
             Console.WriteLine("frame " + Time.frameCount + " me: " + mMyState + " at " + me.mVecPos);
         }
         BALL_STATE ball = SingletonO<BasketBall>.Instance.eBallState;
+        PathShootParam shot = ball == BALL_STATE.STATE_USEBALL_SHOOT ? SingletonO<BasketBall>.Instance.getShootParam() : null;
+        if (shot != null && shot.mShootData != null)
+        {
+            // Where the curve has the ball at the horizontal progress the ball has made.
+            Vector3 pos = SingletonO<BasketBall>.Instance.GetPos(), from = shot.mSourcePos, to = shot.mShootData.mFinPos, on = Vector3.zero;
+            float part = Vector3.Distance(new Vector3(pos.x, 0f, pos.z), new Vector3(from.x, 0f, from.z)) / Vector3.Distance(new Vector3(to.x, 0f, to.z), new Vector3(from.x, 0f, from.z));
+            shot.GetPos(Mathf.Clamp01(part) * shot.mShootData.mFlyTime, ref on);
+            mOffCurve = Mathf.Max(mOffCurve, Vector3.Distance(pos, on));
+        }
         if (ball != mBallState)
         {
             mBallState = ball;
