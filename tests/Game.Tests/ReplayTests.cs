@@ -45,7 +45,7 @@ public class ReplayTests : IDisposable
         public void pass(PassBallAnimCmd cmd) { Add("pass " + cmd.charid); }
         public void score(TeamScoreInfoCmd cmd) { Add("score " + cmd.scorer + "/" + cmd.assist); }
         public void force(ForceChangeUserPos cmd) { Add("force " + cmd.infos.Count); }
-        public void state(SwitchSceneState cmd) { Add("state " + cmd.state); }
+        public void state(SwitchSceneState cmd) { Add("state " + cmd.state + " at " + Time.timeScale); }
     }
 
     public ReplayTests()
@@ -85,7 +85,6 @@ public class ReplayTests : IDisposable
     {
         CEventMgr.CommondHandlerOwners.Remove(mOwner);
         CEventMgr.SceneMsgRecorders.Remove(mRecorder);
-        CGameRoot.OnPostStateChange -= MatchSys.Instance.OnMatchBegin;
         PlayerLoop.Reset();
         ForgetLua();
         CharMatchDatas.Clear();
@@ -164,6 +163,46 @@ public class ReplayTests : IDisposable
         SendBall(Mate, 10);
         Send(SceneUserParam.DUNK_ANIM_CMD, new DunkAnimCmd { charid = Mate, shoottype = (int)CharSkillTypeEnum.DunkNearForward, curPos = Pos(9f, 10f) }, 20);
         Send(SceneUserParam.TEAM_SCORE_INFO_CMD, new TeamScoreInfoCmd { scorer = Mate, assist = Me }, 30);
+    }
+
+    /// <summary>
+    /// The goal's MOVIE state starts the close-up: the ball state before the dunk, the position
+    /// marker, then the messages from the dunk on, each when the replay clock reaches the time that
+    /// computeListMsgTime gave it; the playback camera's curve slows that clock. The next state ends
+    /// it with the ball state of the live match and the normal time scale.
+    /// </summary>
+    [Fact]
+    public void CloseUpReplaysTheDunkSlowedAndItsEndRestoresTheMatch()
+    {
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_PLAY }, 1);
+        SendBall(Me, 60);
+        Send(SceneUserParam.DUNK_ANIM_CMD, new DunkAnimCmd { charid = Me, result = 1, shoottype = (int)CharSkillTypeEnum.DunkNearGuard, curPos = Pos(8f, 10f) }, 20);
+        Send(SceneUserParam.TEAM_SCORE_INFO_CMD, new TeamScoreInfoCmd { scorer = Me }, 10);
+        SendBall(0, 5);
+        List<ReplaySys.ReplaySceneMsg> shot = Recorded.GetRange(Recorded.Count - 3, 3);
+        mProbe.Got.Clear();
+        mProbe.At.Clear();
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_MOVIE, movieType = (uint)MovieType.MOVIE_TYPE_LOOKUP_FIXEDPT }, 0);
+
+        List<ReplaySys.ReplaySceneMsg> clip = ReplaySys.Instance.mRepCloseUpMsgList;
+        SceneUserParam ball = SceneUserParam.BALL_STATE_CHANGE_CMD;
+        Assert.Equal(new[] { ball, (SceneUserParam)0, SceneUserParam.DUNK_ANIM_CMD, SceneUserParam.TEAM_SCORE_INFO_CMD, ball }, clip.Select(m => (SceneUserParam)m.paramType));
+        for (int i = 0; i < 3; i++)
+            Assert.Equal(shot[i].msgTime - shot[0].msgTime + 1f, clip[i + 2].msgTime, 3);
+        float start = Time.realtimeSinceStartup;
+        Assert.True(PlayerLoop.RunUntil(() => mProbe.Got.Count == 5, Dt, 600));
+        Assert.Equal(new[] { "state PBSCENE_STATE_MOVIE at 1", "ball 10001", "dunk 10001", "score 10001/0", "ball 0" }, mProbe.Got);
+        float[] due = { clip[0].msgTime, clip[2].msgTime, clip[3].msgTime, clip[4].msgTime };
+        for (int i = 0; i < 4; i++)
+            Assert.InRange(mProbe.At[i + 1] - due[i], 0f, Dt);
+        Assert.True(Time.realtimeSinceStartup - start > 1.5f * ReplaySys.Instance.mCurReplayTime);
+        Assert.True(ReplaySys.Instance.isShotReplaying);
+
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_3SECOND }, 1);
+        Assert.Equal(new[] { "ball 0", "ball 0", "state PBSCENE_STATE_3SECOND at 1" }, mProbe.Got.Skip(5));
+        Assert.False(ReplaySys.Instance.isShotReplaying);
+        Assert.Equal(Me, SingletonO<CharManager>.Instance.mMyCharID);
+        Assert.Empty(PlayerLoop.Exceptions);
     }
 
     private List<ReplaySys.MvpReplayState> PlayMvpReplay(StringWriter log)
