@@ -8,6 +8,7 @@ using SLua;
 public class MatchSys : CGameSystem
 {
     private const string cUIPerfabPath = "UI/Match/Match";
+    private GameObject mMatchUI;
     #region state machine
 
     //唯一访问对象
@@ -266,6 +267,7 @@ public class MatchSys : CGameSystem
 
     public override void SysFinalize()
     {
+        CGameRoot.OnPostStateChange -= OnMatchBegin;
         ClearMatchRes();
         DestroyScreenTexture();
         SingletonO<MatchTips>.Instance.DestroyScoreTips();
@@ -685,6 +687,10 @@ public class MatchSys : CGameSystem
     /// </summary>
     public void LoadMatchRes()
     {
+        if (mMatchUI == null)
+        {
+            mMatchUI = ResourceManager.Instance.RGet(cUIPerfabPath, null, CGameRoot.UIRoot != null ? CGameRoot.UIRoot.transform : null);
+        }
         SingletonO<CharManager>.Instance.LoadAllRes();
         SingletonO<BasketBall>.Instance.LoadAllRes();
 
@@ -707,6 +713,8 @@ public class MatchSys : CGameSystem
         SingletonO<CharManager>.Instance.Clear();
         CGameRoot.DynamicRoot = null;
         SingletonO<MatchTips>.Instance.Clear();
+        ResourceManager.Instance.UnLoad(mMatchUI);
+        mMatchUI = null;
         SingletonO<RalveRix.NetDelayCount>.Instance.Clear();
         SingletonO<Basketery>.Instance.UnLoad();
         DestroyThreeLine();
