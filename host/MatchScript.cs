@@ -12,7 +12,9 @@ using UnityEngine;
 /// shot (result 1), the room gives the match two players' MapUserData, the game goes to Match, the
 /// stand-in sends the scene state PLAY and the ball to me, then the keys run right and shoot. It
 /// prints my character's states, the ball's states and the score that the server sends, the name
-/// plates, what the match UI shows and each effect that starts.
+/// plates, what the match UI shows and each effect that starts. The start movie comes before PLAY;
+/// after the goal come a dunk of mine and the celebration, close-up replay, game-over and MVP
+/// states, and the game logs each camera it switches to.
 /// </summary>
 public class MatchScript
 {
@@ -129,6 +131,9 @@ public class MatchScript
             return false;
         foreach (Character c in SingletonO<CharManager>.Instance.getListCharacters())
             Console.WriteLine("frame " + Time.frameCount + " name plate of " + c.mID + ": " + string.Join(", ", GameObject.Find("CharUIRoot" + c.mName).GetComponentsInChildren<UIWidget>().Select(w => w.name + " " + (w is UILabel ? ((UILabel)w).text : ((UISprite)w).spriteName))));
+        SwitchState(PBSceneState.PBSCENE_STATE_START_MOVIE, MovieType.MOVIE_TYPE_BEGINGAME1);
+        Await(() => CurCamera == FSCamera.FSCameraType.CAMERABEGINSHOW, dt, maxFrames);
+        Await(() => CurCamera == FSCamera.FSCameraType.CAMERAFOLLOW, dt, maxFrames);
         Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_3SECOND });
         Await(() => MatchSys.Instance.matchSceneState == PBSceneState.PBSCENE_STATE_3SECOND, dt, maxFrames);
         Step(dt, 90, null);
@@ -160,8 +165,10 @@ public class MatchScript
             Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { ballpos = MatchTinyUtil.SendMsgPos(ball.GetPos()), ballspeed = MatchTinyUtil.SendMsgPos(new Vector3(0f, -4f, 0f)) });
         }
         Await(() => mScored, dt, maxFrames);
-        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_MOVIE, movieType = (uint)MovieType.MOVIE_TYPE_SIGLE_HIGH1 });
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_MOVIE });
         Step(dt, 150, null);
+        Dunk(dt);
+        Cameras(dt, maxFrames);
         Console.WriteLine("heartbeats received: " + mHeartbeats);
         return true;
     }
@@ -177,6 +184,45 @@ public class MatchScript
         Step(1f / 30f, 45, null);
         Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { charid = Me, ballpos = new MsgPos(), ballspeed = new MsgPos() });
         Step(1f / 30f, 5, null);
+    }
+
+    /// <summary>
+    /// The stand-in relays a dunk of mine, as it relays the dunk that my character sends.
+    /// </summary>
+    private void Dunk(float dt)
+    {
+        SwitchState(PBSceneState.PBSCENE_STATE_PLAY, MovieType.MOVIE_TYPE_NONE);
+        Send(SceneUserParam.DUNK_ANIM_CMD, new DunkAnimCmd { charid = Me, result = 1, curPos = MatchTinyUtil.SendMsgPos(MyChar.mVecPos) });
+        Step(dt, 60, null);
+    }
+
+    /// <summary>
+    /// After the goal: the celebration, the close-up replay, the game over and the MVP show.
+    /// </summary>
+    private void Cameras(float dt, int maxFrames)
+    {
+        SwitchState(PBSceneState.PBSCENE_STATE_MOVIE, MovieType.MOVIE_TYPE_SIGLE_HIGH1);
+        Await(() => CurCamera == FSCamera.FSCameraType.CAMERACELEBRATE, dt, maxFrames);
+        SwitchState(PBSceneState.PBSCENE_STATE_MOVIE, MovieType.MOVIE_TYPE_FOLLOW);
+        Await(() => CurCamera == FSCamera.FSCameraType.CAMERAPLAYBACK, dt, maxFrames);
+        Step(dt, 10, null);
+        SwitchState(PBSceneState.PBSCENE_STATE_GAMEOVER, MovieType.MOVIE_TYPE_NONE);
+        SwitchState(PBSceneState.PBSCENE_STATE_EVALUATION, MovieType.MOVIE_TYPE_NONE);
+        Await(() => CurCamera == FSCamera.FSCameraType.CAMERAGAMEOVER, dt, maxFrames);
+        Step(dt, 30, null);
+        SwitchState(PBSceneState.PBSCENE_STATE_MVP_DISPLAY, MovieType.MOVIE_TYPE_NONE);
+        Await(() => CurCamera == FSCamera.FSCameraType.CAMERASHOWMVP, dt, maxFrames);
+        Step(dt, 90, null);
+    }
+
+    private void SwitchState(PBSceneState state, MovieType movie)
+    {
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = state, movieType = (uint)movie });
+    }
+
+    private static FSCamera.FSCameraType CurCamera
+    {
+        get { return CameraSys.Instance.cameraMgr.CurFSCamera.cameraType; }
     }
 
     /// <summary>
