@@ -33,6 +33,7 @@ public class CameraTests : IDisposable
         CharMatchDatas.Clear();
         CharMatchDatas.mCurrentRoomType = Cmd.RoomType.ROOM_LOBBY;
         Time.timeScale = 1f;
+        SingletonO<ScreenEffectController>.Instance.SysFinalize();
         PlayerLoop.Reset();
         if (Directory.Exists(mCache))
             Directory.Delete(mCache, true);
@@ -45,6 +46,7 @@ public class CameraTests : IDisposable
     {
         UserData.Instance.Dispose();
         RoomData.Instance.Dispose();
+        SingletonO<ScreenEffectController>.Instance.SysFinalize();
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("UI Root").AddComponent<UIRoot>().gameObject);
         new GameObject("GameRoot").AddComponent<CGameRoot>();
         Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Login, Dt, 3000));
