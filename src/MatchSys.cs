@@ -771,10 +771,12 @@ public class MatchSys : CGameSystem
         CEventMgr _myEvtMgr = CEventMgr.Instance;
 
         // This checks the state we are leaving, so it must run before matchSceneState is
-        // overwritten. Otherwise a close-up replay would never be ended.
+        // overwritten. Otherwise a close-up replay would never be ended. Leaving a movie also
+        // returns to the follow camera with every avatar, the match UI and the basket shown.
         if (matchSceneState == PBSceneState.PBSCENE_STATE_MOVIE)
         {
             ReplaySys.Instance.endCloseUpReplay();
+            _myEvtMgr.TriggerEvent(new CGameEvent((int)EGameEventID.eGameEvent_ReseFollowCamera));
         }
 
         CurMovieType = MovieType.MOVIE_TYPE_NONE;

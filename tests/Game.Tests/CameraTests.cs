@@ -140,7 +140,7 @@ public class CameraTests : IDisposable
     }
 
     [Fact]
-    public void PlaybackSlowsTimeAsItsCurveSaysAndTheFollowCameraRestoresIt()
+    public void PlaybackSlowsTimeAsItsCurveSaysAndLeavingTheMovieFollowsAgain()
     {
         Transform me = StartMatch().mAvatarObj.transform;
         CameraSys.Instance.ResetFollowCamera();
@@ -150,6 +150,7 @@ public class CameraTests : IDisposable
 
         // The flash's white screen, which the match UI holds.
         new GameObject("FlashEffectSprite").transform.SetParent(new GameObject("ScreenEffectPanel").transform);
+        MatchSys.Instance.SwitchToSceneState(new Cmd.SwitchSceneState { state = Cmd.PBSceneState.PBSCENE_STATE_MOVIE });
         MatchSys.CurMovieType = Cmd.MovieType.MOVIE_TYPE_FOLLOW;
         SingletonO<CharManager>.Instance.goalInPlayer = 10001;
         ComponentPlayBack.SendSeverTimeWithoutTimeScaleChange = 2f;
@@ -161,7 +162,8 @@ public class CameraTests : IDisposable
         Assert.True(Time.timeScale < 0.5f);
         Assert.Equal(CloseUpCameraDataSys.Instance.CloseUpCameraSlowMoveParm[5], SingletonO<CameraSlowMoveController>.Instance.mCameraSlowMoveParm);
 
-        CameraSys.Instance.ResetFollowCamera();
+        MatchSys.Instance.SwitchToSceneState(new Cmd.SwitchSceneState { state = Cmd.PBSceneState.PBSCENE_STATE_PLAY });
+        Assert.Equal(FSCameraType.CAMERAFOLLOW, Mgr.CurFSCamera.cameraType);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(0f, time.PlayBackWholeAnimationDuration);
         Assert.True((Camera.main.transform.position - me.position - new Vector3(0f, 4f, -7f)).magnitude < 1e-3f);
