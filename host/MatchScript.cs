@@ -185,7 +185,7 @@ public class MatchScript
         Await(() => CurCamera == FSCamera.FSCameraType.CAMERACELEBRATE, dt, maxFrames);
         SwitchState(PBSceneState.PBSCENE_STATE_MOVIE, MovieType.MOVIE_TYPE_FOLLOW);
         Await(() => CurCamera == FSCamera.FSCameraType.CAMERAPLAYBACK, dt, maxFrames);
-        Step(dt, 10, null);
+        Step(dt, 90, null);
         SwitchState(PBSceneState.PBSCENE_STATE_GAMEOVER, MovieType.MOVIE_TYPE_NONE);
         SwitchState(PBSceneState.PBSCENE_STATE_EVALUATION, MovieType.MOVIE_TYPE_NONE);
         Await(() => CurCamera == FSCamera.FSCameraType.CAMERAGAMEOVER, dt, maxFrames);

@@ -148,8 +148,6 @@ public class CameraTests : IDisposable
         PlayerLoop.Step(Dt);
         Assert.True((Camera.main.transform.position - me.position - new Vector3(0f, 4f, -7f)).magnitude > 1f);
 
-        // The flash's white screen, which the match UI holds.
-        new GameObject("FlashEffectSprite").transform.SetParent(new GameObject("ScreenEffectPanel").transform);
         MatchSys.Instance.SwitchToSceneState(new Cmd.SwitchSceneState { state = Cmd.PBSceneState.PBSCENE_STATE_MOVIE });
         MatchSys.CurMovieType = Cmd.MovieType.MOVIE_TYPE_FOLLOW;
         SingletonO<CharManager>.Instance.goalInPlayer = 10001;
