@@ -24,6 +24,7 @@ public class MatchScript
     private readonly LocalGameServer mServer;
     private string mMyState = string.Empty;
     private int mHeartbeats;
+    private int mTaken;
     private PBSceneState mSceneState;
     private BALL_STATE mBallState = BALL_STATE.STATE_NULL;
     private bool mScored;
@@ -42,6 +43,7 @@ public class MatchScript
         mServer = server;
         mServer.Answer = Answer;
         CEventMgr.CommondHandlerOwners.Add(() => this);
+        CEventMgr.SceneMsgRecorders.Add(msg => mTaken++);
         CharMatchDatas.mCurrentRoomType = RoomType.ROOM_PVP;
         CharMatchDatas.AddAllCharMatchDatas(new List<MapUserData>
         {
@@ -240,13 +242,23 @@ public class MatchScript
     }
 
     /// <summary>
-    /// Runs frames, giving the server stand-in time to answer, until done holds or maxFrames pass.
+    /// The server stand-in answers all that the game has sent and the game takes all that the server
+    /// has sent, as in frames that last long enough for each message to come and go.
+    /// </summary>
+    private void Sync()
+    {
+        int sent = mServer.Sync();
+        SpinWait.SpinUntil(() => { CNetSys.Instance.SysUpdate(); return mTaken == sent; }, 5000);
+    }
+
+    /// <summary>
+    /// Runs frames, each after a sync with the server stand-in, until done holds or maxFrames pass.
     /// </summary>
     private bool Await(Func<bool> done, float dt, int maxFrames)
     {
         for (int i = 0; i < maxFrames && !done(); i++)
         {
-            Thread.Sleep(2);
+            Sync();
             PlayerLoop.Step(dt);
             Report();
         }
@@ -264,13 +276,14 @@ public class MatchScript
             InputSys.Instance.PressKey(key.Value);
         for (int i = 0; i < frames; i++)
         {
-            Thread.Sleep(2);
+            Sync();
             PlayerLoop.Step(dt);
             Report();
         }
         if (key != null)
         {
             InputSys.Instance.ReleaseKey(key.Value);
+            Sync();
             PlayerLoop.Step(dt);
             Report();
         }

@@ -201,6 +201,7 @@ public class CGameRoot : MonoBehaviour
         {
             Instance = null;
             GameRootObject = null;
+            CurState = NewState = EStateType.PreLoad;
         }
     }
 }

@@ -278,7 +278,7 @@ public partial class Character
             playShootAnim();
         }
 
-        if (!StateShootFake(mShootEnum))
+        if (!StateShootFake((Cmd.CharSkillTypeEnum)cmd.shoottype))
         {
             var shootParam = new PathShootParam();
             shootParam.mShootType = ShootTypeMode.Normal;

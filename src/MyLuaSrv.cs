@@ -28,6 +28,7 @@ public class MyLuaSrv : SingletonO<MyLuaSrv>
             SingletonO<CoachData>.Instance.Dispose();
             SingletonO<PreviewSkillData>.Instance.Dispose();
             SingletonO<MsgManager>.Instance.Dispose();
+            SingletonO<ScreenEffectController>.Instance.SysFinalize();
         }
         luaState = new LuaState();
         foreach (Action<IntPtr> reg in GetBindList())

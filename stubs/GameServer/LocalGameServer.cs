@@ -47,6 +47,9 @@ namespace GameServer
         private Thread m_thread;
         private volatile bool m_running;
         private int m_nextId;
+        private readonly AutoResetEvent m_wake = new AutoResetEvent(false);
+        private volatile int m_passes;
+        private int m_sent;
 
         /// <summary>
         /// What the server sends the room for a client's scene command, on the server's thread; by
@@ -60,6 +63,20 @@ namespace GameServer
         public int ClientCount
         {
             get { lock (m_lock) { return m_clients.Count; } }
+        }
+
+        /// <summary>
+        /// Waits until the server has read and answered all that the clients sent before the call;
+        /// returns how many messages it has sent the clients so far.
+        /// </summary>
+        public int Sync()
+        {
+            int pass = m_passes;
+            SpinWait.SpinUntil(() => m_wake.Set() && m_passes > pass + 1, 10000);
+            lock (m_lock)
+            {
+                return m_sent;
+            }
         }
 
         /// <summary>
@@ -209,7 +226,8 @@ namespace GameServer
                         }
                     }
                 }
-                Thread.Sleep(2);
+                m_passes++;
+                m_wake.WaitOne(2);
             }
         }
 
@@ -284,8 +302,9 @@ namespace GameServer
             data.RemoveRange(0, pos);
         }
 
-        private static void Deliver(Client c, byte[] payload, byte[] frame)
+        private void Deliver(Client c, byte[] payload, byte[] frame)
         {
+            m_sent++;
             if (payload[0] == SceneCmd && c.kcp != null)
             {
                 c.kcp.Send(frame);

@@ -12,6 +12,7 @@ namespace UnityEngine
     public class WWW : IDisposable
     {
         private static readonly HttpClient sClient = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+        private readonly Task mFetch;
         private volatile bool mDone;
         private byte[] mBytes;
         private string mError;
@@ -19,14 +20,19 @@ namespace UnityEngine
         public WWW(string url)
         {
             this.url = url;
-            Task.Run(Fetch);
+            mFetch = Task.Run(Fetch);
         }
 
         public string url { get; }
 
+        /// <summary>A frame of the player loop takes no real time, so the first look waits for the download to end.</summary>
         public bool isDone
         {
-            get { return mDone; }
+            get
+            {
+                mFetch.Wait();
+                return mDone;
+            }
         }
 
         public float progress

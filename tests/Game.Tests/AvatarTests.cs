@@ -1,33 +1,15 @@
 using System;
-using System.IO;
 using System.Linq;
 using DigitalOpus.MB.Lod;
 using Ghost.Extensions;
 using UnityEngine;
 using Xunit;
 
-public class AvatarTests : IDisposable
+public class AvatarTests : GameTest
 {
-    private readonly string mCache = Path.Combine(Path.GetTempPath(), "AvatarTests" + Guid.NewGuid().ToString("N"));
-
     public AvatarTests()
     {
-        PlayerLoop.Reset();
-        UserData.Instance.Dispose();
-        Application.SetPaths(Path.GetDirectoryName(Application.dataPath), mCache);
-        CGameCfg.UrlBasePath = new Uri(Path.Combine(Application.dataPath, "Server")).AbsoluteUri;
-        GameObject camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        camera.AddComponent<Camera>();
-        new GameObject("GameRoot").AddComponent<CGameRoot>();
-        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Login, 0.05f, 3000));
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.Reset();
-        if (Directory.Exists(mCache))
-            Directory.Delete(mCache, true);
+        StartGame();
     }
 
     /// <summary>The names of the avatar's drawn (active) skinned renderers, after the frame's destroys.</summary>

@@ -1,69 +1,23 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using FSCamera;
 using UnityEngine;
 using Xunit;
 
-public class CameraTests : IDisposable
+public class CameraTests : GameTest
 {
-    private const float Dt = 0.0625f;
-    private readonly string mCache = Path.Combine(Path.GetTempPath(), "CameraTests" + Guid.NewGuid().ToString("N"));
-    private readonly TextWriter mConsole = Console.Out;
-
-    public CameraTests()
-    {
-        PlayerLoop.Reset();
-        Application.SetPaths(Path.GetDirectoryName(Application.dataPath), mCache);
-        CGameCfg.UrlBasePath = new Uri(Path.Combine(Application.dataPath, "Server")).AbsoluteUri;
-        Console.SetOut(TextWriter.Null);
-        GameObject camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        camera.AddComponent<Camera>();
-        UnityEngine.Object.DontDestroyOnLoad(camera);
-    }
-
-    public void Dispose()
-    {
-        Console.SetOut(mConsole);
-        MatchSys match = CGameRoot.GetGameSystem<MatchSys>();
-        if (match != null)
-            CGameRoot.OnPostStateChange -= match.OnMatchBegin;
-        CharMatchDatas.Clear();
-        CharMatchDatas.mCurrentRoomType = Cmd.RoomType.ROOM_LOBBY;
-        Time.timeScale = 1f;
-        SingletonO<ScreenEffectController>.Instance.SysFinalize();
-        PlayerLoop.Reset();
-        if (Directory.Exists(mCache))
-            Directory.Delete(mCache, true);
-    }
+    private new const float Dt = 0.0625f;
 
     /// <summary>
     /// The game in Match with me (10001) and a rival, who wait for the scene state PLAY.
     /// </summary>
     private static Character StartMatch()
     {
-        UserData.Instance.Dispose();
-        RoomData.Instance.Dispose();
-        SingletonO<ScreenEffectController>.Instance.SysFinalize();
-        UnityEngine.Object.DontDestroyOnLoad(new GameObject("UI Root").AddComponent<UIRoot>().gameObject);
-        new GameObject("GameRoot").AddComponent<CGameRoot>();
-        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Login, Dt, 3000));
-        CharMatchDatas.mCurrentRoomType = Cmd.RoomType.ROOM_PVP;
-        CharMatchDatas.AddAllCharMatchDatas(new List<Cmd.MapUserData> { Player(10001, 1, new Vector3(8f, 0f, 4f)), Player(20001, 2, new Vector3(8f, 0f, 8f)) });
-        CGameRoot.SwitchToState(EStateType.Match);
+        Room(Player(Me, 1, new Vector3(8f, 0f, 4f)), Player(Rival, 2, new Vector3(8f, 0f, 8f)));
+        StartGame(EStateType.Match);
         Character me = null;
-        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Match && (me = SingletonO<CharManager>.Instance.getCharacter(10001)) != null && me.mAvatar != null, Dt, 3000));
+        Assert.True(PlayerLoop.RunUntil(() => (me = Char(Me)) != null && me.mAvatar != null, Dt, 3000));
         return me;
-    }
-
-    private static Cmd.MapUserData Player(ulong charid, uint teamid, Vector3 pos)
-    {
-        Cmd.MapUserData user = new Cmd.MapUserData { charid = charid, name = "P" + charid, roleid = 1001, skin_tone = 1, level = 1, profession = 1, teamid = teamid };
-        user.costumeid.Add(1);
-        user.pos = MatchTinyUtil.SendMsgPos(pos);
-        return user;
     }
 
     private static CameraMgr Mgr
@@ -96,7 +50,7 @@ public class CameraTests : IDisposable
     [Fact]
     public void BeginShowPathReachesItsEndPointAtItsEndTime()
     {
-        Camera camera = Camera.main;
+        Camera camera = new GameObject("Camera").AddComponent<Camera>();
         PathLine path = new PathLine();
         path.PathGameObj = camera.gameObject;
         path.LoadPath("court_startAnimation_1_line");
@@ -150,7 +104,7 @@ public class CameraTests : IDisposable
 
         MatchSys.Instance.SwitchToSceneState(new Cmd.SwitchSceneState { state = Cmd.PBSceneState.PBSCENE_STATE_MOVIE });
         MatchSys.CurMovieType = Cmd.MovieType.MOVIE_TYPE_FOLLOW;
-        SingletonO<CharManager>.Instance.goalInPlayer = 10001;
+        SingletonO<CharManager>.Instance.goalInPlayer = Me;
         ComponentPlayBack.SendSeverTimeWithoutTimeScaleChange = 2f;
         CEventMgr.Instance.TriggerEvent(new CGameEvent((int)CGameEvent.CGameEventId.EVT_PLAYBACK));
         Assert.Equal(FSCameraType.CAMERAPLAYBACK, Mgr.CurFSCamera.cameraType);

@@ -1,41 +1,10 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Cmd;
 using UnityEngine;
 using Xunit;
 
-public class EffectUiTests : IDisposable
+public class EffectUiTests : GameTest
 {
-    private readonly string mUrlBasePath = CGameCfg.UrlBasePath;
-
-    public EffectUiTests()
-    {
-        PlayerLoop.Reset();
-        ForgetLua();
-        Application.SetPaths(Path.GetDirectoryName(Application.dataPath), Path.Combine(Path.GetTempPath(), "EffectUiTests"));
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.Reset();
-        ForgetLua();
-        CharMatchDatas.Clear();
-        CharMatchDatas.mCurrentRoomType = RoomType.ROOM_LOBBY;
-        CGameCfg.UrlBasePath = mUrlBasePath;
-    }
-
-    /// <summary>The data singletons keep the Lua functions of the game that made them.</summary>
-    private static void ForgetLua()
-    {
-        UserData.Instance.Dispose();
-        RoomData.Instance.Dispose();
-        SkillData.Instance.Dispose();
-        CoachData.Instance.Dispose();
-        PreviewSkillData.Instance.Dispose();
-    }
-
     /// <summary>The game root with its systems, kept from switching states.</summary>
     private static void StartGameRoot()
     {
@@ -65,37 +34,17 @@ public class EffectUiTests : IDisposable
         Assert.Empty(PlayerLoop.Exceptions);
     }
 
-    private static MapUserData Player(ulong charid, string name, uint teamid)
-    {
-        MapUserData user = new MapUserData { charid = charid, name = name, roleid = 1001, skin_tone = 1, level = 1, profession = 1, teamid = teamid };
-        user.costumeid.Add(1);
-        user.pos = MatchTinyUtil.SendMsgPos(new Vector3(8f, 0f, 4f + teamid));
-        return user;
-    }
-
     [Fact]
     public void MatchTipsShowsTheScorerAfterAGoal()
     {
-        CGameCfg.UrlBasePath = new Uri(Path.Combine(Application.dataPath, "Server")).AbsoluteUri;
-        CharMatchDatas.mCurrentRoomType = RoomType.ROOM_PVP;
-        CharMatchDatas.AddAllCharMatchDatas(new List<MapUserData> { Player(10001, "Player", 1), Player(20001, "Rival", 2) });
-        GameObject camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        camera.AddComponent<Camera>();
-        GameObject uiRoot = new GameObject("UI Root");
-        uiRoot.AddComponent<UIRoot>();
-        UnityEngine.Object.DontDestroyOnLoad(camera);
-        UnityEngine.Object.DontDestroyOnLoad(uiRoot);
-        new GameObject("GameRoot").AddComponent<CGameRoot>();
-        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Login, 0.05f, 3000));
-        CGameRoot.SwitchToState(EStateType.Match);
-        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Match, 0.05f, 3000));
+        Room(Player(Me, 1, new Vector3(8f, 0f, 5f)), Player(Rival, 2, new Vector3(8f, 0f, 6f)));
+        StartGame(EStateType.Match);
 
-        CharManager.Instance.goalInPlayer = 10001;
+        CharManager.Instance.goalInPlayer = Me;
         MatchSys.Instance.SwitchToSceneState(new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_MOVIE, movieType = (uint)MovieType.MOVIE_TYPE_SIGLE_HIGH1 });
         PlayerLoop.RunFrames(30, 0.05f);
-        Transform score = uiRoot.GetComponentsInChildren<Transform>().First(t => t.name.StartsWith("ScoreTextBg"));
-        Assert.Equal("Player", score.FindChild("NameLabel").GetComponent<UILabel>().text);
+        Transform score = CGameRoot.UIRoot.GetComponentsInChildren<Transform>().First(t => t.name.StartsWith("ScoreTextBg"));
+        Assert.Equal("P" + Me, score.FindChild("NameLabel").GetComponent<UILabel>().text);
         Assert.Empty(PlayerLoop.Exceptions);
     }
 

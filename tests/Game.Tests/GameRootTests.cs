@@ -1,45 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class GameRootTests : IDisposable
+public class GameRootTests : GameTest
 {
-    private readonly string mCache = Path.Combine(Path.GetTempPath(), "GameRootTests" + Guid.NewGuid().ToString("N"));
-    private readonly StringWriter mLog = new StringWriter();
-    private readonly TextWriter mConsole = Console.Out;
-
-    public GameRootTests()
-    {
-        PlayerLoop.Reset();
-        Application.SetPaths(Path.GetDirectoryName(Application.dataPath), mCache);
-        CGameCfg.UrlBasePath = new Uri(Path.Combine(Application.dataPath, "Server")).AbsoluteUri;
-        Console.SetOut(mLog);
-    }
-
-    public void Dispose()
-    {
-        Console.SetOut(mConsole);
-        PlayerLoop.Reset();
-        ApplicationHelper.IsForceUpdate = false;
-        if (Directory.Exists(mCache))
-            Directory.Delete(mCache, true);
-    }
-
-    private static void StartGame()
-    {
-        GameObject camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        camera.AddComponent<Camera>();
-        UnityEngine.Object.DontDestroyOnLoad(camera);
-        UnityEngine.Object.DontDestroyOnLoad(new GameObject("UI Root").AddComponent<UIRoot>().gameObject);
-        new GameObject("GameRoot").AddComponent<CGameRoot>();
-    }
-
     /// <summary>The systems logged as entering and as leaving since the last call.</summary>
     private string[][] TakeLog()
     {
@@ -48,11 +14,6 @@ public class GameRootTests : IDisposable
         string[] entered = lines.Where(l => l.StartsWith("SysEnter ")).Select(l => l.Split(' ')[1]).ToArray();
         string[] left = lines.Where(l => l.StartsWith("SysLeave ")).Select(l => l.Split(' ')[1]).ToArray();
         return new[] { entered, left };
-    }
-
-    private static bool RunUntil(EStateType state)
-    {
-        return PlayerLoop.RunUntil(() => CGameRoot.CurState == state && CGameRoot.NewState == state, 0.05f, 3000);
     }
 
     [Fact]
@@ -66,21 +27,20 @@ public class GameRootTests : IDisposable
             "ShootCurveManager", "ShootCurveNewbie", "MatchSys", "ReplaySys", "GuideSys" };
 
         StartGame();
-        Assert.True(RunUntil(EStateType.Login));
         string[][] log = TakeLog();
         Assert.Equal(preLoad.Concat(login), log[0]);
         Assert.Equal(preLoad, log[1]);
         Assert.Equal("EmptyScence", Application.loadedLevelName);
 
         CGameRoot.SwitchToState(EStateType.Initial);
-        Assert.True(RunUntil(EStateType.Initial));
+        Assert.True(Reach(EStateType.Initial));
         log = TakeLog();
         Assert.Equal(login, log[1]);
         Assert.Equal(initial, log[0]);
         Assert.Equal("train", Application.loadedLevelName);
 
         CGameRoot.SwitchToState(EStateType.Match);
-        Assert.True(RunUntil(EStateType.Match));
+        Assert.True(Reach(EStateType.Match));
         log = TakeLog();
         Assert.Equal(initial, log[1]);
         Assert.Equal(match, log[0]);
@@ -97,7 +57,7 @@ public class GameRootTests : IDisposable
             .Replace("ForceUpdateAppVer=\"1\"", "ForceUpdateAppVer=\"99\""));
         CGameCfg.UrlBasePath = new Uri(served).AbsoluteUri;
 
-        StartGame();
+        new GameObject("GameRoot").AddComponent<CGameRoot>();
         PlayerLoop.RunFrames(600, 0.05f);
 
         Assert.True(ApplicationHelper.IsForceUpdate);

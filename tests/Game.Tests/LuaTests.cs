@@ -1,16 +1,14 @@
-using System;
 using System.Collections;
 using SLua;
 using UnityEngine;
 using Xunit;
 
-public class LuaTests : IDisposable
+public class LuaTests : GameTest
 {
     private readonly LuaState mLua;
 
     public LuaTests()
     {
-        PlayerLoop.Reset();
         IEnumerator preload = new GameObject("CSluaSys").AddComponent<CSluaSys>().preLoadLua();
         while (preload.MoveNext())
         {
@@ -18,11 +16,11 @@ public class LuaTests : IDisposable
         mLua = SingletonO<MyLuaSrv>.Instance.luaState;
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         SkillConfig.ConsoleBtn = false;
         GameSysManager.cameraPositionInt = 2;
-        PlayerLoop.Reset();
+        base.Dispose();
     }
 
     [Fact]

@@ -1,9 +1,5 @@
-using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 using Cmd;
-using GameServer;
 using UnityEngine;
 using Xunit;
 
@@ -11,90 +7,11 @@ using Xunit;
 /// A match of me (10001) and a teammate against a rival, through the game's start, the network and
 /// the server stand-in, which plays the server's part: its Answer turns my commands into replies.
 /// </summary>
-public class MatchTests : IDisposable
+public class MatchTests : GameTest
 {
-    private const ulong Me = 10001, Mate = 10002, Rival = 20001;
-    private const float Dt = 1f / 30f;
-    private readonly LocalGameServer mServer = new LocalGameServer();
-    private readonly string mCache = Path.Combine(Path.GetTempPath(), "MatchTests" + Guid.NewGuid().ToString("N"));
-
     public MatchTests()
     {
-        PlayerLoop.Reset();
-        ForgetLua();
-        Application.SetPaths(Path.GetDirectoryName(Application.dataPath), mCache);
-        CGameCfg.UrlBasePath = new Uri(Path.Combine(Application.dataPath, "Server")).AbsoluteUri;
-        mServer.Start();
-        GameObject camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        camera.AddComponent<Camera>();
-        UnityEngine.Object.DontDestroyOnLoad(camera);
-        UnityEngine.Object.DontDestroyOnLoad(new GameObject("UI Root").AddComponent<UIRoot>().gameObject);
-        new GameObject("GameRoot").AddComponent<CGameRoot>();
-        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Login, 0.05f, 3000));
-        Assert.True(CNetSys.Instance.Connect("127.0.0.1", mServer.TcpPort));
-        CharMatchDatas.mCurrentRoomType = RoomType.ROOM_PVP;
-        CharMatchDatas.AddAllCharMatchDatas(new List<MapUserData>
-        {
-            Player(Me, 1, new Vector3(8f, 0f, 6f)), Player(Mate, 1, new Vector3(12f, 0f, 6f)), Player(Rival, 2, new Vector3(4f, 0f, 8f)),
-        });
-        CGameRoot.SwitchToState(EStateType.Match);
-        Assert.True(Await(() => CGameRoot.CurState == EStateType.Match && Char(Rival) != null && Char(Rival).mAvatar != null));
-    }
-
-    public void Dispose()
-    {
-        CGameRoot.OnPostStateChange -= MatchSys.Instance.OnMatchBegin;
-        PlayerLoop.Reset();
-        ForgetLua();
-        CharMatchDatas.Clear();
-        CharMatchDatas.mCurrentRoomType = RoomType.ROOM_LOBBY;
-        mServer.Stop();
-        if (Directory.Exists(mCache))
-            Directory.Delete(mCache, true);
-    }
-
-    /// <summary>
-    /// The data singletons keep the Lua functions of the game that made them; each test has its own.
-    /// </summary>
-    private static void ForgetLua()
-    {
-        UserData.Instance.Dispose();
-        RoomData.Instance.Dispose();
-        SkillData.Instance.Dispose();
-        CoachData.Instance.Dispose();
-        PreviewSkillData.Instance.Dispose();
-    }
-
-    private static MapUserData Player(ulong charid, uint teamid, Vector3 pos)
-    {
-        MapUserData user = new MapUserData { charid = charid, name = "P" + charid, roleid = 1001, skin_tone = 1, level = 1, profession = 1, teamid = teamid };
-        user.costumeid.Add(1);
-        user.pos = MatchTinyUtil.SendMsgPos(pos);
-        return user;
-    }
-
-    private static Character Char(ulong charid)
-    {
-        return SingletonO<CharManager>.Instance.getCharacter(charid);
-    }
-
-    private static BasketBall Ball
-    {
-        get { return SingletonO<BasketBall>.Instance; }
-    }
-
-    /// <summary>
-    /// Runs frames, giving the server stand-in time to answer, until done holds (at most 600).
-    /// </summary>
-    private static bool Await(Func<bool> done)
-    {
-        for (int i = 0; i < 600 && !done(); i++)
-        {
-            Thread.Sleep(2);
-            PlayerLoop.Step(Dt);
-        }
-        return done();
+        StartMatch(Player(Me, 1, new Vector3(8f, 0f, 6f)), Player(Mate, 1, new Vector3(12f, 0f, 6f)), Player(Rival, 2, new Vector3(4f, 0f, 8f)));
     }
 
     private static byte[] Payload<T>(SceneUserParam param, T cmd)
@@ -111,27 +28,13 @@ public class MatchTests : IDisposable
         return ProtoBuf.Serializer.Deserialize<T>(new MemoryStream(payload, 2, payload.Length - 2));
     }
 
-    private void Send<T>(SceneUserParam param, T cmd)
-    {
-        byte[] payload = Payload(param, cmd);
-        mServer.Send(payload[0], payload[1], payload.AsSpan(2).ToArray());
-    }
-
-    private void Play(int attackTeam, ulong holder)
-    {
-        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_PLAY });
-        Send(SceneUserParam.CHANGE_BALL_POSSESSION_CMD, new ChangeBallPossessionCmd { attackteam = attackTeam, canscore = true });
-        Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { charid = holder, ballpos = new MsgPos(), ballspeed = new MsgPos() });
-        Assert.True(Await(() => MatchSys.Instance.matchSceneState == PBSceneState.PBSCENE_STATE_PLAY && Ball.HasBall(holder)));
-    }
-
     [Fact]
     public void KeyMovesMyCharacter()
     {
         Play(1, Me);
         Character me = Char(Me);
         InputSys.Instance.PressKey(KeyCodeType.KEYCODE_UP);
-        PlayerLoop.RunFrames(30, Dt);
+        Run(30);
 
         Assert.Equal(CHARACTER_STATE.STATE_MOVE, me.mCurState);
         Assert.Equal(8f, me.mVecPos.x, 3);
@@ -144,7 +47,7 @@ public class MatchTests : IDisposable
     {
         Character me = Char(Me);
         InputSys.Instance.PressKey(KeyCodeType.KEYCODE_UP);
-        PlayerLoop.RunFrames(30, Dt);
+        Run(30);
 
         Assert.False(MatchSys.Instance.isCanGetKey);
         Assert.Equal(CHARACTER_STATE.STATE_STAND, me.mCurState);

@@ -7,10 +7,9 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-public class NetTests : IDisposable
+public class NetTests : GameTest
 {
     private static readonly byte[] Payload = new byte[] { 2, 21 }.Concat(Enumerable.Repeat((byte)7, 300)).ToArray();
-    private readonly LocalGameServer mServer = new LocalGameServer();
     private readonly NetConnection mConn = new NetConnection();
     private TcpConnectionStrategy mTcp;
 
@@ -26,16 +25,14 @@ public class NetTests : IDisposable
 
     public NetTests()
     {
-        PlayerLoop.Reset();
         mServer.Start();
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         if (mTcp != null)
             mTcp.Disconnect();
-        PlayerLoop.Reset();
-        mServer.Stop();
+        base.Dispose();
     }
 
     private void ConnectTcp()
@@ -122,12 +119,7 @@ public class NetTests : IDisposable
             cmd.tpos = MatchTinyUtil.SendMsgPos(new Vector3(1.5f, 0f, -2f));
             cmd.rotate = 270;
             SingletonO<NetClient>.Instance.Client_SendCommand(2u, (uint)SceneUserParam.START_MOVE_USER_CMD, cmd);
-            for (int i = 0; i < 500 && probe.Got == null; i++)
-            {
-                PlayerLoop.Step(0.02f);
-                Thread.Sleep(10);
-            }
-
+            Assert.True(Await(() => probe.Got != null));
             Assert.Equal(9UL, probe.Got.charid);
             Assert.Equal(150, probe.Got.tpos.x);
             Assert.Equal(-200, probe.Got.tpos.z);

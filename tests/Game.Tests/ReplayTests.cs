@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using Cmd;
-using GameServer;
 using UnityEngine;
 using Xunit;
 
@@ -14,16 +12,10 @@ using Xunit;
 /// sends the scene messages, the client receives them through CNetSys, its handlers take them and
 /// ReplaySys records them, from the server's LOADING_CMD with the players' places on.
 /// </summary>
-public class ReplayTests : IDisposable
+public class ReplayTests : GameTest
 {
-    private const ulong Me = 10001, Mate = 10002, Rival = 20001;
-    private const float Dt = 1f / 30f;
-    private readonly LocalGameServer mServer = new LocalGameServer();
-    private readonly string mCache = Path.Combine(Path.GetTempPath(), "ReplayTests" + Guid.NewGuid().ToString("N"));
     private readonly Probe mProbe = new Probe();
     private readonly Func<object> mOwner;
-    private readonly List<byte[]> mReceived = new List<byte[]>();
-    private readonly Action<byte[]> mRecorder;
 
     /// <summary>
     /// A handler owner beside the game's: it notes each message that reaches the handlers.
@@ -50,30 +42,9 @@ public class ReplayTests : IDisposable
 
     public ReplayTests()
     {
-        PlayerLoop.Reset();
-        ForgetLua();
-        Application.SetPaths(Path.GetDirectoryName(Application.dataPath), mCache);
-        CGameCfg.UrlBasePath = new Uri(Path.Combine(Application.dataPath, "Server")).AbsoluteUri;
-        mServer.Start();
-        GameObject camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        camera.AddComponent<Camera>();
-        UnityEngine.Object.DontDestroyOnLoad(camera);
-        UnityEngine.Object.DontDestroyOnLoad(new GameObject("UI Root").AddComponent<UIRoot>().gameObject);
-        new GameObject("GameRoot").AddComponent<CGameRoot>();
-        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Login, 0.05f, 3000));
-        Assert.True(CNetSys.Instance.Connect("127.0.0.1", mServer.TcpPort));
-        List<MapUserData> users = new List<MapUserData>
-        {
-            Player(Me, 1, new Vector3(8f, 0f, 4f)), Player(Mate, 1, new Vector3(12f, 0f, 6f)), Player(Rival, 2, new Vector3(4f, 0f, 8f)),
-        };
-        CharMatchDatas.mCurrentRoomType = RoomType.ROOM_PVP;
-        CharMatchDatas.AddAllCharMatchDatas(users);
-        CGameRoot.SwitchToState(EStateType.Match);
-        Assert.True(Await(() => CGameRoot.CurState == EStateType.Match && SingletonO<CharManager>.Instance.getCharacterNum() == 3
-            && Recorded.Count > 0 && Recorded[0].paramType == (uint)SceneUserParam.LOADING_CMD));
-        mRecorder = mReceived.Add;
-        CEventMgr.SceneMsgRecorders.Add(mRecorder);
+        MapUserData[] users = { Player(Me, 1, new Vector3(8f, 0f, 4f)), Player(Mate, 1, new Vector3(12f, 0f, 6f)), Player(Rival, 2, new Vector3(4f, 0f, 8f)) };
+        StartMatch(users);
+        Assert.Equal((uint)SceneUserParam.LOADING_CMD, Recorded[0].paramType);
         LoadingCmd loading = new LoadingCmd();
         loading.user.AddRange(users);
         Send(SceneUserParam.LOADING_CMD, loading, 1);
@@ -81,34 +52,10 @@ public class ReplayTests : IDisposable
         CEventMgr.CommondHandlerOwners.Add(mOwner);
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         CEventMgr.CommondHandlerOwners.Remove(mOwner);
-        CEventMgr.SceneMsgRecorders.Remove(mRecorder);
-        PlayerLoop.Reset();
-        ForgetLua();
-        CharMatchDatas.Clear();
-        CharMatchDatas.mCurrentRoomType = RoomType.ROOM_LOBBY;
-        mServer.Stop();
-        if (Directory.Exists(mCache))
-            Directory.Delete(mCache, true);
-    }
-
-    private static void ForgetLua()
-    {
-        UserData.Instance.Dispose();
-        RoomData.Instance.Dispose();
-        SkillData.Instance.Dispose();
-        CoachData.Instance.Dispose();
-        PreviewSkillData.Instance.Dispose();
-    }
-
-    private static MapUserData Player(ulong charid, uint teamid, Vector3 pos)
-    {
-        MapUserData user = new MapUserData { charid = charid, name = "P" + charid, roleid = 1001, skin_tone = 1, level = 1, profession = 1, teamid = teamid };
-        user.costumeid.Add(1);
-        user.pos = MatchTinyUtil.SendMsgPos(pos);
-        return user;
+        base.Dispose();
     }
 
     private static List<ReplaySys.ReplaySceneMsg> Recorded
@@ -116,27 +63,14 @@ public class ReplayTests : IDisposable
         get { return ReplaySys.Instance.mRepSceneMsgList; }
     }
 
-    private static bool Await(Func<bool> done)
-    {
-        for (int i = 0; i < 600 && !done(); i++)
-        {
-            Thread.Sleep(2);
-            PlayerLoop.Step(Dt);
-        }
-        return done();
-    }
-
     /// <summary>
     /// The server sends the message; once the client has it, frames more frames pass.
     /// </summary>
     private void Send<T>(SceneUserParam param, T cmd, int frames)
     {
-        int count = mReceived.Count;
-        MemoryStream body = new MemoryStream();
-        ProtoBuf.Serializer.Serialize(body, cmd);
-        mServer.Send(2, (uint)param, body.ToArray());
-        Assert.True(Await(() => mReceived.Count > count));
-        PlayerLoop.RunFrames(frames, Dt);
+        Send(param, cmd);
+        Assert.True(Sync());
+        Run(frames);
     }
 
     private static MsgPos Pos(float x, float z)
@@ -190,7 +124,7 @@ public class ReplayTests : IDisposable
         for (int i = 0; i < 3; i++)
             Assert.Equal(shot[i].msgTime - shot[0].msgTime + 1f, clip[i + 2].msgTime, 3);
         float start = Time.realtimeSinceStartup;
-        Assert.True(PlayerLoop.RunUntil(() => mProbe.Got.Count == 5, Dt, 600));
+        Assert.True(Await(() => mProbe.Got.Count == 5));
         Assert.Equal(new[] { "state PBSCENE_STATE_MOVIE at 1", "ball 10001", "dunk 10001", "score 10001/0", "ball 0" }, mProbe.Got);
         float[] due = { clip[0].msgTime, clip[2].msgTime, clip[3].msgTime, clip[4].msgTime };
         for (int i = 0; i < 4; i++)
@@ -218,7 +152,7 @@ public class ReplayTests : IDisposable
             for (int i = 0; i < 600 && ReplaySys.Instance.isMVPReplaying; i++)
             {
                 states.Add((ReplaySys.MvpReplayState)field.GetValue(ReplaySys.Instance));
-                PlayerLoop.Step(Dt);
+                Run(1);
             }
         }
         finally

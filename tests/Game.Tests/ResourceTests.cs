@@ -3,28 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
-public class ResourceTests : IDisposable
+public class ResourceTests : GameTest
 {
-    private readonly string mCache = Path.Combine(Path.GetTempPath(), "ResourceTests" + Guid.NewGuid().ToString("N"));
-    private readonly string mUrlBasePath = CGameCfg.UrlBasePath;
-
     public ResourceTests()
     {
-        PlayerLoop.Reset();
-        Application.SetPaths(Path.GetDirectoryName(Application.dataPath), mCache);
         Directory.CreateDirectory(mCache);
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.Reset();
-        CGameCfg.UrlBasePath = mUrlBasePath;
-        if (Directory.Exists(mCache))
-            Directory.Delete(mCache, true);
     }
 
     private void WriteBundle(string name, string entry, string text)
@@ -38,14 +24,12 @@ public class ResourceTests : IDisposable
 
     private static bool Pump(Func<bool> done)
     {
-        for (int i = 0; i < 3000 && !done(); i++)
+        return PlayerLoop.RunUntil(() =>
         {
             ABRequestManager.Instance.UpdateLoadState();
             ABRequestManager.Instance.ScheduleLoadStream();
-            PlayerLoop.Step(0.01f);
-            Thread.Sleep(1);
-        }
-        return done();
+            return done();
+        }, 0.01f, 3000);
     }
 
     private string Serve(string folder, string file, params string[] lines)
@@ -65,7 +49,7 @@ public class ResourceTests : IDisposable
         Serve("default/2", "DiffMD5.txt", diffLines);
         CGameCfg.UrlBasePath = "file://" + Path.Combine(mCache, "server");
         new GameObject("GameRoot").AddComponent<CGameRoot>();
-        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Login, 0.05f, 3000));
+        Assert.True(Reach(EStateType.Login));
         return File.ReadAllLines(Path.Combine(mCache, "VersionMD5.txt"));
     }
 

@@ -1,28 +1,20 @@
-using System;
 using System.Collections;
 using System.IO;
 using ShootCurveSpace;
 using UnityEngine;
 using Xunit;
 
-public class ShootCurveTests : IDisposable
+public class ShootCurveTests : GameTest
 {
     private readonly ShootCurveManager mManager;
 
     public ShootCurveTests()
     {
-        PlayerLoop.Reset();
-        Application.SetPaths(Path.GetDirectoryName(Application.dataPath), Path.GetTempPath());
         mManager = new GameObject("ShootCurve").AddComponent<ShootCurveManager>();
         mManager.SysEnter();
         for (IEnumerator co = mManager.SysEnterCo(); co.MoveNext();)
         {
         }
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.Reset();
     }
 
     [Fact]
@@ -104,7 +96,6 @@ public class ShootCurveTests : IDisposable
         {
             File.WriteAllBytes(file, data);
             chars.removeCharacter(me.mID);
-            chars.mMyCharID = 0;
         }
     }
 }

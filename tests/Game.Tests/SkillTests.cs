@@ -7,57 +7,15 @@ using RalveRix;
 using UnityEngine;
 using Xunit;
 
-public class SkillTests : IDisposable
+public class SkillTests : GameTest
 {
-    private readonly string mCache = Path.Combine(Path.GetTempPath(), "SkillTests" + Guid.NewGuid().ToString("N"));
-
-    public SkillTests()
-    {
-        PlayerLoop.Reset();
-        Application.SetPaths(Path.GetDirectoryName(Application.dataPath), mCache);
-        CGameCfg.UrlBasePath = new Uri(Path.Combine(Application.dataPath, "Server")).AbsoluteUri;
-        DropLuaFunctions();
-    }
-
-    /// <summary>The data singletons keep the Lua functions of the state a game started before.</summary>
-    private static void DropLuaFunctions()
-    {
-        UserData.Instance.Dispose();
-        RoomData.Instance.Dispose();
-        SingletonO<CoachData>.Instance.Dispose();
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.Reset();
-        DropLuaFunctions();
-        if (Directory.Exists(mCache))
-            Directory.Delete(mCache, true);
-    }
-
-    private static void StartGame(EStateType state)
-    {
-        GameObject camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        camera.AddComponent<Camera>();
-        UnityEngine.Object.DontDestroyOnLoad(camera);
-        UnityEngine.Object.DontDestroyOnLoad(new GameObject("UI Root").AddComponent<UIRoot>().gameObject);
-        new GameObject("GameRoot").AddComponent<CGameRoot>();
-        Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == EStateType.Login, 0.05f, 3000));
-        if (state != EStateType.Login)
-        {
-            CGameRoot.SwitchToState(state);
-            Assert.True(PlayerLoop.RunUntil(() => CGameRoot.CurState == state, 0.05f, 3000));
-        }
-    }
-
     [Fact]
     public void PreLoadMagicCachesEachTableRowAndRetriesAFailedOne()
     {
         string broken = Path.Combine(mCache, "Magic", "m_layup_free.xml");
         Directory.CreateDirectory(Path.GetDirectoryName(broken));
         File.WriteAllText(broken, "<MagicFile>");
-        StartGame(EStateType.Login);
+        StartGame();
         MagicFileSys sys = MagicFileSys.Instance;
         Assert.Throws<KeyNotFoundException>(() => sys.GetMagic("m_layup_free"));
 
@@ -153,7 +111,7 @@ public class SkillTests : IDisposable
     [Fact]
     public void ParseCoachSkillGivesTheOddsOfTheCoachSkills()
     {
-        StartGame(EStateType.Login);
+        StartGame();
         CoachSkillProb coach;
         Assert.True(SkillUtil.ParseCoachSkill(SingletonO<CoachData>.Instance.coachSkill, out coach));
 
