@@ -16,7 +16,6 @@ namespace PathologicalGames
         public SpawnPool Create(string poolName)
         {
             SpawnPool pool = new GameObject(poolName + "Pool").AddComponent<SpawnPool>();
-            pool.poolName = poolName;
             this[poolName] = pool;
             return pool;
         }
@@ -40,8 +39,6 @@ namespace PathologicalGames
 
     public class SpawnPool : MonoBehaviour
     {
-        public string poolName;
-
         private readonly Dictionary<GameObject, GameObject> mPrefabOf = new Dictionary<GameObject, GameObject>();
         private readonly Dictionary<GameObject, List<GameObject>> mDespawned = new Dictionary<GameObject, List<GameObject>>();
 

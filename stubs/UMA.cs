@@ -1,5 +1,5 @@
-// Stand-in for UMA: the humanoid DNA values, a skeleton over a bone tree, and the converter that shapes the
-// skeleton from the DNA (its overall height and width scale the skeleton's root).
+// Stand-in for UMA: the humanoid DNA values, a skeleton and the converter that shapes a skeleton from the DNA. A
+// skeleton holds no bones here, so the converter has nothing to shape.
 using UnityEngine;
 
 namespace UMA
@@ -25,17 +25,8 @@ namespace UMA
 
     public class UMASkeleton
     {
-        internal Transform mRoot;
-
-        public UMASkeleton(Transform root)
-        {
-            mRoot = root;
-        }
-
-        /// <summary>Forgets the bones; the skeleton shapes nothing after this.</summary>
         public void ClearBoneHashes()
         {
-            mRoot = null;
         }
     }
 
@@ -43,10 +34,6 @@ namespace UMA
     {
         public void ApplyDnaAction(UMADnaHumanoid umaDna, UMASkeleton skeleton)
         {
-            if (umaDna != null && skeleton != null && skeleton.mRoot != null)
-            {
-                skeleton.mRoot.localScale = new Vector3(umaDna.width, umaDna.height, umaDna.width);
-            }
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stands in for the game server: a plain local server, not the real one. It listens on 127.0.0.1 over
 // TCP and over UDP with KCP, and reads the client's frames: [flags u8][length u16, high byte first]
 // [id1 u8][id2 u8][protobuf]. Each scene command (id1 2) goes back, as its Answer makes it, to every
-// client of the sender's room, the sender included; the heartbeat's echo goes back to no one. Send hands
+// client, the sender included; the heartbeat's echo goes back to no one. Send hands
 // a message from a test or the host to every client. A scene command goes over a client's UDP link
 // where it has one, anything else over TCP.
 using System;
@@ -29,7 +29,6 @@ namespace GameServer
         private class Client
         {
             public int id;
-            public int room;
             public TcpClient tcp;
             public NetworkStream stream;
             public Kcp kcp;
@@ -49,7 +48,7 @@ namespace GameServer
         private int m_nextId;
 
         /// <summary>
-        /// What the server sends the room for a client's scene command, on the server's thread; by
+        /// What the server sends every client for a client's scene command, on the server's thread; by
         /// default the command itself, none for null. The heartbeat's echo goes back to no one.
         /// </summary>
         public Func<byte[], byte[]> Answer = payload => payload;
@@ -93,18 +92,6 @@ namespace GameServer
             }
             m_listener.Stop();
             m_udp.Close();
-        }
-
-        /// <summary>
-        /// Clients get the ids 1, 2, ... in the order they connect, and all start in room 0. The
-        /// token a client passes to StartUdpClient is its id: that joins its UDP link to it.
-        /// </summary>
-        public void JoinRoom(int clientId, int room)
-        {
-            lock (m_lock)
-            {
-                m_clients.Find(c => c.id == clientId).room = room;
-            }
         }
 
         public void Send(uint id1, uint id2, byte[] body, bool compress = false, bool encrypt = false)
@@ -204,7 +191,7 @@ namespace GameServer
                                 c.kcp.Recv(msg);
                                 c.udpData.AddRange(msg);
                             }
-                            Unpack(c, c.udpData);
+                            Unpack(c.udpData);
                             c.kcp.Update(now);
                         }
                     }
@@ -226,11 +213,12 @@ namespace GameServer
                 int n = c.stream.Read(m_readBuf, 0, m_readBuf.Length);
                 c.tcpData.AddRange(new ArraySegment<byte>(m_readBuf, 0, n));
             }
-            Unpack(c, c.tcpData);
+            Unpack(c.tcpData);
         }
 
         /// <summary>
-        /// Each KCP datagram starts with its conversation id, the client's token.
+        /// Each KCP datagram starts with its conversation id, the token the client passed to
+        /// StartUdpClient: its id, 1, 2, ... in the order clients connect.
         /// </summary>
         private void ReadUdp()
         {
@@ -257,7 +245,7 @@ namespace GameServer
             c.kcp.Input(data);
         }
 
-        private void Unpack(Client c, List<byte> data)
+        private void Unpack(List<byte> data)
         {
             int pos = 0;
             while (data.Count - pos >= HeadLen)
@@ -274,10 +262,7 @@ namespace GameServer
                     byte[] frame = Pack(payload, false, false);
                     foreach (Client m in m_clients)
                     {
-                        if (m.room == c.room)
-                        {
-                            Deliver(m, payload, frame);
-                        }
+                        Deliver(m, payload, frame);
                     }
                 }
             }

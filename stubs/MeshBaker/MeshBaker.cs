@@ -238,59 +238,11 @@ public class MB2_MeshBaker : MonoBehaviour
 {
     private readonly MB2_MeshCombiner mCombiner = new MB2_MeshCombiner();
 
-    public MB_RenderType renderType
-    {
-        get { return mCombiner.renderType; }
-        set { mCombiner.renderType = value; }
-    }
-
-    public MB2_LightmapOptions lightmapOption
-    {
-        get { return mCombiner.lightmapOption; }
-        set { mCombiner.lightmapOption = value; }
-    }
-
-    public MB2_TextureBakeResults textureBakeResults
-    {
-        get { return mCombiner.textureBakeResults; }
-        set { mCombiner.textureBakeResults = value; }
-    }
-
-    public bool doNorm
-    {
-        get { return mCombiner.doNorm; }
-        set { mCombiner.doNorm = value; }
-    }
-
-    public bool doTan
-    {
-        get { return mCombiner.doTan; }
-        set { mCombiner.doTan = value; }
-    }
-
-    public bool doCol
-    {
-        get { return mCombiner.doCol; }
-        set { mCombiner.doCol = value; }
-    }
-
-    public bool doUV
-    {
-        get { return mCombiner.doUV; }
-        set { mCombiner.doUV = value; }
-    }
-
-    public bool doUV1
-    {
-        get { return mCombiner.doUV1; }
-        set { mCombiner.doUV1 = value; }
-    }
-
-    public GameObject resultSceneObject
-    {
-        get { return mCombiner.resultSceneObject; }
-        set { mCombiner.resultSceneObject = value; }
-    }
+    public MB_RenderType renderType;
+    public MB2_LightmapOptions lightmapOption;
+    public MB2_TextureBakeResults textureBakeResults;
+    public bool doNorm = true, doTan = true, doCol, doUV = true, doUV1;
+    public GameObject resultSceneObject;
 
     /// <summary>Adds and removes source objects; the mesh that Apply will fill, or null when nothing is left to combine.</summary>
     public Mesh AddDeleteGameObjects(GameObject[] gos, GameObject[] deleteGOs, bool disableRendererInSource, bool fixOutOfBoundUVs)
@@ -299,9 +251,14 @@ public class MB2_MeshBaker : MonoBehaviour
         return mCombiner.GetNumObjectsInCombined() > 0 ? mCombiner.mMesh : null;
     }
 
+    /// <summary>Combines with this baker's render type and baked textures into its result object, made if missing.</summary>
     public void Apply()
     {
+        mCombiner.renderType = renderType;
+        mCombiner.textureBakeResults = textureBakeResults;
+        mCombiner.resultSceneObject = resultSceneObject;
         mCombiner.Apply();
+        resultSceneObject = mCombiner.resultSceneObject;
     }
 
     public void ClearMesh()
@@ -312,7 +269,7 @@ public class MB2_MeshBaker : MonoBehaviour
     public void Clear()
     {
         mCombiner.ClearMesh();
-        mCombiner.resultSceneObject = null;
+        resultSceneObject = null;
         mCombiner.targetRenderer = null;
     }
 }

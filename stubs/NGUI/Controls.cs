@@ -13,15 +13,12 @@ public class UIButtonColor : UIWidgetContainer
         Normal,
         Disabled
     }
-
-    protected State mState;
 }
 
 public class UIButton : UIButtonColor
 {
     public void SetState(State state, bool instant)
     {
-        mState = state;
     }
 }
 

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class UITweener : MonoBehaviour
 {
-    public AnimationCurve animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f));
+    public AnimationCurve animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 1f, 1f), new Keyframe(1f, 1f, 1f, 1f));
     public bool ignoreTimeScale = true;
     public float duration = 1f;
 

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using KeraLua;
@@ -125,11 +124,6 @@ return api
         public object doString(string chunk, string chunkName = "chunk")
         {
             return doBuffer(Encoding.UTF8.GetBytes(chunk), chunkName);
-        }
-
-        public object doFile(string fileName)
-        {
-            return doBuffer(File.ReadAllBytes(fileName), "@" + fileName);
         }
 
         public object doBuffer(byte[] chunk, string chunkName)

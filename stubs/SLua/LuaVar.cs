@@ -49,7 +49,6 @@ namespace SLua
     {
         public struct TablePair
         {
-            public object key;
             public object value;
         }
 
@@ -67,7 +66,6 @@ namespace SLua
         public object this[string key]
         {
             get { return get(key); }
-            set { set(key, value); }
         }
 
         public object this[int key]
@@ -85,7 +83,7 @@ namespace SLua
             return n;
         }
 
-        /// <summary>Enumerates a snapshot of the table's pairs taken when enumeration starts.</summary>
+        /// <summary>Enumerates a snapshot of the table's values taken when enumeration starts.</summary>
         public IEnumerator<TablePair> GetEnumerator()
         {
             Lua l = state.lua;
@@ -94,7 +92,7 @@ namespace SLua
             l.PushNil();
             while (l.Next(-2))
             {
-                pairs.Add(new TablePair { key = state.toObject(l, -2), value = state.toObject(l, -1) });
+                pairs.Add(new TablePair { value = state.toObject(l, -1) });
                 l.Pop(1);
             }
             l.Pop(1);

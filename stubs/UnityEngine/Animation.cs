@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: legacy animation. An AnimationClip is data (name, length, wrap mode); the
 // Animation component keeps one AnimationState per clip (time, speed, weight, enabled, wrap mode) and the player
 // loop advances the enabled states each frame, with cross-fades. Nothing is posed or drawn.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -114,11 +113,6 @@ namespace UnityEngine
         public AnimationState this[string name]
         {
             get { return mStates.FirstOrDefault(s => s.name == name); }
-        }
-
-        public bool isPlaying
-        {
-            get { return mStates.Any(s => s.enabled); }
         }
 
         public IEnumerator GetEnumerator()

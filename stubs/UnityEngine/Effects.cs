@@ -11,8 +11,6 @@ namespace UnityEngine
         public bool loop { get; set; } = true;
         public float duration { get; set; } = 5f;
 
-        public bool playOnAwake { get; set; } = true;
-
         public bool isPlaying
         {
             get { return mPlaying && (loop || Time.time - mStartTime < duration); }
@@ -20,10 +18,7 @@ namespace UnityEngine
 
         private void OnEnable()
         {
-            if (playOnAwake)
-            {
-                Play(false);
-            }
+            Play(false);
         }
 
         public void Play()

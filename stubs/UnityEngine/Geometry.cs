@@ -38,7 +38,6 @@ namespace UnityEngine
         public Vector3 size
         {
             get { return extents * 2f; }
-            set { extents = value * 0.5f; }
         }
 
         public Vector3 min
@@ -72,14 +71,8 @@ namespace UnityEngine
     /// <summary>A plane: the points p with Dot(normal, p) + distance = 0; normal points to the positive side.</summary>
     public struct Plane
     {
-        public Plane(Vector3 inNormal, Vector3 inPoint)
-        {
-            normal = inNormal.normalized;
-            distance = -Vector3.Dot(normal, inPoint);
-        }
-
-        public Vector3 normal { get; set; }
-        public float distance { get; set; }
+        public Vector3 normal { get; }
+        public float distance { get; }
 
         public float GetDistanceToPoint(Vector3 point)
         {
@@ -113,20 +106,15 @@ namespace UnityEngine
         {
             return new LayerMask { value = mask };
         }
-
-        public static implicit operator int(LayerMask mask)
-        {
-            return mask.value;
-        }
     }
 
-    /// <summary>A 4x4 matrix acting on column vectors; mRC is row R, column C.</summary>
+    /// <summary>A 4x4 matrix acting on column vectors; mRC is row R, column C. Only its rotation and scale part is
+    /// held, the part that turns directions; the position would move points only.</summary>
     public struct Matrix4x4
     {
-        public float m00, m01, m02, m03;
-        public float m10, m11, m12, m13;
-        public float m20, m21, m22, m23;
-        public float m30, m31, m32, m33;
+        private float m00, m01, m02;
+        private float m10, m11, m12;
+        private float m20, m21, m22;
 
         /// <summary>Scales, then rotates, then moves.</summary>
         public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
@@ -134,10 +122,9 @@ namespace UnityEngine
             Vector3 x = q * new Vector3(s.x, 0f, 0f), y = q * new Vector3(0f, s.y, 0f), z = q * new Vector3(0f, 0f, s.z);
             return new Matrix4x4
             {
-                m00 = x.x, m01 = y.x, m02 = z.x, m03 = pos.x,
-                m10 = x.y, m11 = y.y, m12 = z.y, m13 = pos.y,
-                m20 = x.z, m21 = y.z, m22 = z.z, m23 = pos.z,
-                m33 = 1f
+                m00 = x.x, m01 = y.x, m02 = z.x,
+                m10 = x.y, m11 = y.y, m12 = z.y,
+                m20 = x.z, m21 = y.z, m22 = z.z
             };
         }
 

@@ -55,9 +55,10 @@ namespace UnityEngine
             return a + d * Clamp01(t);
         }
 
+        /// <summary>Whether the two differ by at most a millionth of the larger one.</summary>
         public static bool Approximately(float a, float b)
         {
-            return Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f);
+            return Math.Abs(a - b) <= 1e-6f * Math.Max(Math.Abs(a), Math.Abs(b));
         }
     }
 }

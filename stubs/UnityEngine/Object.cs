@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: UnityEngine.Object, the base of engine objects, with its null and bool rules
 // (a destroyed object compares equal to null and is false), Instantiate, Destroy and DontDestroyOnLoad.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine

@@ -1,14 +1,9 @@
-// Stand-in for the Unity engine: Random, a seedable source of random numbers shared by the game.
+// Stand-in for the Unity engine: Random, a source of random numbers shared by the game.
 namespace UnityEngine
 {
     public static class Random
     {
-        private static System.Random sRandom = new System.Random();
-
-        public static void InitState(int seed)
-        {
-            sRandom = new System.Random(seed);
-        }
+        private static readonly System.Random sRandom = new System.Random();
 
         /// <summary>A float in [min, max], both ends included.</summary>
         public static float Range(float min, float max)

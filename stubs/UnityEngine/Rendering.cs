@@ -43,7 +43,6 @@ namespace UnityEngine
         public Material sharedMaterial
         {
             get { return mSharedMaterials.FirstOrDefault(); }
-            set { sharedMaterials = new[] { value }; }
         }
 
         /// <summary>This renderer's own copies of its shared materials, made on first use, as in Unity.</summary>
@@ -58,13 +57,11 @@ namespace UnityEngine
                 }
                 return (Material[])mMaterials.Clone();
             }
-            set { sharedMaterials = value; }
         }
 
         public Material material
         {
             get { return materials.FirstOrDefault(); }
-            set { sharedMaterial = value; }
         }
     }
 

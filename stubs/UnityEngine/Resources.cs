@@ -86,10 +86,5 @@ namespace UnityEngine
         {
             get { return new UTF8Encoding(false).GetString(mBytes).TrimStart('\uFEFF'); }
         }
-
-        public override string ToString()
-        {
-            return text;
-        }
     }
 }

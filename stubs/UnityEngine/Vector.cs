@@ -147,9 +147,10 @@ namespace UnityEngine
             return new Vector3(a.x / d, a.y / d, a.z / d);
         }
 
+        /// <summary>Equal when less than 1e-5 apart.</summary>
         public static bool operator ==(Vector3 a, Vector3 b)
         {
-            return (a - b).sqrMagnitude < 9.99999944E-11f;
+            return (a - b).sqrMagnitude < 1e-10f;
         }
 
         public static bool operator !=(Vector3 a, Vector3 b)

@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -43,11 +42,6 @@ namespace UnityEngine
         public byte[] bytes
         {
             get { return mDone && mBytes != null ? mBytes : new byte[0]; }
-        }
-
-        public string text
-        {
-            get { return new UTF8Encoding(false).GetString(bytes).TrimStart('\uFEFF'); }
         }
 
         private async Task Fetch()
