@@ -14,7 +14,7 @@ using UnityEngine;
 /// prints my character's states, the ball's states and the score that the server sends, the name
 /// plates, what the match UI shows and each effect that starts. The start movie comes before PLAY;
 /// after the goal come a dunk of mine and the celebration, close-up replay, game-over and MVP
-/// states, and the game logs each camera it switches to.
+/// states, and each camera the game switches to.
 /// </summary>
 public class MatchScript
 {
@@ -26,6 +26,7 @@ public class MatchScript
     private int mHeartbeats;
     private PBSceneState mSceneState;
     private BALL_STATE mBallState = BALL_STATE.STATE_NULL;
+    private FSCamera.FSCameraType mCamera;
     private bool mScored;
     private string mCurve = string.Empty;
     private float mOffCurve;
@@ -288,6 +289,12 @@ public class MatchScript
         {
             mSceneState = MatchSys.Instance.matchSceneState;
             Console.WriteLine("frame " + Time.frameCount + " scene: " + mSceneState);
+        }
+        FSCamera.CameraMgr cameras = CameraSys.Instance.cameraMgr;
+        if (cameras != null && cameras.CurFSCamera != null && cameras.CurFSCamera.cameraType != mCamera)
+        {
+            mCamera = cameras.CurFSCamera.cameraType;
+            Console.WriteLine("frame " + Time.frameCount + " camera: " + mCamera);
         }
         Character me = MyChar;
         if (me != null && me.mCurState + " " + me.mCurStateType != mMyState)

@@ -594,7 +594,7 @@ public class BasketBall : SingletonO<BasketBall>
                 return;
             }
 
-            // An observer outside Kidprogress gets the rebound area hidden, not the predicted
+            // An observer during a movie gets the rebound area hidden, not the predicted
             // landing spot.
             if (MatchSys.CurMovieType != Cmd.MovieType.MOVIE_TYPE_NONE && SingletonO<CharManager>.Instance.isInOB)
             {

@@ -1145,6 +1145,10 @@ public class CAvatar
     /************************************************************************/
     #region Magic
 
+#if false
+    public delegate void OnPositionChange(UnityEngine.Vector3 p);
+    public delegate void OnRotationChange(UnityEngine.Quaternion q);
+#endif
 
     // 给身体添加特效资源
     public void AddSource(UnityEngine.GameObject source)

@@ -2029,7 +2029,7 @@ public class CharManager : SingletonO<CharManager>
     
     #region 更新防守范围信息
     /// <summary>
-    /// Works only during the HAVEHEADHINGSCORE_MOVIE match type and once an attacking team is
+    /// Works only while no movie plays (MOVIE_TYPE_NONE) and once an attacking team is
     /// known. When the local team attacks, charid stays 0 and every defence area is closed. When it
     /// defends, the local player's mark is chosen and coloured green if guarded (within
     /// DefenceDistance and inside the rim cone) and red if not.

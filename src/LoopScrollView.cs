@@ -58,12 +58,7 @@ public class LoopScrollView_Items : MonoBehaviour
     /// <summary>The data index of item index moved by offset, or -1 past the ends of a list that does not loop.</summary>
     public int GetLoopScrollIndex(int index, int offset)
     {
-        int dataIndex = index + offset;
-        if (mLoop && mDataLength > 0)
-        {
-            return (dataIndex % mDataLength + mDataLength) % mDataLength;
-        }
-        return dataIndex >= 0 && dataIndex < mDataLength ? dataIndex : -1;
+        return LoopScrollViewUitil.GetDataIndex(index + offset, mDataLength, mLoop);
     }
 
     public List<UIWidget> GetItemList()
@@ -164,12 +159,7 @@ public class LoopScrollView_ZX : MonoBehaviour
     /// <summary>The data index first + offset, or -1 past the ends of a list that does not loop.</summary>
     public int GetLoopScrollIndex(int first, int offset)
     {
-        int dataIndex = first + offset;
-        if (mLoop && mDataLength > 0)
-        {
-            return (dataIndex % mDataLength + mDataLength) % mDataLength;
-        }
-        return dataIndex >= 0 && dataIndex < mDataLength ? dataIndex : -1;
+        return LoopScrollViewUitil.GetDataIndex(first + offset, mDataLength, mLoop);
     }
 
     public List<UIWidget> GetItemList()
@@ -250,6 +240,16 @@ public class LoopScrollViewUitil
         }
         scroll.Init(false, loop, false, 1f);
         scroll.SetDelegate(onItemChange, onClickItem, null);
+    }
+
+    /// <summary>dataIndex wrapped into the list when it loops, else -1 past its ends.</summary>
+    internal static int GetDataIndex(int dataIndex, int dataLength, bool loop)
+    {
+        if (loop && dataLength > 0)
+        {
+            return (dataIndex % dataLength + dataLength) % dataLength;
+        }
+        return dataIndex >= 0 && dataIndex < dataLength ? dataIndex : -1;
     }
 
     /// <summary>The view's children that are widgets, each clicked through onClick.</summary>

@@ -689,7 +689,7 @@ public class MatchSys : CGameSystem
     {
         if (mMatchUI == null)
         {
-            mMatchUI = ResourceManager.Instance.RGet(cUIPerfabPath, null, CGameRoot.UIRoot != null ? CGameRoot.UIRoot.transform : null);
+            mMatchUI = ResourceManager.Instance.RGet(cUIPerfabPath, null, CGameRoot.UIRoot.transform);
         }
         SingletonO<CharManager>.Instance.LoadAllRes();
         SingletonO<BasketBall>.Instance.LoadAllRes();

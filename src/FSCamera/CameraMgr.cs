@@ -104,7 +104,6 @@ namespace FSCamera
             }
 
             CurCamera = AllCamera[cameratype];
-            Debug.Log("camera: " + cameratype);
 
             ProfilerSample.BeginSample("SetLookTarget");
             // The target is overwritten, even with null, before Reset reads it.
