@@ -29,7 +29,7 @@ public class SkillTests : GameTest
         Assert.All(rows, r => Assert.Equal(r.aniName, sys.GetMagic(r.aniName).getCurStateName()));
         Assert.Equal(rows.Count, progress.Count);
         Assert.True(progress[0] > 0.5f && progress.SequenceEqual(progress.OrderBy(p => p)) && progress.Last() == 1f);
-        Assert.Equal(0.7f, sys.GetMagic("m_layup_free").GetMagicEventTime(ActionKeyType.MT_LAYUPBALLOUT));
+        Assert.Equal(0.7f, sys.GetMagic("m_layup_free").GetMagicEventTime(ActionKeyType.MT_SHOOTBALLOUT));
 
         MagicFile none = null;
         sys.LoadMagic("m_not_shipped", ref none);
@@ -49,7 +49,7 @@ public class SkillTests : GameTest
         return keys;
     }
 
-    private static readonly ActionKeyType[] LayUpKeys = { ActionKeyType.MT_BEGINCHANGE, ActionKeyType.MT_LAYUPBALLOUT, ActionKeyType.MT_ENDCHANGE };
+    private static readonly ActionKeyType[] LayUpKeys = { ActionKeyType.MT_BEGINCHANGE, ActionKeyType.MT_BLOCKTIMESTART, ActionKeyType.MT_BLOCKTIMEEND, ActionKeyType.MT_SHOOTBALLOUT, ActionKeyType.MT_ENDCHANGE };
 
     [Fact]
     public void ASkillCastOnACharacterPlaysItsStatesInOrderFiresItsEventsAndEndsInAnimationFinish()
@@ -80,7 +80,7 @@ public class SkillTests : GameTest
         GameSysManager.ShowSkill(10005);
         Assert.Equal("m_layup_free", avatar.mAvatar.GetMagicCurName());
 
-        Assert.Equal(LayUpKeys, KeysUntil(() => avatar.mAvatar.GetMagicCurName() == "m_stand_left"));
+        Assert.Equal(LayUpKeys, KeysUntil(() => avatar.mAvatar.GetMagicCurName() == "m_stand_none"));
         Assert.True(Vector3.Distance(new Vector3(8.1f, 0f, 10.1f), avatar.mAvatar.mAvatarModel.transform.position) < 0.01f);
         Assert.Null(avatar.GetBall().transform.parent);
         Assert.True(PlayerLoop.RunUntil(() => avatar.mAvatar.GetMagicCurName() == "m_layup_free", 0.05f, 30));
