@@ -9,12 +9,13 @@ using UnityEngine;
 
 /// <summary>
 /// The scripted one-against-one of --match. The server stand-in plays the server: it scores the
-/// shot (result 1), the room gives the match two players' MapUserData, the game goes to Match, the
-/// stand-in sends the scene state PLAY and the ball to me, then the keys run right and shoot. It
-/// prints my character's states, the ball's states and the score that the server sends, the name
-/// plates, what the match UI shows and each effect that starts. The start movie comes before PLAY;
-/// after the goal come a dunk of mine and the celebration, close-up replay, game-over and MVP
-/// states, and each camera the game switches to.
+/// shot and the dunk (result 1), the room gives the match two players' MapUserData (centres who jump
+/// high enough to dunk whenever they are near the rim), the game goes to Match, the stand-in sends
+/// the scene state PLAY and the ball to me, then the keys run right and shoot. It prints my
+/// character's states, the ball's states and the score that the server sends, the name plates, what
+/// the match UI shows and each effect that starts. The start movie comes before PLAY; after the goal
+/// come a dunk of mine by the keys and the celebration, close-up replay, game-over and MVP states,
+/// and each camera the game switches to.
 /// </summary>
 public class MatchScript
 {
@@ -67,14 +68,22 @@ public class MatchScript
         user.playid = playid;
         user.pos = MatchTinyUtil.SendMsgPos(pos);
         user.fRotate = 0f;
+        user.attrs.Add(new OneAttr { attrtype = AttrType.StatJump, value = 130f });
         return user;
     }
 
     /// <summary>
-    /// The stand-in's answer to a scene command: a shot comes back scored, anything else as sent.
+    /// The stand-in's answer to a scene command: a shot or a dunk comes back scored, anything else as
+    /// sent.
     /// </summary>
     private static byte[] Answer(byte[] payload)
     {
+        if (payload[1] == (byte)SceneUserParam.DUNK_ANIM_CMD)
+        {
+            DunkAnimCmd dunk = CUtility.UnSerializeProtoToBytes<DunkAnimCmd>(Body(payload));
+            dunk.result = 1;
+            return Payload(dunk.param, dunk);
+        }
         if (payload[1] != (byte)SceneUserParam.SHOOT_BALL_ANIM_CMD)
             return payload;
         ShootBallAnimCmd shot = CUtility.UnSerializeProtoToBytes<ShootBallAnimCmd>(Body(payload));
@@ -106,11 +115,22 @@ public class MatchScript
 
     public void revShot(ShootBallAnimCmd cmd)
     {
-        Console.WriteLine("frame " + Time.frameCount + " server: shot of " + cmd.charid + " result " + cmd.result);
-        int index = cmd.result == 1 ? cmd.succIndex : cmd.failIndex;
+        Curve("shot", cmd.charid, cmd.result, cmd.succIndex, cmd.failIndex);
+    }
+
+    public void revDunk(DunkAnimCmd cmd)
+    {
+        Curve("dunk", cmd.charid, cmd.result, cmd.succIndex, cmd.failIndex);
+    }
+
+    /// <summary>The server's answer to a shot or dunk, and the curve that its result picks.</summary>
+    private void Curve(string move, ulong charid, int result, int succIndex, int failIndex)
+    {
+        Console.WriteLine("frame " + Time.frameCount + " server: " + move + " of " + charid + " result " + result);
+        int index = result == 1 ? succIndex : failIndex;
         ShootSolution solution = ShootCurveManager.Instance.GetSolution(index / 100);
-        ShootData curve = cmd.result == 1 ? solution.succShootList[index % 100] : solution.failShootList[index % 100];
-        mCurve = "sector " + index / 100 + (cmd.result == 1 ? " success " : " fail ") + index % 100 + " (" + curve.mFlyTime + " s to " + Show(curve.mFinPos) + ")";
+        ShootData curve = result == 1 ? solution.succShootList[index % 100] : solution.failShootList[index % 100];
+        mCurve = "sector " + index / 100 + (result == 1 ? " success " : " fail ") + index % 100 + " (" + curve.mFlyTime + " s to " + Show(curve.mFinPos) + ")";
     }
 
     public void revHeartbeat(ServerHeartbeatToClientCmd cmd)
@@ -157,20 +177,10 @@ public class MatchScript
             Step(dt, 10, null);
             Step(dt, 20, KeyCodeType.KEYCODE_D);
         }
-        BasketBall ball = SingletonO<BasketBall>.Instance;
-        if (Await(() => ball.eBallState == BALL_STATE.STATE_USEBALL_SHOOT && ball.getBallElapsedTime() >= ball.firstCurveTime, dt, maxFrames))
-        {
-            Console.WriteLine("frame " + Time.frameCount + " ball: in at " + Show(ball.GetPos()) + ", flew the curve of " + mCurve + ", at most " + mOffCurve.ToString("F3") + " off it");
-            TeamScoreInfoCmd score = new TeamScoreInfoCmd { scorer = Me };
-            score.infos.Add(new StructTeamScore { team = 1, score = 2 });
-            score.infos.Add(new StructTeamScore { team = 2, score = 0 });
-            Send(SceneUserParam.TEAM_SCORE_INFO_CMD, score);
-            Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { ballpos = MatchTinyUtil.SendMsgPos(ball.GetPos()), ballspeed = MatchTinyUtil.SendMsgPos(new Vector3(0f, -4f, 0f)) });
-        }
-        Await(() => mScored, dt, maxFrames);
+        Score(2, dt, maxFrames);
         Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_MOVIE });
         Step(dt, 150, null);
-        Dunk(dt);
+        Dunk(dt, maxFrames);
         Cameras(dt, maxFrames);
         Console.WriteLine("heartbeats received: " + mHeartbeats);
         return true;
@@ -190,13 +200,40 @@ public class MatchScript
     }
 
     /// <summary>
-    /// The stand-in relays a dunk of mine, as it relays the dunk that my character sends.
+    /// Once the ball rests at the end of the scoring curve, the stand-in sends team 1's score and the
+    /// ball dropping through the net.
     /// </summary>
-    private void Dunk(float dt)
+    private void Score(int points, float dt, int maxFrames)
+    {
+        BasketBall ball = SingletonO<BasketBall>.Instance;
+        Vector3 end = Vector3.zero;
+        mScored = false;
+        if (Await(() => ball.eBallState == BALL_STATE.STATE_USEBALL_SHOOT && ball.getShootParam().GetPos(ball.firstCurveTime, ref end) && ball.GetPos() == end, dt, maxFrames))
+        {
+            Console.WriteLine("frame " + Time.frameCount + " ball: in at " + Show(ball.GetPos()) + ", flew the curve of " + mCurve + ", at most " + mOffCurve.ToString("F3") + " off it");
+            TeamScoreInfoCmd score = new TeamScoreInfoCmd { scorer = Me };
+            score.infos.Add(new StructTeamScore { team = 1, score = points });
+            score.infos.Add(new StructTeamScore { team = 2, score = 0 });
+            Send(SceneUserParam.TEAM_SCORE_INFO_CMD, score);
+            Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { ballpos = MatchTinyUtil.SendMsgPos(ball.GetPos()), ballspeed = MatchTinyUtil.SendMsgPos(new Vector3(0f, -4f, 0f)) });
+        }
+        Await(() => mScored, dt, maxFrames);
+    }
+
+    /// <summary>
+    /// Back in PLAY with the ball in my hands, UP runs under the basket and D dunks there; it scores.
+    /// </summary>
+    private void Dunk(float dt, int maxFrames)
     {
         SwitchState(PBSceneState.PBSCENE_STATE_PLAY, MovieType.MOVIE_TYPE_NONE);
-        Send(SceneUserParam.DUNK_ANIM_CMD, new DunkAnimCmd { charid = Me, result = 1, curPos = MatchTinyUtil.SendMsgPos(MyChar.mVecPos) });
-        Step(dt, 60, null);
+        Send(SceneUserParam.CHANGE_BALL_POSSESSION_CMD, new ChangeBallPossessionCmd { attackteam = 1, canscore = true });
+        Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { charid = Me, ballpos = new MsgPos(), ballspeed = new MsgPos() });
+        Await(() => SingletonO<BasketBall>.Instance.HasBall(Me), dt, maxFrames);
+        InputSys.Instance.PressKey(KeyCodeType.KEYCODE_UP);
+        Await(() => MyChar.mCharPosState == DirEnum.REGION_GOALUNDER, dt, maxFrames);
+        Step(dt, 5, KeyCodeType.KEYCODE_D);
+        InputSys.Instance.ReleaseKey(KeyCodeType.KEYCODE_UP);
+        Score(4, dt, maxFrames);
     }
 
     /// <summary>
