@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Cmd;
 using UnityEngine;
@@ -6,12 +7,17 @@ using Xunit;
 /// <summary>
 /// A match of me (10001) and a teammate against a rival, through the game's start, the network and
 /// the server stand-in, which plays the server's part: its Answer turns my commands into replies.
+/// I am a small forward who jumps high: F lays up (the bridge equips the free lay-up, 10005) and
+/// UP+D near the rim always dunks.
 /// </summary>
 public class MatchTests : GameTest
 {
     public MatchTests()
     {
-        StartMatch(Player(Me, 1, new Vector3(8f, 0f, 6f)), Player(Mate, 1, new Vector3(12f, 0f, 6f)), Player(Rival, 2, new Vector3(4f, 0f, 8f)));
+        MapUserData me = Player(Me, 1, new Vector3(8f, 0f, 6f));
+        me.profession = (uint)UserProfession.PRO_SF;
+        me.attrs.Add(new OneAttr { attrtype = AttrType.StatJump, value = 150f });
+        StartMatch(me, Player(Mate, 1, new Vector3(12f, 0f, 6f)), Player(Rival, 2, new Vector3(4f, 0f, 8f)));
     }
 
     private static byte[] Payload<T>(SceneUserParam param, T cmd)
@@ -26,6 +32,95 @@ public class MatchTests : GameTest
     private static T Read<T>(byte[] payload)
     {
         return ProtoBuf.Serializer.Deserialize<T>(new MemoryStream(payload, 2, payload.Length - 2));
+    }
+
+    /// <summary>The command as the server answers it.</summary>
+    private static byte[] Answer<T>(byte[] payload, Action<T> answer)
+    {
+        T cmd = Read<T>(payload);
+        answer(cmd);
+        return Payload((SceneUserParam)payload[1], cmd);
+    }
+
+    /// <summary>
+    /// Runs until my character is in the state and then until it leaves it: each move it plays there
+    /// is the magic that its Table_SkillAnimation row names, and the state is left within that
+    /// magic's length from the move's start.
+    /// </summary>
+    private void PlaysAndEnds(CHARACTER_STATE state)
+    {
+        Character me = Char(Me);
+        Assert.True(Await(() => me.mCurState == state));
+        CharSkillTypeEnum move = CharSkillTypeEnum.None;
+        float length = 0f;
+        for (int frames = 0; me.mCurState == state; frames++)
+        {
+            if (me.mCurStateType != move)
+            {
+                move = me.mCurStateType;
+                SkillAnimationBase row = TableMgrSys.Instance.GetSkillAnimationBase((int)move);
+                Assert.True(row != null, move + " has no Table_SkillAnimation row");
+                MagicFile magic = MagicFileSys.Instance.GetMagic(row.aniName);
+                Assert.Equal(magic.getCurStateName(), me.mAvatar.GetMagicCurName());
+                length = magic.getCurStateLength();
+                frames = 0;
+            }
+            Assert.True(frames * Dt < length, move + " still plays after " + frames * Dt + " s");
+            Run(1);
+        }
+    }
+
+    /// <summary>
+    /// With the ball mine, I run into the region and press the key there: my character plays the
+    /// move of the state and leaves it, and the ball, scored for me, flies the server's curve into
+    /// the rim and stays there at its end.
+    /// </summary>
+    private void RunAndScore(KeyCodeType run, DirEnum region, KeyCodeType key, CHARACTER_STATE state)
+    {
+        Play(1, Me);
+        InputSys.Instance.PressKey(run);
+        Assert.True(Await(() => Char(Me).mCharPosState == region));
+        InputSys.Instance.PressKey(key);
+        PlaysAndEnds(state);
+        InputSys.Instance.ReleaseKey(key);
+        InputSys.Instance.ReleaseKey(run);
+        Vector3 rim = new Vector3(8f, 3.05f, 10.5f);
+        Assert.Equal(Me, SingletonO<CharManager>.Instance.goalInPlayer);
+        Assert.True(Await(() => Vector3.Distance(Ball.GetPos(), rim) < 0.1f));
+        Run(15);
+        Assert.True(Vector3.Distance(Ball.GetPos(), rim) < 0.1f);
+    }
+
+    [Fact]
+    public void KeyMovesPlayTheirMagicAndEndAsTheServerAnswers()
+    {
+        mServer.Answer = payload =>
+        {
+            switch ((SceneUserParam)payload[1])
+            {
+                case SceneUserParam.SHOOT_BALL_ANIM_CMD: return Answer<ShootBallAnimCmd>(payload, c => c.result = 1);
+                case SceneUserParam.LAYUP_ANIM_CMD: return Answer<LayUpAnimCmd>(payload, c => c.result = 1);
+                case SceneUserParam.DUNK_ANIM_CMD: return Answer<DunkAnimCmd>(payload, c => c.result = 1);
+                case SceneUserParam.REBOUND_ANIM_CMD: return Answer<ReboundAnimCmd>(payload, c => c.success = true);
+                default: return payload;
+            }
+        };
+        Play(1, Me);
+
+        // D on the loose ball above me: the rebound catches it at its key.
+        Send(SceneUserParam.BALL_STATE_CHANGE_CMD, new BallStateChangeCmd { ballpos = MatchTinyUtil.SendMsgPos(new Vector3(8f, 3.2f, 8f)), ballspeed = MatchTinyUtil.SendMsgPos(Vector3.up) });
+        Assert.True(Await(() => Ball.eBallState == BALL_STATE.STATE_LOSEBALL));
+        InputSys.Instance.PressKey(KeyCodeType.KEYCODE_D);
+        PlaysAndEnds(CHARACTER_STATE.STATE_REBOUND);
+        InputSys.Instance.ReleaseKey(KeyCodeType.KEYCODE_D);
+        Assert.True(Vector3.Distance(Ball.GetPos(), Char(Me).mBallLink.transform.position) < 1e-3f);
+
+        // UP+D towards the rim: a dunk; DOWN into 3-point range, then D held through the fake: a
+        // 3-point shot; UP under the basket, then F: a lay-up.
+        RunAndScore(KeyCodeType.KEYCODE_UP, DirEnum.REGION_DRIVEIN, KeyCodeType.KEYCODE_D, CHARACTER_STATE.STATE_DUNK);
+        RunAndScore(KeyCodeType.KEYCODE_DOWN, DirEnum.REGION_3POINT, KeyCodeType.KEYCODE_D, CHARACTER_STATE.STATE_SHOOT);
+        RunAndScore(KeyCodeType.KEYCODE_UP, DirEnum.REGION_GOALUNDER, KeyCodeType.KEYCODE_F, CHARACTER_STATE.STATE_LAYUP);
+        Assert.Empty(PlayerLoop.Exceptions);
     }
 
     [Fact]
