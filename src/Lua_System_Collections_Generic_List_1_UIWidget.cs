@@ -7,15 +7,15 @@ public class Lua_System_Collections_Generic_List_1_UIWidget : LuaObject {
 	static public int constructor(IntPtr l) {
 		try {
 			int argc=LuaDLL.lua_gettop(l);
-			if(argc==0){
+			if(argc==1){
 				var ret=new System.Collections.Generic.List<UIWidget>();
 				pushValue(l,true);
 				pushValue(l,ret);
 				return 2;
 			}
-			if(argc==1){
+			if(argc==2){
 				System.Int32 a1;
-				checkType(l,1,out a1);
+				checkType(l,2,out a1);
 				var ret=new System.Collections.Generic.List<UIWidget>(a1);
 				pushValue(l,true);
 				pushValue(l,ret);

@@ -49,11 +49,16 @@ public class MyLuaSrv : SingletonO<MyLuaSrv>
     }
 
     /// <summary>
-    /// Runs the script Assets/Resources/Lua/name.lua and returns what it returned.
+    /// Runs the script Assets/Resources/Lua/name.lua and returns what it returned; a missing script is
+    /// a Lua error that names it.
     /// </summary>
     public object DoFile(string name)
     {
         TextAsset script = Resources.Load<TextAsset>("Lua/" + name);
+        if (script == null)
+        {
+            throw new Exception("cannot open Lua/" + name + ".lua");
+        }
         return luaState.doString(script.text, "@Lua/" + name + ".lua");
     }
 

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
+using System.Reflection;
 using KeraLua;
 using LuaInterface;
 
@@ -108,7 +109,8 @@ namespace SLua
             LuaState.get(l).push(Lua.FromIntPtr(l), o);
         }
 
-        /// <summary>Reads the value at index p as T: bound objects, enums from numbers, delegates from functions.</summary>
+        /// <summary>Reads the value at index p as T: bound objects, enums from numbers, delegates from functions,
+        /// Unity values (Vector3, Color, ...) from tables.</summary>
         public static void checkType<T>(IntPtr l, int p, out T v)
         {
             Lua lua = Lua.FromIntPtr(l);
@@ -186,6 +188,16 @@ namespace SLua
             if (o is IConvertible && typeof(IConvertible).IsAssignableFrom(t))
             {
                 return Convert.ChangeType(o, t, CultureInfo.InvariantCulture);
+            }
+            if (o is LuaTable && t.IsValueType && t.Namespace == "UnityEngine")
+            {
+                // A Unity value comes as a table of its fields ({x=,y=,z=}, {r=,g=,b=,a=}); a missing one is 0.
+                object v = Activator.CreateInstance(t);
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    f.SetValue(v, convert(((LuaTable)o)[f.Name] ?? 0L, f.FieldType));
+                }
+                return v;
             }
             throw new Exception("expect " + t.Name + ", but get " + o.GetType().Name);
         }

@@ -71,6 +71,25 @@ public class LuaTests : GameTest
     }
 
     [Fact]
+    public void LuaBuildsAWidgetListPassesAVectorAndHearsOfAMissingScript()
+    {
+        StartGame();
+        LuaFunction f = (LuaFunction)SingletonO<MyLuaSrv>.Instance.luaState.doString(@"
+            return function(srv)
+                local av = UIAvatar.CreateCAvatar(2, false, false)
+                av:SetEulerAngles({ x = 0, y = 90, z = 0 })
+                return ListUIWidget().Count, ListUIWidget(5).Capacity, av, pcall(srv.DoFile, srv, 'NoSuchScript')
+            end");
+
+        object[] ret = (object[])f.call(SingletonO<MyLuaSrv>.Instance);
+
+        Assert.Equal(new object[] { 0L, 5L }, ret[..2]);
+        Assert.Equal(90f, ((UIAvatar)ret[2]).mAvatar.mAvatarModel.transform.eulerAngles.y, 3);
+        Assert.Equal(false, ret[3]);
+        Assert.Contains("Lua/NoSuchScript.lua", (string)ret[4]);
+    }
+
+    [Fact]
     public void LuaTimersFireAsTheGameRuns()
     {
         int fired = 0;
