@@ -9,7 +9,7 @@ using UnityEngine;
 
 /// <summary>
 /// The scripted one-against-one of --match. The server stand-in plays the server: it scores the
-/// shot (result 1), the room gives the match two players' MapUserData, the game goes to Match, the
+/// shot (result 1), it sends the room's two players (LOADING_CMD), the game goes to Match, the
 /// stand-in sends the scene state PLAY and the ball to me, then the keys run right and shoot. It
 /// prints my character's states, the ball's states and the score that the server sends, the name
 /// plates, what the match UI shows and each effect that starts. The start movie comes before PLAY;
@@ -45,12 +45,13 @@ public class MatchScript
         mServer.Answer = Answer;
         CEventMgr.CommondHandlerOwners.Add(() => this);
         CEventMgr.SceneMsgRecorders.Add(msg => mTaken++);
-        CharMatchDatas.mCurrentRoomType = RoomType.ROOM_PVP;
-        CharMatchDatas.AddAllCharMatchDatas(new List<MapUserData>
+        Sync();
+        Send(SceneUserParam.LOADING_CMD, new LoadingCmd
         {
-            Player(Me, "Player", 1, 1, new Vector3(8f, 0f, 4f)),
-            Player(Rival, "Rival", 2, 4, new Vector3(4f, 0f, 8f)),
+            type = RoomType.ROOM_PVP,
+            user = { Player(Me, "Player", 1, 1, new Vector3(8f, 0f, 4f)), Player(Rival, "Rival", 2, 4, new Vector3(4f, 0f, 8f)) },
         });
+        Sync();
     }
 
     private static MapUserData Player(ulong charid, string name, uint teamid, uint playid, Vector3 pos)

@@ -1669,6 +1669,20 @@ public class CharManager : SingletonO<CharManager>
 		revchar.recvCorrectPosCmd(cmd);
 	}
 	
+	//the room's players and type, sent before the match loads
+	public void revLoadingCmd(LoadingCmd cmd)
+	{
+		CharMatchDatas.mCurrentRoomType = cmd.type;
+		CharMatchDatas.AddAllCharMatchDatas(cmd.user);
+	}
+	
+	//a player who joins the room
+	public void revAddMapUserCmd(AddMapUserCmd cmd)
+	{
+		CharMatchDatas.mCurrentRoomType = cmd.room_type;
+		CharMatchDatas.AddSingleCharMatchData(cmd.user);
+	}
+	
 	//交换队伍
 	public void recvChangeTeamID(RetChangeMemberTypeCmd cmd)
 	{

@@ -1,7 +1,8 @@
 // Stands in for the game server: a plain local server, not the real one. It listens on 127.0.0.1 over
 // TCP and over UDP with KCP, and reads the client's frames: [flags u8][length u16, high byte first]
 // [id1 u8][id2 u8][protobuf]. Each scene command (id1 2) goes back, as its Answer makes it, to every
-// client, the sender included; the heartbeat's echo goes back to no one. Send hands
+// client, the sender included; the heartbeat's echo and the game's report that it has loaded the match
+// (its LOADING_CMD, which holds no players) go back to no one. Send hands
 // a message from a test or the host to every client. A scene command goes over a client's UDP link
 // where it has one, anything else over TCP.
 using System;
@@ -23,6 +24,7 @@ namespace GameServer
         public const byte FlagCompress = 0x01;
         public const byte FlagEncrypt = 0x02;
         public const byte HeartbeatParam = 5;
+        public const byte LoadingParam = 111;
         private const int HeadLen = 3;
         private static readonly byte[] DesKey = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24 };
 
@@ -52,7 +54,8 @@ namespace GameServer
 
         /// <summary>
         /// What the server sends every client for a client's scene command, on the server's thread; by
-        /// default the command itself, none for null. The heartbeat's echo goes back to no one.
+        /// default the command itself, none for null. The heartbeat's echo and the game's LOADING_CMD go
+        /// back to no one.
         /// </summary>
         public Func<byte[], byte[]> Answer = payload => payload;
 
@@ -275,7 +278,7 @@ namespace GameServer
                 }
                 byte[] payload = data.GetRange(pos + HeadLen, len).ToArray();
                 pos += HeadLen + len;
-                if (payload.Length >= 2 && payload[0] == SceneCmd && payload[1] != HeartbeatParam && (payload = Answer(payload)) != null)
+                if (payload.Length >= 2 && payload[0] == SceneCmd && payload[1] != HeartbeatParam && payload[1] != LoadingParam && (payload = Answer(payload)) != null)
                 {
                     byte[] frame = Pack(payload, false, false);
                     foreach (Client m in m_clients)

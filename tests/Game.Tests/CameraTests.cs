@@ -9,15 +9,14 @@ public class CameraTests : GameTest
     private new const float Dt = 0.0625f;
 
     /// <summary>
-    /// The game in Match with me (10001) and a rival, who wait for the scene state PLAY.
+    /// The game in Match with me (10001) and a rival, who wait for the scene state PLAY; the server
+    /// stand-in answers nothing the game sends.
     /// </summary>
-    private static Character StartMatch()
+    private Character StartMatch()
     {
-        Room(Player(Me, 1, new Vector3(8f, 0f, 4f)), Player(Rival, 2, new Vector3(8f, 0f, 8f)));
-        StartGame(EStateType.Match);
-        Character me = null;
-        Assert.True(PlayerLoop.RunUntil(() => (me = Char(Me)) != null && me.mAvatar != null, Dt, 3000));
-        return me;
+        mServer.Answer = payload => null;
+        StartMatch(Player(Me, 1, new Vector3(8f, 0f, 4f)), Player(Rival, 2, new Vector3(8f, 0f, 8f)));
+        return Char(Me);
     }
 
     private static CameraMgr Mgr

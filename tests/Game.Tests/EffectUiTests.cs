@@ -37,8 +37,8 @@ public class EffectUiTests : GameTest
     [Fact]
     public void MatchTipsShowsTheScorerAfterAGoal()
     {
-        Room(Player(Me, 1, new Vector3(8f, 0f, 5f)), Player(Rival, 2, new Vector3(8f, 0f, 6f)));
-        StartGame(EStateType.Match);
+        mServer.Answer = payload => null;
+        StartMatch(Player(Me, 1, new Vector3(8f, 0f, 5f)), Player(Rival, 2, new Vector3(8f, 0f, 6f)));
 
         CharManager.Instance.goalInPlayer = Me;
         MatchSys.Instance.SwitchToSceneState(new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_MOVIE, movieType = (uint)MovieType.MOVIE_TYPE_SIGLE_HIGH1 });

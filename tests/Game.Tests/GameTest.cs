@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using Cmd;
@@ -88,23 +87,19 @@ public abstract class GameTest : IDisposable
     }
 
     /// <summary>
-    /// The game in Match with these players, linked to the server stand-in, once every character has its avatar.
+    /// The game in Match with these players, which the server stand-in it is linked to sends first, once
+    /// every character has its avatar.
     /// </summary>
     protected void StartMatch(params MapUserData[] users)
     {
         mServer.Start();
         StartGame();
-        Assert.True(CNetSys.Instance.Connect("127.0.0.1", mServer.TcpPort));
-        Room(users);
+        Assert.True(CNetSys.Instance.Connect("127.0.0.1", mServer.TcpPort) && Sync());
+        LoadingCmd loading = new LoadingCmd { type = RoomType.ROOM_PVP };
+        loading.user.AddRange(users);
+        Send(SceneUserParam.LOADING_CMD, loading);
         CGameRoot.SwitchToState(EStateType.Match);
         Assert.True(Await(() => CGameRoot.CurState == EStateType.Match && Array.TrueForAll(users, u => Char(u.charid) != null && Char(u.charid).mAvatar != null)));
-    }
-
-    /// <summary>The players of the room the match is for.</summary>
-    protected static void Room(params MapUserData[] users)
-    {
-        CharMatchDatas.mCurrentRoomType = RoomType.ROOM_PVP;
-        CharMatchDatas.AddAllCharMatchDatas(new List<MapUserData>(users));
     }
 
     protected static Character Char(ulong charid)

@@ -116,4 +116,18 @@ public class MatchTests : GameTest
         Assert.Equal(CHARACTER_STATE.STATE_STEALOUT, Char(Rival).mCurState);
         Assert.Empty(PlayerLoop.Exceptions);
     }
+
+    /// <summary>
+    /// A player whom the server adds to the room joins the three it sent before the match, where it placed him.
+    /// </summary>
+    [Fact]
+    public void TheServerAddsAPlayerToTheRoom()
+    {
+        Send(SceneUserParam.ADD_MAP_USER_CMD, new AddMapUserCmd { user = Player(20002, 2, new Vector3(6f, 0f, 9f)) });
+        Assert.True(Sync());
+
+        Assert.Equal(new ulong[] { Me, Mate, Rival, 20002 }, CharMatchDatas.GetAllCharMatchDatas().Keys);
+        Assert.Equal(new Vector3(6f, 0f, 9f), CharMatchDatas.GetAllCharMatchDatas()[20002].pos);
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
 }
