@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// Gets assets and instances from the bundles. An asset whose bundle is in neither the cache nor
 /// the package, or is not in its bundle, comes from Resources (bundlePath/name, less the leading
-/// "resources/"), where a missing prefab is a blank placeholder.
+/// "resources/"); with neither, null.
 /// </summary>
 public class ResourceManager : SingletonO<ResourceManager>
 {

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: Resources, the assets under Assets/Resources/ (Application.dataPath + "/Resources"),
-// each read by its extension (a .prefab as data: see Prefab.cs). A prefab asked for that has no file is a blank
-// placeholder GameObject named after it. TextAsset is the text or binary file asset.
+// each read by its extension (a .prefab as data: see Prefab.cs). A path with no file gives null, as in Unity.
+// TextAsset is the text or binary file asset.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,7 +37,7 @@ namespace UnityEngine
                     return asset;
                 }
             }
-            return type.IsAssignableFrom(typeof(GameObject)) ? LoadFile(Path.Combine(dir, stem + ".prefab"), typeof(GameObject)) : null;
+            return null;
         }
 
         private static Object LoadFile(string file, Type type)
@@ -45,7 +45,7 @@ namespace UnityEngine
             string key = file + "|" + type.Name + "|" + File.GetLastWriteTimeUtc(file).Ticks;
             if (!sLoaded.TryGetValue(key, out Object asset) || !asset)
             {
-                asset = AssetFile.Read(file, File.Exists(file) ? File.ReadAllBytes(file) : new byte[0], type);
+                asset = AssetFile.Read(file, File.ReadAllBytes(file), type);
                 sLoaded[key] = asset;
             }
             return asset;
