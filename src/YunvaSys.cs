@@ -1,10 +1,11 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// Voice messages: records from the microphone, keeps each record under the id BeginRecord
-/// returns, and plays it back. The voice service (upload, download, speech to text) is not part
-/// of the stand-in player, so a download finds no record and speech gives no text.
+/// returns (or DownLoadRecord, for a record the voice service serves at a URL), and plays it back.
+/// Speech to text needs the voice service, which the stand-in player has not, so it gives no text.
 /// </summary>
 public class YunvaSys : CGameSystem
 {
@@ -70,9 +71,29 @@ public class YunvaSys : CGameSystem
         }
     }
 
+    /// <summary>
+    /// The record arrives under the id returned; PlayRecord finds nothing there before it does, or
+    /// when the download fails.
+    /// </summary>
     public long DownLoadRecord(string downLoadRecordPath)
     {
-        return 0;
+        StartCoroutine(DownLoadRecordCo(++mLastRecordId, downLoadRecordPath));
+        return mLastRecordId;
+    }
+
+    private IEnumerator DownLoadRecordCo(long id, string url)
+    {
+        using (WWW www = new WWW(url))
+        {
+            while (!www.isDone)
+            {
+                yield return null;
+            }
+            if (string.IsNullOrEmpty(www.error))
+            {
+                mRecords[id] = www.GetAudioClip(false);
+            }
+        }
     }
 
     public void SpeechToWord(long fileKey)

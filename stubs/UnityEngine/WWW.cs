@@ -50,6 +50,12 @@ namespace UnityEngine
             get { return mDone && mBytes != null ? mBytes : new byte[0]; }
         }
 
+        /// <summary>The sound downloaded, named after the file; nothing is decoded (nothing is heard).</summary>
+        public AudioClip GetAudioClip(bool threeD)
+        {
+            return new AudioClip { name = Path.GetFileNameWithoutExtension(new Uri(url).AbsolutePath) };
+        }
+
         private async Task Fetch()
         {
             try

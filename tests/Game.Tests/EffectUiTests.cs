@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using Cmd;
 using UnityEngine;
@@ -31,14 +33,19 @@ public class EffectUiTests : GameTest
         Assert.False(loop.activeSelf);
         Assert.Same(loop, EffectSys.Instance.PlayEffectLoop("Effect/MatchEffect/Block_a_Shot"));
         Assert.NotSame(loop, EffectSys.Instance.PlayEffectLoop("Effect/MatchEffect/Block_a_Shot"));
+        Assert.Null(EffectSys.Instance.PlayEffect("Effect/MatchEffect/No_Such_Effect"));
         Assert.Empty(PlayerLoop.Exceptions);
     }
 
     [Fact]
-    public void MatchTipsShowsTheScorerAfterAGoal()
+    public void MatchTipsShowsTheCountdownOnItsBackgroundAndTheScorerAfterAGoal()
     {
         Room(Player(Me, 1, new Vector3(8f, 0f, 5f)), Player(Rival, 2, new Vector3(8f, 0f, 6f)));
         StartGame(EStateType.Match);
+        MatchSys.Instance.SwitchToSceneState(new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_JUMPBALL });
+        PlayerLoop.RunFrames(30, 0.05f);
+        UITexture banner = CGameRoot.UIRoot.GetComponentsInChildren<UITexture>().First(t => t.name == "MatchTextSpriteBg");
+        Assert.Equal("match_text_bg_7", banner.mainTexture.name);
 
         CharManager.Instance.goalInPlayer = Me;
         MatchSys.Instance.SwitchToSceneState(new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_MOVIE, movieType = (uint)MovieType.MOVIE_TYPE_SIGLE_HIGH1 });
@@ -84,7 +91,7 @@ public class EffectUiTests : GameTest
     }
 
     [Fact]
-    public void BeginRecordGivesNoRecordWithoutTheVoiceSystemAndAnIdWithIt()
+    public void BeginRecordGivesNoRecordWithoutTheVoiceSystemAndAnIdWithItAndADownloadedRecordPlaysUnderItsId()
     {
         Assert.Equal(0, YunvaManager.BeginRecord());
         StartGameRoot();
@@ -92,5 +99,14 @@ public class EffectUiTests : GameTest
         Assert.NotEqual(0, record);
         YunvaManager.EndRecord();
         Assert.NotEqual(record, YunvaManager.BeginRecord(1, 2, 3));
+
+        string file = Path.Combine(mCache, "voice_1.amr");
+        Directory.CreateDirectory(mCache);
+        File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
+        long downloaded = YunvaManager.DownLoadRecord(new Uri(file).AbsoluteUri);
+        Assert.NotEqual(record, downloaded);
+        PlayerLoop.RunFrames(1, Dt);
+        YunvaManager.PlayRecord(downloaded);
+        Assert.Equal("voice_1", CGameRoot.GetGameSystem<YunvaSys>().GetComponent<AudioSource>().clip.name);
     }
 }
