@@ -200,7 +200,8 @@ public class MatchScript
     }
 
     /// <summary>
-    /// After the goal: the celebration, the close-up replay, the game over and the MVP show.
+    /// After the goal: the celebration, the close-up replay, the game over and the MVP show; then
+    /// the MVP replay, as the match-over UI starts it, which ends in the match-over panel.
     /// </summary>
     private void Cameras(float dt, int maxFrames)
     {
@@ -216,6 +217,10 @@ public class MatchScript
         SwitchState(PBSceneState.PBSCENE_STATE_MVP_DISPLAY, MovieType.MOVIE_TYPE_NONE);
         Await(() => CurCamera == FSCamera.FSCameraType.CAMERASHOWMVP, dt, maxFrames);
         Step(dt, 90, null);
+        Console.WriteLine("frame " + Time.frameCount + " MVP replay: starts");
+        GameSysManager.startMVPReplaying();
+        Await(() => !ReplaySys.Instance.isMVPReplaying, dt, maxFrames);
+        Console.WriteLine("frame " + Time.frameCount + " MVP replay: " + (ReplaySys.Instance.isMVPReplaying ? "still playing" : "ended"));
     }
 
     private void SwitchState(PBSceneState state, MovieType movie)

@@ -22,12 +22,13 @@ public partial class CEventMgr
     };
 
     /// <summary>
-    /// Called with each live scene message (id1 2) after its handlers, so a message that starts a replay
-    /// is not in it; replayed ones are not recorded again.
+    /// Called with each live scene message (id1 2) after its handlers; replayed ones are not recorded
+    /// again. ReplaySys records all but the scene state switches: a replay would hand those to
+    /// MatchSys as live ones, and a replayed MOVIE starts or ends a close-up replay.
     /// </summary>
     public static readonly List<Action<byte[]>> SceneMsgRecorders = new List<Action<byte[]>>
     {
-        msg => ReplaySys.Instance.addReplaySceneMsg(msg),
+        msg => { if (msg[1] != (byte)Cmd.SceneUserParam.SWITCH_SCENE_STATE) ReplaySys.Instance.addReplaySceneMsg(msg); },
     };
 
     private static Dictionary<int, Type> mCmdTypes;

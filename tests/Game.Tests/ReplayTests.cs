@@ -34,6 +34,7 @@ public class ReplayTests : GameTest
         public void ball(BallStateChangeCmd cmd) { Add("ball " + cmd.charid); }
         public void move(MovePosInfoUserCmd cmd) { Add("move " + cmd.charid); }
         public void dunk(DunkAnimCmd cmd) { Add("dunk " + cmd.charid); }
+        public void layUp(LayUpAnimCmd cmd) { Add("lay-up " + cmd.charid); }
         public void pass(PassBallAnimCmd cmd) { Add("pass " + cmd.charid); }
         public void score(TeamScoreInfoCmd cmd) { Add("score " + cmd.scorer + "/" + cmd.assist); }
         public void force(ForceChangeUserPos cmd) { Add("force " + cmd.infos.Count); }
@@ -84,14 +85,18 @@ public class ReplayTests : GameTest
     }
 
     /// <summary>
-    /// My windmill dunk, then my pass that the mate dunks from.
+    /// My lay-up and its goal, whose MOVIE state comes at once and starts the close-up, which plays
+    /// the score again before 3SECOND ends it; then my pass that the mate dunks from.
     /// </summary>
-    private void PlayDunkAndAssist()
+    private void PlayLayUpAndAssist()
     {
         SendBall(Me, 60);
         Send(SceneUserParam.MOVE_POS_INFO_USER_CMD, new MovePosInfoUserCmd { charid = Rival, tpos = Pos(5f, 9f), rotate = 90 }, 15);
-        Send(SceneUserParam.DUNK_ANIM_CMD, new DunkAnimCmd { charid = Me, shoottype = (int)CharSkillTypeEnum.DunkWindmill, curPos = Pos(8f, 10f) }, 20);
-        Send(SceneUserParam.TEAM_SCORE_INFO_CMD, new TeamScoreInfoCmd { scorer = Me }, 30);
+        Send(SceneUserParam.LAYUP_ANIM_CMD, new LayUpAnimCmd { charid = Me, result = 1, shoottype = (int)CharSkillTypeEnum.LayUpFreeSFMiddle, curPos = Pos(8f, 10f) }, 20);
+        Send(SceneUserParam.TEAM_SCORE_INFO_CMD, new TeamScoreInfoCmd { scorer = Me }, 2);
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_MOVIE, movieType = (uint)MovieType.MOVIE_TYPE_FOLLOW }, 0);
+        Assert.True(Await(() => mProbe.Got.Count(g => g == "score 10001/0") == 2));
+        Send(SceneUserParam.SWITCH_SCENE_STATE, new SwitchSceneState { state = PBSceneState.PBSCENE_STATE_3SECOND }, 30);
         SendBall(Me, 60);
         Send(SceneUserParam.PASS_BALL_ANIM_CMD, new PassBallAnimCmd { charid = Me, curPos = Pos(8f, 6f) }, 10);
         SendBall(Mate, 10);
@@ -165,11 +170,11 @@ public class ReplayTests : GameTest
     [Fact]
     public void MvpReplayPlaysTheSegmentRuleOneKeeps()
     {
-        PlayDunkAndAssist();
+        PlayLayUpAndAssist();
         StringWriter log = new StringWriter();
         List<ReplaySys.MvpReplayState> states = PlayMvpReplay(log);
 
-        Assert.Equal(new[] { "ball 10001", "force 3", "ball 10001", "move 20001", "dunk 10001", "score 10001/0" }, mProbe.Got);
+        Assert.Equal(new[] { "ball 10001", "force 3", "ball 10001", "move 20001", "lay-up 10001", "score 10001/0" }, mProbe.Got);
         Assert.Equal(ReplaySys.MvpReplayState.CutOutSegmentAccordingToRuleOne, states[states.Count - 2]);
         Assert.Contains("BridgingClass.OpenMatchOverPanel()", log.ToString());
         Assert.Empty(PlayerLoop.Exceptions);
@@ -197,7 +202,7 @@ public class ReplayTests : GameTest
     [Fact]
     public void SaveReplayDataWritesOneLinePerMessage()
     {
-        PlayDunkAndAssist();
+        PlayLayUpAndAssist();
         int count = Recorded.Count;
         float first = Recorded[0].msgTime;
         typeof(ReplaySys).GetMethod("SaveReplayData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ReplaySys.Instance, null);
