@@ -118,7 +118,10 @@ public class CGameRoot : MonoBehaviour
     }
 
     /// <summary>
-    /// Systems enter in the order added, each after the one before has finished entering.
+    /// Systems enter in the order added, each after the one before has finished entering, and leave
+    /// in the reverse order, since a system's SysLeave may still use the systems added before it.
+    /// One whose SysEnter returns false skips SysEnterCo (and so is not updated) but still leaves,
+    /// as the camera data systems unload in SysLeave what their SysEnter loaded.
     /// </summary>
     private void AddSystem<T>(params EStateType[] enableInStates) where T : CGameSystem
     {
@@ -140,7 +143,7 @@ public class CGameRoot : MonoBehaviour
         EStateType oldState = CurState;
         EStateType newState = NewState;
 
-        for (int i = 0; i < mEnteredSystems.Count; i++)
+        for (int i = mEnteredSystems.Count - 1; i >= 0; i--)
         {
             Debug.Log("SysLeave " + mEnteredSystems[i].GetType().Name);
             mEnteredSystems[i].SysLeave();
@@ -154,11 +157,9 @@ public class CGameRoot : MonoBehaviour
                 continue;
             sys.EnableInState = newState;
             Debug.Log("SysEnter " + sys.GetType().Name + " in " + newState);
+            mEnteredSystems.Add(sys);
             if (sys.SysEnter())
-            {
-                mEnteredSystems.Add(sys);
                 yield return StartCoroutine(sys.SysEnterCo());
-            }
         }
         for (int i = 0; i < mEnteredSystems.Count; i++)
             mEnteredSystems[i].EnterFinish();

@@ -16,6 +16,16 @@ public class GameRootTests : GameTest
         return new[] { entered, left };
     }
 
+    /// <summary>Switches to the state: the last state's systems leave in reverse order, then these enter.</summary>
+    private void Switch(EStateType state, string[] left, string[] entered)
+    {
+        CGameRoot.SwitchToState(state);
+        Assert.True(Reach(state));
+        string[][] log = TakeLog();
+        Assert.Equal(left.Reverse(), log[1]);
+        Assert.Equal(entered, log[0]);
+    }
+
     [Fact]
     public void StatesRunFromPreLoadThroughLoginAndInitialToMatch()
     {
@@ -29,22 +39,15 @@ public class GameRootTests : GameTest
         StartGame();
         string[][] log = TakeLog();
         Assert.Equal(preLoad.Concat(login), log[0]);
-        Assert.Equal(preLoad, log[1]);
+        Assert.Equal(preLoad.Reverse(), log[1]);
         Assert.Equal("EmptyScence", Application.loadedLevelName);
 
-        CGameRoot.SwitchToState(EStateType.Initial);
-        Assert.True(Reach(EStateType.Initial));
-        log = TakeLog();
-        Assert.Equal(login, log[1]);
-        Assert.Equal(initial, log[0]);
+        Switch(EStateType.Initial, login, initial);
         Assert.Equal("train", Application.loadedLevelName);
-
-        CGameRoot.SwitchToState(EStateType.Match);
-        Assert.True(Reach(EStateType.Match));
-        log = TakeLog();
-        Assert.Equal(initial, log[1]);
-        Assert.Equal(match, log[0]);
+        Switch(EStateType.Match, initial, match);
         Assert.NotNull(GameObject.Find("Frame"));
+        Switch(EStateType.Initial, match, initial);
+        Assert.Equal("train", Application.loadedLevelName);
         Assert.Empty(PlayerLoop.Exceptions);
     }
 
