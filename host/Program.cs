@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 
 /// <summary>
@@ -10,7 +12,8 @@ using UnityEngine;
 /// folder), --fps N (frames per second, default 30), --server PORT (start the game server stand-in on
 /// 127.0.0.1, TCP on PORT, 0 for any free one, and connect the game to it), --go STATE[,STATE...] (once
 /// the game has left PreLoad, switch it on to each state in turn, the next once the last is reached),
-/// --match (play the scripted one-against-one of MatchScript against the server stand-in), --guide
+/// --match (play the scripted one-against-one of MatchScript against the server stand-in in the first
+/// Match of --go, added at its end when it names none; the states after it follow the script), --guide
 /// LESSON (the same match with the newbie lesson LESSON, a GuideType such as Shoot, in place of the
 /// scripted keys: its drill takes over the keys until it hands them back).
 /// </summary>
@@ -21,7 +24,7 @@ public static class Program
         float seconds = 30f;
         float fps = 30f;
         string until = null;
-        string serverPort = null;
+        int? serverPort = null;
         Queue<EStateType> go = new Queue<EStateType>();
         GuideType lesson = GuideType.None;
         bool match = Array.IndexOf(args, "--match") >= 0;
@@ -32,11 +35,15 @@ public static class Program
         {
             switch (args[i])
             {
-                case "--seconds": seconds = float.Parse(args[i + 1]); break;
+                case "--seconds": if (!float.TryParse(args[i + 1], out seconds)) goto default; break;
                 case "--until": until = args[i + 1]; break;
                 case "--url": url = args[i + 1]; break;
-                case "--fps": fps = float.Parse(args[i + 1]); break;
-                case "--server": serverPort = args[i + 1]; break;
+                case "--fps": if (!float.TryParse(args[i + 1], out fps)) goto default; break;
+                case "--server":
+                    if (!int.TryParse(args[i + 1], out int port) || port < IPEndPoint.MinPort || port > IPEndPoint.MaxPort)
+                        goto default;
+                    serverPort = port;
+                    break;
                 case "--guide":
                     if (!Enum.TryParse(args[i + 1], out lesson))
                     {
@@ -56,7 +63,7 @@ public static class Program
                         go.Enqueue(goState);
                     }
                     break;
-                default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
+                default: Console.Error.WriteLine("bad option " + args[i] + " " + args[i + 1]); return 2;
             }
         }
         EStateType target = EStateType.PreLoad;
@@ -68,10 +75,11 @@ public static class Program
 
         Application.SetPaths(root, Path.Combine(Path.GetTempPath(), "GameHostCache"));
         CGameCfg.UrlBasePath = url;
+        bool playing = match;
         CGameRoot.OnPostStateChange += (newState, oldState) =>
         {
             Console.WriteLine("state: " + oldState + " -> " + newState);
-            if (newState != EStateType.PreLoad && go.Count > 0)
+            if (newState != EStateType.PreLoad && go.Count > 0 && !(playing && newState == EStateType.Match))
                 CGameRoot.SwitchToState(go.Dequeue());
         };
 
@@ -89,12 +97,21 @@ public static class Program
         if (serverPort != null || match)
         {
             GameServer.LocalGameServer server = new GameServer.LocalGameServer();
-            server.Start(int.Parse(serverPort ?? "0"));
+            try
+            {
+                server.Start(serverPort ?? 0);
+            }
+            catch (SocketException e)
+            {
+                Console.Error.WriteLine("the server stand-in cannot listen on port " + serverPort + ": " + e.Message);
+                return 2;
+            }
             NetManager.GameConn("127.0.0.1", server.TcpPort, ok => Console.WriteLine("server: 127.0.0.1:" + server.TcpPort + (ok ? " connected" : " not connected")));
             if (match)
             {
                 script = new MatchScript(server) { Lesson = lesson };
-                go.Enqueue(EStateType.Match);
+                if (!go.Contains(EStateType.Match))
+                    go.Enqueue(EStateType.Match);
             }
         }
         if (script != null && !script.Play(1f / fps, (int)(seconds * fps)))
@@ -102,6 +119,9 @@ public static class Program
             Console.Error.WriteLine("the match did not start");
             return 1;
         }
+        playing = false;
+        if (script != null && go.Count > 0)
+            CGameRoot.SwitchToState(go.Dequeue());
 
         PlayerLoop.RunUntil(() => Application.QuitRequested || until != null && CGameRoot.CurState == target, 1f / fps, (int)(seconds * fps));
         Console.WriteLine("ended in " + CGameRoot.CurState + " after " + Time.frameCount + " frames" + (ApplicationHelper.IsForceUpdate ? " (forced update: " + ApplicationHelper.ForceUpdateUrl + ")" : ""));
