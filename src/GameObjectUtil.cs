@@ -6,6 +6,8 @@ public class GameObjectUtil
 
     /// <summary>
     /// The first descendant of parent named name, searched depth first; null if there is none.
+    /// Inactive ones count, unlike in MagicControlEx.FindNode: the loading screen's ForceUpdate
+    /// button is found hidden and shown on a forced update (LoadingUIManager.InitUI, ForceUpdate).
     /// </summary>
     public GameObject DeepFind(GameObject parent, string name)
     {

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace Ghost.Extensions
 {
-    public static class MissingExtensions
+    public static class GameObjectAndCollectionExtensions
     {
         public static Transform FindNode(this GameObject obj, string strNodeName)
         {
