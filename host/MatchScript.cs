@@ -9,7 +9,7 @@ using UnityEngine;
 
 /// <summary>
 /// The scripted one-against-one of --match. The server stand-in plays the server: it scores the
-/// shot and the dunk (result 1), the room gives the match two players' MapUserData (centres who jump
+/// shot and the dunk (result 1), it sends the room's two players (LOADING_CMD; centres who jump
 /// high enough to dunk whenever they are near the rim), the game goes to Match, the stand-in sends
 /// the scene state PLAY and the ball to me, then the keys run right and shoot. It prints my
 /// character's states, the ball's states and the score that the server sends, the name plates, what
@@ -46,12 +46,13 @@ public class MatchScript
         mServer.Answer = Answer;
         CEventMgr.CommondHandlerOwners.Add(() => this);
         CEventMgr.SceneMsgRecorders.Add(msg => mTaken++);
-        CharMatchDatas.mCurrentRoomType = RoomType.ROOM_PVP;
-        CharMatchDatas.AddAllCharMatchDatas(new List<MapUserData>
+        Sync();
+        Send(SceneUserParam.LOADING_CMD, new LoadingCmd
         {
-            Player(Me, "Player", 1, 1, new Vector3(8f, 0f, 4f)),
-            Player(Rival, "Rival", 2, 4, new Vector3(4f, 0f, 8f)),
+            type = RoomType.ROOM_PVP,
+            user = { Player(Me, "Player", 1, 1, new Vector3(8f, 0f, 4f)), Player(Rival, "Rival", 2, 4, new Vector3(4f, 0f, 8f)) },
         });
+        Sync();
     }
 
     private static MapUserData Player(ulong charid, string name, uint teamid, uint playid, Vector3 pos)
@@ -237,7 +238,8 @@ public class MatchScript
     }
 
     /// <summary>
-    /// After the goal: the celebration, the close-up replay, the game over and the MVP show.
+    /// After the goal: the celebration, the close-up replay, the game over and the MVP show; then
+    /// the MVP replay, as the match-over UI starts it, which ends in the match-over panel.
     /// </summary>
     private void Cameras(float dt, int maxFrames)
     {
@@ -253,6 +255,10 @@ public class MatchScript
         SwitchState(PBSceneState.PBSCENE_STATE_MVP_DISPLAY, MovieType.MOVIE_TYPE_NONE);
         Await(() => CurCamera == FSCamera.FSCameraType.CAMERASHOWMVP, dt, maxFrames);
         Step(dt, 90, null);
+        Console.WriteLine("frame " + Time.frameCount + " MVP replay: starts");
+        GameSysManager.startMVPReplaying();
+        Await(() => !ReplaySys.Instance.isMVPReplaying, dt, maxFrames);
+        Console.WriteLine("frame " + Time.frameCount + " MVP replay: " + (ReplaySys.Instance.isMVPReplaying ? "still playing" : "ended"));
     }
 
     private void SwitchState(PBSceneState state, MovieType movie)
