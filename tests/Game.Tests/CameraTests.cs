@@ -134,4 +134,21 @@ public class CameraTests : GameTest
         Assert.True((Camera.main.transform.position - me.position - new Vector3(0f, 4f, -7f)).magnitude < 1e-3f);
         Assert.Empty(PlayerLoop.Exceptions);
     }
+
+    /// <summary>The start movie 2 from the server casts on each player the entrance drawn for it, and its avatar plays that magic.</summary>
+    [Fact]
+    public void StartMovieTwoPlaysEachPlayersEntrance()
+    {
+        StartMatch();
+        Send(Cmd.SceneUserParam.SWITCH_SCENE_STATE, new Cmd.SwitchSceneState { state = Cmd.PBSceneState.PBSCENE_STATE_START_MOVIE, movieType = 2 });
+        Character[] players = { Char(Me), Char(Rival) };
+        Assert.True(Await(() => Array.TrueForAll(players, c => c.mCurState == Cmd.CHARACTER_STATE.STATE_CELEBRATE)));
+        foreach (Character c in players)
+        {
+            Assert.StartsWith("Enter", c.mCurStateType.ToString());
+            SkillAnimationBase row = TableMgrSys.Instance.GetSkillAnimationBase((int)c.mCurStateType);
+            Assert.True(row != null, c.mCurStateType + " has no Table_SkillAnimation row");
+            Assert.Equal(MagicFileSys.Instance.GetMagic(row.aniName).getCurStateName(), c.mAvatar.GetMagicCurName());
+        }
+    }
 }
