@@ -135,7 +135,10 @@ public class CameraTests : GameTest
         Assert.Empty(PlayerLoop.Exceptions);
     }
 
-    /// <summary>The start movie 2 from the server casts on each player the entrance drawn for it, and its avatar plays that magic.</summary>
+    /// <summary>
+    /// The start movie 2 from the server casts on each player the entrance drawn for it, and its avatar
+    /// plays that magic; the camera then follows.
+    /// </summary>
     [Fact]
     public void StartMovieTwoPlaysEachPlayersEntrance()
     {
@@ -150,5 +153,6 @@ public class CameraTests : GameTest
             Assert.True(row != null, c.mCurStateType + " has no Table_SkillAnimation row");
             Assert.Equal(MagicFileSys.Instance.GetMagic(row.aniName).getCurStateName(), c.mAvatar.GetMagicCurName());
         }
+        Assert.True(PlayerLoop.RunUntil(() => Mgr.CurFSCamera.cameraType == FSCameraType.CAMERAFOLLOW, Dt, 400));
     }
 }
