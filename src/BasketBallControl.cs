@@ -191,7 +191,7 @@ public class BasketBallControl : MonoBehaviour
                 SetXZRebound(ref stackPos, ref stackSpeed);
                 // Each bounce keeps 64% of the vertical speed, and the next flight lasts 2v/|g|:
                 // about 0.65 s for 3.2 m/s.
-                stackSpeed.y = 0.64f * Mathf.Abs(stackSpeed.y);
+                stackSpeed.y = 0.64f * Mathf.Abs(stackSpeed.y + mGravitation * fTime);
                 fTime = (2.0f * Mathf.Abs(stackSpeed.y) / -mGravitation);
                 TestCount++;
             }
