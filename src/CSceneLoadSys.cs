@@ -264,6 +264,10 @@ public class CSceneLoadSys : CGameSystem
                          yield return new WaitForEndOfFrame();
                      } 
                      async.allowSceneActivation = true;
+                     while (!async.isDone)
+                     {
+                         yield return null;
+                     }
                  }
               }
          }
@@ -406,7 +410,7 @@ public class CSceneLoadSys : CGameSystem
             {
                 // The items fill half the bar above the amend. With 10 items and an amend of 0.4,
                 // item 1 gives 0.45 and item 10 gives 0.9.
-                fPercent = (i + 1) / (strAddList.Count * 2.0f) + fAmendAddProgress;
+                fPercent = Mathf.Min((i + 1) / (strAddList.Count * 2.0f) + fAmendAddProgress, 1.0f);
             }
             else {
                 // Without a scene phase, the items fill the whole bar. With 4 items: 0.25, 0.5,
