@@ -88,6 +88,8 @@ public class CameraSlowMoveController : SingletonO<CameraSlowMoveController>
         {
             return 0;
         }
+        if (mCameraSlowMoveParm.CubeMoveTime == 0 || CurCurveTime >= mCameraSlowMoveParm.CubeMoveTime)
+            CurCurveTime += Time.unscaledDeltaTime;
         return moveSpd;
     }
 }
