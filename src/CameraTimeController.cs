@@ -81,7 +81,7 @@ public class CameraTimeController : SingletonO<CameraTimeController>
         // curve.
         CurCurveTime += Time.unscaledDeltaTime;
 
-        if (CloseUpCameraDataSys.Instance.DebugMode && CurCurveTime > PlayBackWholeAnimationDuration)
+        if (CurCurveTime > PlayBackWholeAnimationDuration)
         {
 
             if (CloseUpCameraDataSys.Instance.DebugMode)
@@ -102,7 +102,7 @@ public class CameraTimeController : SingletonO<CameraTimeController>
         if (AmountPerDeltaDuration != currentDuration)
         {
             AmountPerDeltaDuration = currentDuration;
-            AmountPerDelta = 1 / AmountPerDeltaDuration;
+            AmountPerDelta = AmountPerDeltaDuration > 0f ? 1 / AmountPerDeltaDuration : 0f;
         }
         return AmountPerDelta;
     }
