@@ -2138,6 +2138,7 @@ public class CharManager : SingletonO<CharManager>
                         AddNewDefencer(AllCharacterList[i].mID);
                         break;
                     }
+                    IfHaveDefencer = false;
                 }
             }
             // No new mark was claimed, so the assigned mark is kept. If the local player is out of
