@@ -99,6 +99,7 @@ public class CharMatchDatas
         cmd.pos = MatchTinyUtil.ReceiveServerVec(data.pos);
         cmd.fRotate = data.fRotate;
         cmd.attrs = data.attrs;
+        cmd.playid = data.playid;
         mCharMatchDatas.Add(cmd.charid, cmd);
         // The character is created and its resources loaded only in PreMatch. In other states only
         // the data is stored.
