@@ -417,12 +417,13 @@ public class CharUI
     /// <summary>
     /// Vector3.Angle is unsigned (0 to 180), so the sign comes from the x comparison. For example,
     /// a rim straight ahead (+z) gives 0, and a rim level on the +x side gives -90. The height
-    /// difference is included in the angle.
+    /// difference is left out of the angle.
     /// </summary>
     float GetRotateAngle(Vector3 char_pos, Vector3 basket_pos)
     {
         float angle = 0f;
         Vector3 longpos = basket_pos - char_pos;
+        longpos.y = 0f;
         angle = Vector3.Angle(longpos, Vector3.forward);
         if (basket_pos.x > char_pos.x)
         {
