@@ -853,7 +853,8 @@ public partial class Character
             ProfilerSample.EndSample();
 
             ProfilerSample.BeginSample("UpdateCharUI");
-            mCharUI.UpdateCharUI();
+            if (mCharUI != null)
+                mCharUI.UpdateCharUI();
             ProfilerSample.EndSample();
         }
 
