@@ -948,7 +948,7 @@ public partial class Character
         Vector3 vecRimToEnemy = GetLineVector3(this.mRimPos, vecDestPos, ref fDisRimToEnemy);
         Vector3 vecDefenderToEnemy = GetLineVector3(this.mVecPos, vecDestPos, ref fDisEnemyToMe);
         float fVertical = Vector3.Dot(vecRimToEnemy, vecDefenderToEnemy);
-        float fHorizon = Mathf.Abs(Mathf.Sin(Vector3.Angle(vecRimToEnemy, vecDefenderToEnemy))) * fDisEnemyToMe;
+        float fHorizon = Mathf.Abs(Mathf.Sin(Vector3.Angle(vecRimToEnemy, vecDefenderToEnemy) * Mathf.Deg2Rad)) * fDisEnemyToMe;
 
         CHARACTER_STATE eState = pCharacter.mCurState;
         CharSkillTypeEnum eSkillType = pCharacter.mCurStateType;
