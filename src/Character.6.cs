@@ -136,7 +136,7 @@ public partial class Character {
         enemydir = GetLineVector3(mRimPos, enemypos, ref enemydis);
         mydir = GetLineVector3(mVecPos, enemypos, ref mydis);
         eMyAngle = Vector3.Dot(enemydir, mydir);
-        mycross = Mathf.Abs(Mathf.Sin(Vector3.Angle(enemydir, mydir))) * mydis;
+        mycross = Mathf.Abs(Mathf.Sin(Vector3.Angle(enemydir, mydir) * Mathf.Deg2Rad)) * mydis;
         Cmd.CharSkillTypeEnum eBlockType = GetBlockSkill(pCharacter);
         float BLOCK_BOUNDARY = LENGTH_DUNK_BLOCK(StatJump, StatBlock);
         float EXPAND_BOUNDARY = LENGTH_F_B_DUNK_BLOCK(StatJump, StatBlock);
@@ -410,7 +410,7 @@ public partial class Character {
         Vector3 enemydir = GetLineVector3(mRimPos, enemypos, ref enemydis);
         Vector3 mydir = GetLineVector3(mVecPos, enemypos, ref mydis);
         float eMyAngle = Vector3.Dot(enemydir, mydir);
-        float mycross = Mathf.Abs(Mathf.Sin(Vector3.Angle(enemydir, mydir))) * mydis;
+        float mycross = Mathf.Abs(Mathf.Sin(Vector3.Angle(enemydir, mydir) * Mathf.Deg2Rad)) * mydis;
 
         Cmd.CHARACTER_STATE shootEnemyState = pCharacter.mCurState;
         Cmd.CharSkillTypeEnum shootEnemyType = pCharacter.mCurStateType;

@@ -225,4 +225,31 @@ public class MatchTests : GameTest
         Assert.Equal(new Vector3(6f, 0f, 9f), CharMatchDatas.GetAllCharMatchDatas()[20002].pos);
         Assert.Empty(PlayerLoop.Exceptions);
     }
+
+    /// <summary>
+    /// The rival lays up towards me, 10 degrees off his line to the rim: D blocks it.
+    /// </summary>
+    [Fact]
+    public void ADefenderInFrontOfALayUpBlocksIt()
+    {
+        BlockAnimCmd block = null;
+        mServer.Answer = payload =>
+        {
+            if (payload[1] == (byte)SceneUserParam.BLOCK_ANIM_CMD)
+                block = Read<BlockAnimCmd>(payload);
+            return payload;
+        };
+        Play(2, Rival);
+        Character rival = Char(Rival);
+        Vector3 start = new Vector3(7.65f, 0f, 4f);
+        Send(SceneUserParam.MOVE_POS_INFO_USER_CMD, new MovePosInfoUserCmd { charid = Rival, tpos = MatchTinyUtil.SendMsgPos(start) });
+        Assert.True(Await(() => Vector3.Distance(rival.mVecPos, start) < 0.01f));
+        Send(SceneUserParam.LAYUP_ANIM_CMD, new LayUpAnimCmd { charid = Rival, shoottype = (int)CharSkillTypeEnum.LayUpFreeSFMiddle, result = 1, curPos = MatchTinyUtil.SendMsgPos(start) });
+        Assert.True(Await(() => rival.mCurState == CHARACTER_STATE.STATE_LAYUP && rival.GetLayUpElapsedTime() >= 0.3f));
+        InputSys.Instance.PressKey(KeyCodeType.KEYCODE_D);
+
+        Assert.True(Await(() => block != null));
+        Assert.True(block.IsUseBallLoc);
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
 }
