@@ -36,7 +36,10 @@ public class CreateABPathID : SingletonO<CreateABPathID>
         {
             for (int i = 0; i < mFile.children.Count; i++)
             {
-                mABMap.Add(mFile.children[i].Path, mFile.children[i].ID);
+                if (!mABMap.ContainsKey(mFile.children[i].Path))
+                {
+                    mABMap.Add(mFile.children[i].Path, mFile.children[i].ID);
+                }
             }
         }    
     }
