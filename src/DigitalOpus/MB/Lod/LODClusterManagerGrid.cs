@@ -186,7 +186,10 @@ namespace DigitalOpus.MB.Lod
         {
             for (int i = 0; i < clusters.Count; i++)
             {
-                if (clusters[i].bounds.Intersects(b)) return clusters[i];
+                Bounds a = clusters[i].bounds;
+                if (a.min.x < b.max.x && a.max.x > b.min.x &&
+                    a.min.y < b.max.y && a.max.y > b.min.y &&
+                    a.min.z < b.max.z && a.max.z > b.min.z) return clusters[i];
             }
             return null;
         }
