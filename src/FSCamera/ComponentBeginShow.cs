@@ -446,8 +446,7 @@ namespace FSCamera
         bool Update_AddtionType_1()
         {
             // Overtime entrance driven by shot data. Only one shot plays, chosen by the team being
-            // followed. Reaching the end sets Finish and keeps returning true, and no RevertAll
-            // runs on that branch.
+            // followed. Reaching the end runs RevertAll, sets Finish and returns false.
             switch (MEntranceCameraState)
             {
                 case EntranceCameraState.PrepareData:
@@ -460,7 +459,8 @@ namespace FSCamera
                             curCameraIndex = 0;
                             // The ball is separated again as the sequence ends.
                             BasketBall.Instance.separateBall();
-                            return true;
+                            RevertAll();
+                            return false;
                         }
                         //判定是否到第二个镜头，表示显示玩家时（和显示对方的镜头）
                         if (CharManager.Instance.isInOB)
@@ -627,7 +627,7 @@ namespace FSCamera
                     break;
                 case EntranceCameraState.Finish:
                     {
-                        return true;
+                        return false;
                     }
                 default: break;
             }
@@ -649,7 +649,8 @@ namespace FSCamera
                             //状态设置好
                             curCameraIndex = 0;
                             BasketBall.Instance.separateBall();
-                            return true;
+                            RevertAll();
+                            return false;
                         }
                         //第2个镜头只播放玩家的
                         if (CharManager.Instance.mMyTeamID == 1)
@@ -776,7 +777,7 @@ namespace FSCamera
                     break;
                 case EntranceCameraState.Finish:
                     {
-                        return true;
+                        return false;
                     }
                 default: break;
             }

@@ -155,4 +155,18 @@ public class CameraTests : GameTest
         }
         Assert.True(PlayerLoop.RunUntil(() => Mgr.CurFSCamera.cameraType == FSCameraType.CAMERAFOLLOW, Dt, 400));
     }
+
+    /// <summary>
+    /// The overtime entrance ends for the home team too: the camera follows again.
+    /// </summary>
+    [Fact]
+    public void OvertimeEntranceOfTheHomeTeamEndsAndFollows()
+    {
+        StartMatch();
+        Send(Cmd.SceneUserParam.SWITCH_SCENE_STATE, new Cmd.SwitchSceneState { state = Cmd.PBSceneState.PBSCENE_STATE_ADDITION, movieType = (uint)Cmd.MovieType.MOVIE_TYPE_ADDTION1 });
+        Assert.True(Await(() => Mgr.CurFSCamera.cameraType == FSCameraType.CAMERABEGINSHOW));
+        Assert.Equal(1, SingletonO<CharManager>.Instance.mMyTeamID);
+        Assert.True(PlayerLoop.RunUntil(() => Mgr.CurFSCamera.cameraType == FSCameraType.CAMERAFOLLOW, Dt, 400));
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
 }
