@@ -399,7 +399,7 @@ namespace FSCamera
             MainCamera.transform.localEulerAngles = param.startEular;
 
             Character ch = SingletonO<CharManager>.Instance.getCharacter(SingletonO<BasketBall>.Instance.mBelongID);
-            LookTarget = ch.mSkeletonCtrl.m_Bip001;
+            LookTarget = ch == null ? SingletonO<BasketBall>.Instance.BasketBallTransform : ch.mSkeletonCtrl.m_Bip001;
             if (LookTarget != null)
             {
                 MainCamera.transform.LookAt(LookTarget);
