@@ -264,7 +264,7 @@ namespace FSCamera
                             iTween.MoveTo(CurBasketBall.gameObject, hash);
                         }
 
-                        if (curMVPBallParms[curBallIndex].NeedRotate)
+                        if (curMVPBallParms[curBallIndex].NeedRotate && CurBasketBall != null)
                         {
                             // Applied once when the step starts, not every frame. RotateVec
                             // (0,1,0) with RotateSpd 90 and a 0.02 s frame turns the ball 1.8
