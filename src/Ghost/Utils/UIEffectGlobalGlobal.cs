@@ -175,7 +175,7 @@ internal class CUIUtility
         }
         while (sprites.Count > digitList.Count)
         {
-            if (sprites[sprites.Count - 1] != null) { UnityEngine.Object.Destroy(sprites[sprites.Count - 1]); }
+            if (sprites[sprites.Count - 1] != null) { UnityEngine.Object.Destroy(sprites[sprites.Count - 1].gameObject); }
             sprites.RemoveAt(sprites.Count - 1);
         }
 
