@@ -29,7 +29,7 @@ public class GlowObjectManager : SingletonO<GlowObjectManager>
 
         if (m_DirectionalLight != null)
         {
-            m_DirectionalLight.cullingMask = FSLayerConfig.GlowLayer | FSLayerConfig.DynamicLayer;
+            m_DirectionalLight.cullingMask = (1 << FSLayerConfig.GlowLayer) | (1 << FSLayerConfig.DynamicLayer);
         }
     }
 
