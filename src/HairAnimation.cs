@@ -54,7 +54,7 @@ public class HairAnimation : MonoBehaviour {
     /// <summary>
     /// Unloads each clip name loaded in Awake and drops all references.
     /// </summary>
-    void OnDestory() {
+    void OnDestroy() {
         if (strFemaleHairAnimList != null) {
             for(int i = 0; i < strFemaleHairAnimList.Count; i++) {
                 ResourceManager.Instance.UnLoad(strFemaleHairAnimList[i], false);
