@@ -161,6 +161,10 @@ public class LoadingUIManager : MonoBehaviour
 
     public void LoadUI(bool bShow)
     {
+        if (mPreloadUI == null)
+        {
+            InitUI();
+        }
         // A hidden screen is reset before it is shown again. Input 0 maps the slider to
         // LowProgress and refreshes the tip.
         if (mPreloadUI != null && !mPreloadUI.activeInHierarchy)
