@@ -564,6 +564,10 @@ public class MagicAnimationStateEx
         // recompute vStart and vEnd.
         vStart = mLocalEndPos - mLocalStartPos;
         vStart.y = 0;
+        if (vStart == Vector3.zero)
+        {
+            vStart = Vector3.forward;
+        }
         vEnd.y = 0;
 
         // recompute fFactor.
