@@ -34,10 +34,10 @@ public class MagicControlEx : MonoBehaviour
             // AlwaysAnimate keeps the clip and position updates running while the renderer is off
             // screen.
             mAnimation.cullingType = AnimationCullingType.AlwaysAnimate;
-        }
 
-        mAnimation.playAutomatically = false;
-        mAnimation.Stop();
+            mAnimation.playAutomatically = false;
+            mAnimation.Stop();
+        }
 
         mRootBoneTrans = gameObject.FindNode(strRootBoneName);
     }
@@ -275,7 +275,7 @@ public class MagicControlEx : MonoBehaviour
         }
 
         //fade out the current state and record
-        if (mCurState != null)
+        if (mCurState != null && mCurState.mState != null)
         {
             // The current state moves to the fading list first, so GetState below can find it
             // there when the same name is cast again.
@@ -576,8 +576,11 @@ public class MagicControlEx : MonoBehaviour
 
         for (int i = 0; i < mAddingStates.size; ++i)
         {
-            mAddingStates[i].mState.weight = 0;
-            mAddingStates[i].mState.enabled = false;
+            if (mAddingStates[i].mState != null)
+            {
+                mAddingStates[i].mState.weight = 0;
+                mAddingStates[i].mState.enabled = false;
+            }
         }
         mAddingStates.Clear();
 
@@ -649,6 +652,11 @@ public class MagicControlEx : MonoBehaviour
         {
             mCurState.mState.enabled = false;
             mCurState.mState.weight = 0;
+        }
+
+        if (mCurState == null)
+        {
+            return;
         }
 
         // The clip is switched straight to full weight from the start, with no blend.
