@@ -40,7 +40,7 @@ public class ModelEffectAutoDestroy : MonoBehaviour {
                 factor = Mathf.Clamp01(curTime / fadeInTime);
                 curAlpha = Mathf.Lerp(0.0f, initAlpha, factor);
             }
-            else if (curTime <= duration - fadeOutTime)
+            else if (duration < 0 || curTime <= duration - fadeOutTime)
             {
                 curAlpha = initAlpha;
             }
