@@ -48,7 +48,7 @@ public class PathCircle : PathController
         curPosition.x += circlePath.radius * Common.CosAngle(curAngle);
         curPosition.z += circlePath.radius * Common.SinAngle(curAngle);
 
-		curPercent = curAngle / Mathf.Abs (circlePath.endAngle - circlePath.startAngle);
+		curPercent = (curAngle - circlePath.startAngle) / (circlePath.endAngle - circlePath.startAngle);
 
 		// In FixedFromOnePos the object stays where it is and only turns to follow the moving arc
 		// point.
