@@ -252,6 +252,7 @@ public class PathLine : PathController
 		case MotionType.Acceleration:
 			float startSpeed = curSpeed;
 			float endSpeed = 0.0f;
+			linePath.pathPoint[0].startSpeed = startSpeed;
 			
 			for(int i=1;i<pathCount;++i)
 			{
