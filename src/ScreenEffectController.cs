@@ -257,6 +257,7 @@ public class ScreenEffectController : SingletonO<ScreenEffectController>
                     FlashIndex++;
                     IsFlashing = true;
                     MFlashState = FlashState.FlareGrow;
+                    Remind_FlashLightGO.SetActive(true);
                 }
             }
         }
