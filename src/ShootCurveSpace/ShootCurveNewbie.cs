@@ -218,7 +218,7 @@ namespace ShootCurveSpace
                     {
                         newbieShootFile[curSelector].FailList[curShootCurveIndex] = curCurveDataVec.ConvertToCurveData();
                     }
-                    else
+                    else if (curCurveDataVec != null)
                     {
                         newbieShootFile[curSelector].FailList.Add(curCurveDataVec.ConvertToCurveData());
                     }
