@@ -163,6 +163,7 @@ namespace SimpleAI
                 {
                     mCurrentTime = mLastTime = 0;
                     mPressD = false;
+                    canChangeDir2 = true;
                     //刷新挂机引导步骤
                     if (guide != null && guide.UpdateTrainStep != null)
                         guide.UpdateTrainStep.call(7);
