@@ -48,7 +48,10 @@ namespace SimpleAI
             base.ResetState();
             // Sets the guide back to step 0. ActionIsOver is not cleared, so the hand-back stays
             // once per instance.
-            this.guide.mCurrentStep = 0;
+            if (this.guide != null)
+            {
+                this.guide.mCurrentStep = 0;
+            }
         }
 
         public override void Init()
@@ -82,7 +85,10 @@ namespace SimpleAI
                     {
                         if (this.canPress_D)
                         {
-                            this.guide.UpdateStepFunc.call(1);
+                            if (this.guide != null)
+                            {
+                                this.guide.UpdateStepFunc.call(1);
+                            }
                             this.canPress_D = false;
                             if (this.guide != null)
                             {
