@@ -18,6 +18,7 @@ public class TcpConnectionStrategy : ConnectionStrategy
     private NetworkStream m_netStream;
 	private bool					m_isConnecting;
     private int m_recBufOffset;
+    private volatile bool m_isReading;
     public TcpConnectionStrategy(NetConnection pConnection)
     {
         m_pConnection = pConnection;
@@ -237,6 +238,8 @@ public class TcpConnectionStrategy : ConnectionStrategy
         {
 			if(!IsUseThread())
 			{
+				if(m_isReading) return false;
+				m_isReading = true;
 				m_netStream.BeginRead(m_recBuf, 0, m_recBuf.Length, new System.AsyncCallback(CallBackReadMethod), m_netStream);
 				return false;
 			}
@@ -282,6 +285,10 @@ public class TcpConnectionStrategy : ConnectionStrategy
 		catch(System.Exception ex)
 		{
 			Console.WriteLine(ex.ToString());
+		}
+		finally
+		{
+			m_isReading = false;
 		}
 	}
     protected override void ThreadProc(System.Object obj)
