@@ -45,7 +45,7 @@ public class UIHairAnimation : MonoBehaviour {
     /// <summary>
     /// Unloads the clips by name but keeps the list and other references.
     /// </summary>
-    void OnDestory() {
+    void OnDestroy() {
         if (strFemaleHairAnimList == null) {
             return;
         }
