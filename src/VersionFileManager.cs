@@ -133,6 +133,7 @@ public class VersionFileManager : SingleTonGO<VersionFileManager>
         request.mPath = path;
         request.mUrlPath = urlPath.ToString();
         float maxDownloadTime = 20;
+        mbDownSuccess = false;
 
         //尝试3次
         int curTryTimes = 0;
@@ -162,6 +163,8 @@ public class VersionFileManager : SingleTonGO<VersionFileManager>
                     request.mObject = www.bytes;
                     onDownLoadVerMD5Finished(request);
                 }
+                else
+                    success = false;
             }
             if (success)
                 break;
