@@ -32,8 +32,8 @@ public static class SkillConfig
     public static bool FPSText { get; set; }
 
     /// <summary>
-    /// Cooldowns in seconds, as Character.5.cs has them (BackDownCD_TIME...), and the time elapsed
-    /// on each.
+    /// Cooldowns in seconds, as Character.MotionBackDownBlock.cs has them (BackDownCD_TIME...), and the
+    /// time elapsed on each.
     /// </summary>
     public static float BackDownCD { get; private set; } = 3f;
     public static float BackDownCDElapsedTime { get; private set; }
