@@ -259,7 +259,7 @@ public class CSceneLoadSys : CGameSystem
                          {
                              LoadDetailCmd load_detail = new LoadDetailCmd();
                              load_detail.percent = (uint)displayProgress;
-                             SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.LoadDetailCmd>(2u, 112u, load_detail, false);
+                             SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.LoadDetailCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.LOAD_DETAIL_CMD, load_detail, false);
                          }
                          yield return new WaitForEndOfFrame();
                      } 
@@ -438,7 +438,7 @@ public class CSceneLoadSys : CGameSystem
         if (SendToServer)
         {
             load_detail.percent = (UInt32)(fProgress * 100);
-            SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.LoadDetailCmd>(2u, 112u, load_detail, false);
+            SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.LoadDetailCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.LOAD_DETAIL_CMD, load_detail, false);
         }
     }
     

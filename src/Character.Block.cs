@@ -729,7 +729,7 @@ public partial class Character {
         block.failReason = FAIL_MSG_INDEX;
         // Stored after the guide override has been applied.
         m_bBlockResult = isSuccess;
-        SingletonO<NetClient>.Instance.Client_SendCommand(2u, 41u, block, false);
+        SingletonO<NetClient>.Instance.Client_SendCommand((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.BLOCK_ANIM_CMD, block, false);
         if (isMe && !isSuccess)
         {
             // guideType was set by the request that found the failure.
@@ -747,7 +747,7 @@ public partial class Character {
         block.tgtPos = MatchTinyUtil.SendMsgPos(mVecPos);
         block.success = mBlockResult;
         block.fRotate = (System.UInt32)mfRotateAim;
-        SingletonO<NetClient>.Instance.Client_SendCommand(2u, 66u, block, false);
+        SingletonO<NetClient>.Instance.Client_SendCommand((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.BLOCK_CATCH_ANIM_CMD, block, false);
     }
     public void revBlockBallCatchAnimCmd(Cmd.BlockCatchAnimCmd cmd) {
         m_bBlockResult = cmd.success;

@@ -28,7 +28,7 @@ public partial class Character
 		stCmd.fRotate = (int)mfRotateAim;
 		stCmd.curPos = MatchTinyUtil.SendMsgPos(mVecPos);
 		stCmd.tHand = (int)hand;
-		SingletonO<NetClient>.Instance.Client_SendCommand(2, 0x34, stCmd);//Cmd.CROSSOVER_ANIM self broadcast
+		SingletonO<NetClient>.Instance.Client_SendCommand((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.CROSSOVER_ANIM_CMD, stCmd);//Cmd.CROSSOVER_ANIM self broadcast
 
 		// The command is sent before the animation plays locally.
 		playCrossOverAnim();
@@ -382,7 +382,7 @@ public partial class Character
         stCmd.curPos = MatchTinyUtil.SendMsgPos(mVecPos);
         stCmd.tgtPos = MatchTinyUtil.SendMsgPos(vecNewPos);
         stCmd.fRotate = (int)mfRotateAim;
-        SingletonO<NetClient>.Instance.Client_SendCommand(2, 0x3A, stCmd);//Cmd.CUTIN_ANIM self broadcast
+        SingletonO<NetClient>.Instance.Client_SendCommand((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.CUT_IN_ANIM_CMD, stCmd);//Cmd.CUTIN_ANIM self broadcast
     }
     /// <summary>
     /// 	// 瞬间面向篮筐
@@ -596,7 +596,7 @@ public partial class Character
 		stCmd.tHand = (int)hand;
 
         ProfilerSample.BeginSample("StateFlow_DirveInStart..Client_SendCommand");
-		SingletonO<NetClient>.Instance.Client_SendCommand(2, 0x35, stCmd);//Cmd.DIRVEIN_ANIM  self broadcast
+		SingletonO<NetClient>.Instance.Client_SendCommand((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.DIRVEIN_ANIM_CMD, stCmd);//Cmd.DIRVEIN_ANIM  self broadcast
         ProfilerSample.EndSample();
 		playDirveInAnim();
 		// Both local and replayed back and swap drive-ins flag the next shot as a three-pointer

@@ -778,7 +778,7 @@ public partial class Character
         Cmd.ActivateEffectCmd data = new Cmd.ActivateEffectCmd();
         data.charid = this.mID;
         data.type = (Cmd.PropertyEffectType)skilltype;
-        SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.ActivateEffectCmd>(2U, 214U, data, false);
+        SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.ActivateEffectCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.ACTIVATE_EFFECT_CMD, data, false);
     }
 
     /// <summary>
@@ -1011,6 +1011,6 @@ public partial class Character
         data.destCharID = otherID;
         data.curPos = MatchTinyUtil.SendMsgPos(this.mVecPos);
         data.rotate = (int)this.mfRotate;
-        SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.CollisionOccurCmd>(2U, 250U, data, false);
+        SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.CollisionOccurCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.COLLISION_OCCUR_CMD, data, false);
     }
 }

@@ -120,7 +120,7 @@ public partial class Character
             curPos = MatchTinyUtil.SendMsgPos(this.mVecPos),
             tgtPos = MatchTinyUtil.SendMsgPos(vecPos)
         };
-        SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.FaceUpAnimCmd>(2u, 51u, data, false);
+        SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.FaceUpAnimCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.FACE_UP_ANIM_CMD, data, false);
     }
 
     public void revFaceUpAnimCmd(Cmd.FaceUpAnimCmd cmd)
@@ -530,7 +530,7 @@ public partial class Character
         this.ExecFakeAroundAction(ref vector);
         fakeTurnAroundCmd.tgtPos = MatchTinyUtil.SendMsgPos(vector);
         fakeTurnAroundCmd.animType = (int)this.mFakeAroundEnum;
-        SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.FakeTurnAroundCmd>(2u, 73u, fakeTurnAroundCmd, false);
+        SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.FakeTurnAroundCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.FAKE_TURN_AROUND_CMD, fakeTurnAroundCmd, false);
     }
 
     /// <summary>

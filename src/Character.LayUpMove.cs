@@ -543,7 +543,7 @@ public partial class Character
 
         if (mProfession == Cmd.UserProfession.PRO_SF && isFancyLayupSkill(mLayUpEnum))
         {
-            CEventMgr.Instance.TriggerEvent(new CGameEvent(45, BasketballTrailType.Layup_SF));
+            CEventMgr.Instance.TriggerEvent(new CGameEvent(CGameEvent.CGameEventId.EVT_PLAY_BALLTRAIL_EFFECT, BasketballTrailType.Layup_SF));
         }
     }
 
@@ -734,7 +734,7 @@ public partial class Character
 
             if (mProfession == Cmd.UserProfession.PRO_SF && isFancyLayupSkill(mLayUpEnum))
             {
-                CEventMgr.Instance.TriggerEvent(new CGameEvent(45, BasketballTrailType.Layup_SF));
+                CEventMgr.Instance.TriggerEvent(new CGameEvent(CGameEvent.CGameEventId.EVT_PLAY_BALLTRAIL_EFFECT, BasketballTrailType.Layup_SF));
             }
         }
 

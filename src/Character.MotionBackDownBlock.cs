@@ -91,7 +91,7 @@ public partial class Character
 
                     byte[] data = null;
                     ProfilerSample.BeginSample("Client_SendCommand");
-                    SingletonO<NetClient>.Instance.Client_SendCommand(2u, 21u, cmd, ref data, false);
+                    SingletonO<NetClient>.Instance.Client_SendCommand((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.MOVE_POS_INFO_USER_CMD, cmd, ref data, false);
                     ProfilerSample.EndSample();
 
                     ProfilerSample.BeginSample("addReplaySceneMsg");
@@ -348,7 +348,7 @@ public partial class Character
             // itself before sending.
             cp.curPos = MatchTinyUtil.SendMsgPos(mVecPos);
 
-            SingletonO<NetClient>.Instance.Client_SendCommand(2u, 55u, cp, false);
+            SingletonO<NetClient>.Instance.Client_SendCommand((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.BACKDOWN_ANIM_CMD, cp, false);
         }
         else
         {
@@ -375,7 +375,7 @@ public partial class Character
                 cp.attackerid = destCharID;
                 cp.tgtPos = MatchTinyUtil.SendMsgPos(vecPos);
 
-                SingletonO<NetClient>.Instance.Client_SendCommand(2u, 56u, cp, false);
+                SingletonO<NetClient>.Instance.Client_SendCommand((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.BE_BACKDOWN_ANIM_CMD, cp, false);
             }
         }
 

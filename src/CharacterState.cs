@@ -42,7 +42,7 @@ public partial class Character
 		cmd.curPos = MatchTinyUtil.SendMsgPos( mVecPos );
 		cmd.tgtPos = MatchTinyUtil.SendMsgPos( vecNewPos );
 		
-		NetClient.Instance.Client_SendCommand<ReboundAnimCmd>(2, (ushort)SceneUserParam.REBOUND_ANIM_CMD, cmd);
+		NetClient.Instance.Client_SendCommand<ReboundAnimCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)SceneUserParam.REBOUND_ANIM_CMD, cmd);
 		playReboundAnim();
     }
 	
@@ -267,7 +267,7 @@ public partial class Character
 		data.fRotate = (int)mfRotateAim;
 		data.curPos = MatchTinyUtil.SendMsgPos( mVecPos );
 		
-		NetClient.Instance.Client_SendCommand<RequestBallAnimCmd>(2, (ushort)SceneUserParam.REQUEST_BALL_ANIM_CMD, data);
+		NetClient.Instance.Client_SendCommand<RequestBallAnimCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)SceneUserParam.REQUEST_BALL_ANIM_CMD, data);
 	}
 	
 	public void revRequestBallCmd(RequestBallAnimCmd cmd)
@@ -413,7 +413,7 @@ public partial class Character
 		data.fRotate = (int)mfRotateAim;
 		data.curPos = MatchTinyUtil.SendMsgPos( mVecPos );
 
-		NetClient.Instance.Client_SendCommand<ScreenAnimCmd>(2, (ushort)SceneUserParam.SCREEN_ANIM_CMD, data);
+		NetClient.Instance.Client_SendCommand<ScreenAnimCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)SceneUserParam.SCREEN_ANIM_CMD, data);
 	}
 	
 	public void SendState_BeScreenCmd()
@@ -429,7 +429,7 @@ public partial class Character
 		data.tgtPos = MatchTinyUtil.SendMsgPos( vecNewPos );
 		data.screenedCharID = mScreenDestCharID;
 		
-        NetClient.Instance.Client_SendCommand<BeScreenedAnimCmd>(2, (ushort)SceneUserParam.BE_SCREENED_ANIM_CMD, data);
+        NetClient.Instance.Client_SendCommand<BeScreenedAnimCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)SceneUserParam.BE_SCREENED_ANIM_CMD, data);
 	}
 	
 	// 挡拆动作
