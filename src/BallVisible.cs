@@ -45,18 +45,18 @@ public class BallVisible : UnityEngine.MonoBehaviour
 
 	private void CalculateRotate()
 	{
-		if ((double)this.screenPos.x == (double)this.m_fSheepWidth || (double)this.screenPos.x == (double)((float)UnityEngine.Screen.width - this.m_fSheepWidth))
+		if (this.screenPos.x == this.m_fSheepWidth || this.screenPos.x == ((float)UnityEngine.Screen.width - this.m_fSheepWidth))
 		{
-			if ((double)this.screenPos.x == (double)this.m_fSheepWidth)
+			if (this.screenPos.x == this.m_fSheepWidth)
 				this.m_frotate = 135f - 135f * this.screenPos.y / (float)UnityEngine.Screen.height;
 			else
 				this.m_frotate = 225f + this.screenPos.y / (float)UnityEngine.Screen.height * 90f;
 		}
 		else
 		{
-			if ((double)this.screenPos.y != (double)this.m_fSheepWidth && (double)this.screenPos.y != (double)((float)UnityEngine.Screen.height - this.m_fSheepWidth))
+			if (this.screenPos.y != this.m_fSheepWidth && this.screenPos.y != ((float)UnityEngine.Screen.height - this.m_fSheepWidth))
 				return;
-			if ((double)this.screenPos.y == (double)this.m_fSheepWidth)
+			if (this.screenPos.y == this.m_fSheepWidth)
 				this.m_frotate = 135f + this.screenPos.x / (float)UnityEngine.Screen.width * 90f;
 			else
 				this.m_frotate = 405f - this.screenPos.x / (float)UnityEngine.Screen.width * 90f;

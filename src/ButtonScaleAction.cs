@@ -54,7 +54,7 @@ public class ButtonScaleAction : UnityEngine.MonoBehaviour
 			return;
 
 		this.current_time += UnityEngine.Time.deltaTime;
-		if ((double)this.current_time >= (double)this.sclae_list[this.sclae_list.Count - 1].x)
+		if (this.current_time >= this.sclae_list[this.sclae_list.Count - 1].x)
 		{
 			this.current_time = 0.0f;
 			this.IsOver = true;
@@ -64,7 +64,7 @@ public class ButtonScaleAction : UnityEngine.MonoBehaviour
 		{
 			// Advances at most one key per frame, so on slow frames the scale lags the timeline.
 			// At 0.06s with index 1, it moves to index 2 and shows 0.95.
-			if ((double)this.current_time >= (double)this.sclae_list[this.current_Index].x)
+			if (this.current_time >= this.sclae_list[this.current_Index].x)
 				++this.current_Index;
 			float y = 0.0f;
 			if (this.current_Index < this.sclae_list.Count)

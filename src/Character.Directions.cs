@@ -216,7 +216,7 @@ public partial class Character
     {
         Vector3 vector3 = this.mRimPos;
         vector3.z = vector3.z + 0.3f;
-        return (double)(vector3 - this.mVecPos).z >= 0.0;
+        return (vector3 - this.mVecPos).z >= 0.0;
     }
 
     public Vector3 GetDirectionRim()
@@ -278,19 +278,19 @@ public partial class Character
     /// </summary>
     public int GetDirByDegree(float degree)
     {
-        if ((double)degree > 292.5 && (double)degree <= 337.5)
+        if (degree > 292.5 && degree <= 337.5)
             return 5;
-        if ((double)degree > 247.5 && (double)degree <= 292.5)
+        if (degree > 247.5 && degree <= 292.5)
             return 3;
-        if ((double)degree > 202.5 && (double)degree <= 247.5)
+        if (degree > 202.5 && degree <= 247.5)
             return 7;
-        if ((double)degree > 157.5 && (double)degree <= 202.5)
+        if (degree > 157.5 && degree <= 202.5)
             return 2;
-        if ((double)degree > 112.5 && (double)degree <= 157.5)
+        if (degree > 112.5 && degree <= 157.5)
             return 8;
-        if ((double)degree > 67.5 && (double)degree <= 112.5)
+        if (degree > 67.5 && degree <= 112.5)
             return 4;
-        return (double)degree > 22.5 && (double)degree <= 67.5 ? 6 : 1;
+        return degree > 22.5 && degree <= 67.5 ? 6 : 1;
     }
 
     private float GetDegreeByDir(int nDir)
@@ -324,7 +324,7 @@ public partial class Character
     /// </summary>
     private bool GetIsDiffPartDegree(float tgtDegree, float curDegree)
     {
-        if ((double)tgtDegree > 337.5 && (double)curDegree <= 22.5 || (double)curDegree > 337.5 && (double)tgtDegree <= 22.5)
+        if (tgtDegree > 337.5 && curDegree <= 22.5 || curDegree > 337.5 && tgtDegree <= 22.5)
             return true;
         return false;
     }
@@ -342,9 +342,9 @@ public partial class Character
     public float GetYawTracePos(Vector3 vecPos)
     {
         float num = Mathf.Atan2(vecPos.x - this.mVecPos.x, vecPos.z - this.mVecPos.z);
-        if ((double)num < 0.0)
+        if (num < 0.0)
             num += 6.28318548f;
-        return (float)((double)num * 180.0 / 3.14159274101257);
+        return (float)(num * 180.0 / 3.14159274101257);
     }
 
     private DirEnum GetDirection2Dir(Vector3 vecDir, Vector3 vecPos, Vector3 vecPost)
@@ -353,9 +353,9 @@ public partial class Character
         from.y = 0.0f;
         vecDir.y = 0.0f;
         float num = Vector3.Angle(from, vecDir);
-        if ((double)num >= 0.0 && (double)num <= 90.0)
+        if (num >= 0.0 && num <= 90.0)
             return DirEnum.DIR_POST_FRONT;
-        return (double)num > 90.0 && (double)num <= 180.0 ? DirEnum.DIR_POST_BACK : DirEnum.DIR_NONE;
+        return num > 90.0 && num <= 180.0 ? DirEnum.DIR_POST_BACK : DirEnum.DIR_NONE;
     }
 
     private DirEnum GetDirection4Dir(Vector3 vecDir, Vector3 vecPos, Vector3 vecPost)
@@ -367,17 +367,17 @@ public partial class Character
         vecDir.Normalize();
         Vector3 vector3 = Vector3.Cross(rhs, vecDir);
         float num1 = Vector3.Dot(rhs, vecDir);
-        float num2 = (float)Math.Acos((double)num1);
+        float num2 = (float)Math.Acos(num1);
         float num3 = 180f * num2 / 3.14159274f;
-        if ((double)num3 > 0.0 && (double)num3 <= 45.0)
+        if (num3 > 0.0 && num3 <= 45.0)
             return DirEnum.DIR_POST_FRONT;
-        if ((double)num3 > 45.0 && (double)num3 <= 135.0)
+        if (num3 > 45.0 && num3 <= 135.0)
         {
-            if ((double)vector3.y <= 0.0)
+            if (vector3.y <= 0.0)
                 return DirEnum.DIR_POST_RIGHT;
             return DirEnum.DIR_POST_LEFT;
         }
-        return (double)num3 > 135.0 && (double)num3 <= 180.0 ? DirEnum.DIR_POST_BACK : DirEnum.DIR_NONE;
+        return num3 > 135.0 && num3 <= 180.0 ? DirEnum.DIR_POST_BACK : DirEnum.DIR_NONE;
     }
 
     /// <summary>
@@ -396,15 +396,15 @@ public partial class Character
         float num1 = Vector3.Dot(rhs, vecDir);
         float num2 = Mathf.Acos(num1);
         float num3 = num2 * 57.29578f;
-        if ((double)num3 >= 0.0 && (double)num3 <= 45.0)
+        if (num3 >= 0.0 && num3 <= 45.0)
             return DirEnum.DIR_POST_FRONT;
-        if ((double)num3 >= 45.0 && (double)num3 <= 135.0)
+        if (num3 >= 45.0 && num3 <= 135.0)
         {
-            if ((double)vector3.y < 0.0)
+            if (vector3.y < 0.0)
                 return DirEnum.DIR_POST_RIGHT;
             return DirEnum.DIR_POST_LEFT;
         }
-        return (double)num3 >= 135.0 && (double)num3 <= 180.0 ? DirEnum.DIR_POST_BACK : DirEnum.DIR_POST_FRONT;
+        return num3 >= 135.0 && num3 <= 180.0 ? DirEnum.DIR_POST_BACK : DirEnum.DIR_POST_FRONT;
     }
 
     private Cmd.RotateEnum GetRotateDirection(float fPreRotate, float fRotate)
@@ -414,41 +414,41 @@ public partial class Character
         // to 20 and returns ROTATE_0. An exact half turn always ends as +180 and so as
         // ROTATE_180_LEFT.
         float num1 = fPreRotate - fRotate;
-        for (; (double)num1 >= 180.0; num1 -= 360f)
+        for (; num1 >= 180.0; num1 -= 360f)
         {
         }
-        for (; (double)num1 <= -180.0; num1 += 360f)
+        for (; num1 <= -180.0; num1 += 360f)
         {
         }
         // Side effect: stores the unsigned turn size for later use, whatever enum is returned.
         this.fPivotRotateValue = Mathf.Abs(num1);
-        if ((double)num1 >= 0.0)
+        if (num1 >= 0.0)
         {
             float num3 = Mathf.Abs(num1);
-            if ((double)num3 >= 157.5 && (double)num3 <= 180.0)
+            if (num3 >= 157.5 && num3 <= 180.0)
                 return Cmd.RotateEnum.ROTATE_180_LEFT;
-            if ((double)num3 >= 112.5 && (double)num3 < 157.5)
+            if (num3 >= 112.5 && num3 < 157.5)
                 return Cmd.RotateEnum.ROTATE_135_LEFT;
-            if ((double)num3 >= 67.5 && (double)num3 < 112.5)
+            if (num3 >= 67.5 && num3 < 112.5)
                 return Cmd.RotateEnum.ROTATE_90_LEFT;
-            if ((double)num3 >= 22.5 && (double)num3 < 67.5)
+            if (num3 >= 22.5 && num3 < 67.5)
                 return Cmd.RotateEnum.ROTATE_45_LEFT;
-            if ((double)num3 < 22.5)
+            if (num3 < 22.5)
                 return Cmd.RotateEnum.ROTATE_0;
         }
         else
         {
             float num3 = Mathf.Abs(num1);
-            if ((double)num3 >= 157.5 && (double)num3 <= 180.0)
+            if (num3 >= 157.5 && num3 <= 180.0)
                 return Cmd.RotateEnum.ROTATE_180_RIGHT;
-            if ((double)num3 >= 112.5 && (double)num3 < 157.5)
+            if (num3 >= 112.5 && num3 < 157.5)
                 return Cmd.RotateEnum.ROTATE_135_RIGHT;
-            if ((double)num3 >= 67.5 && (double)num3 < 112.5)
+            if (num3 >= 67.5 && num3 < 112.5)
                 return Cmd.RotateEnum.ROTATE_90_RIGHT;
             // Exactly 22.5 counts as ROTATE_0 on this side but as ROTATE_45_LEFT on the other.
-            if ((double)num3 > 22.5 && (double)num3 < 67.5)
+            if (num3 > 22.5 && num3 < 67.5)
                 return Cmd.RotateEnum.ROTATE_45_RIGHT;
-            if ((double)num3 <= 22.5)
+            if (num3 <= 22.5)
                 return Cmd.RotateEnum.ROTATE_0;
         }
         return Cmd.RotateEnum.ROTATE_0;
@@ -464,17 +464,17 @@ public partial class Character
         Vector3 lineVector3 = this.GetLineVector3(vecDestPos, this.mVecPos, ref fLength);
         Vector3 vector3 = Vector3.Cross(vecDir, lineVector3);
         float num = Vector3.Angle(vecDir, lineVector3);
-        if ((double)num >= 0.0 && (double)num <= 45.0)
+        if (num >= 0.0 && num <= 45.0)
             return DirEnum.DIR_FRONT;
-        if ((double)num >= 135.0 && (double)num < 180.0)
+        if (num >= 135.0 && num < 180.0)
             return DirEnum.DIR_BACK;
-        return (double)vector3.y <= 0.0 ? DirEnum.DIR_LEFT : DirEnum.DIR_RIGHT;
+        return vector3.y <= 0.0 ? DirEnum.DIR_LEFT : DirEnum.DIR_RIGHT;
     }
 
     public DirEnum WhereLocate2Side(Vector3 vecDestPos, Vector3 vecPos, Vector3 vecDir)
     {
         float fLength = 0.0f;
-        return (double)Vector3.Cross(vecDir, this.GetLineVector3(vecDestPos, vecPos, ref fLength)).y <= 0.0 ? DirEnum.DIR_LEFT : DirEnum.DIR_RIGHT;
+        return Vector3.Cross(vecDir, this.GetLineVector3(vecDestPos, vecPos, ref fLength)).y <= 0.0 ? DirEnum.DIR_LEFT : DirEnum.DIR_RIGHT;
     }
 
     /// <summary>
@@ -495,16 +495,16 @@ public partial class Character
         float num = Vector3.Angle(vector3_1, vector3_2);
         if (dirEnum == DirEnum.DIR_LEFT)
         {
-            if ((double)num >= 0.0 && (double)num < 135.0)
+            if (num >= 0.0 && num < 135.0)
                 return DirEnum.DIR_RIGHT;
-            if ((double)num >= 135.0 && (double)num <= 180.0)
+            if (num >= 135.0 && num <= 180.0)
                 return DirEnum.DIR_BACK;
         }
         else
         {
-            if ((double)num >= 0.0 && (double)num < 135.0)
+            if (num >= 0.0 && num < 135.0)
                 return DirEnum.DIR_LEFT;
-            if ((double)num >= 135.0 && (double)num <= 180.0)
+            if (num >= 135.0 && num <= 180.0)
                 return DirEnum.DIR_BACK;
         }
         return DirEnum.DIR_NONE;
@@ -541,11 +541,11 @@ public partial class Character
         float fLength2 = 0.0f;
         Vector3 a = this.GetLineVector3(vecDestPos, this.mVecPos, ref fLength1);
         Vector3 lineVector3 = this.GetLineVector3(vecPos, this.mVecPos, ref fLength2);
-        if ((double)fLength1 < (double)fLength2)
+        if (fLength1 < fLength2)
             return false;
         float num1 = Vector3.Dot(a, lineVector3);
-        double num2 = (double)fDegree * 0.0174532923847437;
-        return (double)fLength2 < (double)fLength && (double)num1 > Mathf.Cos((float)num2);
+        double num2 = fDegree * 0.0174532923847437;
+        return fLength2 < fLength && num1 > Mathf.Cos((float)num2);
     }
 
     public bool IsFrontEnemy(Vector3 vecDestPos, float fDegree, float fLength)
@@ -581,7 +581,7 @@ public partial class Character
         {
             float fLength = 0.0f;
             Vector3 lineVector3 = this.GetLineVector3(allEnemys[index].mVecPos, this.mVecPos, ref fLength);
-            if ((double)Vector3.Angle(lineVector3, this.mVecDir) < (double)fDegree && (double)fLength < (double)fDistance)
+            if (Vector3.Angle(lineVector3, this.mVecDir) < fDegree && fLength < fDistance)
                 return allEnemys[index];
         }
         return (Character)null;
@@ -609,7 +609,7 @@ public partial class Character
             {
                 Vector3 mVecPos1 = other.mVecPos;
                 num1 = this.GAGetDistance(mVecPos1, vecCharPos);
-                if (this.GetDirection2Dir(normalized, vecCharPos, mVecPos1) == DirEnum.DIR_POST_FRONT && (double)num1 < (double)num2)
+                if (this.GetDirection2Dir(normalized, vecCharPos, mVecPos1) == DirEnum.DIR_POST_FRONT && num1 < num2)
                 {
                     num2 = num1;
                     targetID = other.mID;
@@ -621,7 +621,7 @@ public partial class Character
         {
             Vector3 mVecPos1 = character.mVecPos;
             num1 = this.GAGetDistance(mVecPos1, vecCharPos);
-            if ((double)num1 < (double)fLength)
+            if (num1 < fLength)
                 return character;
         }
         return (Character)null;
@@ -640,7 +640,7 @@ public partial class Character
         float mRimDistance = this.mRimDistance;
         bool flag1 = this.IsFrontRim();
         bool flag2 = this.IsLocateInRegion(this.mRimPos, 0.3f, 0.3f);
-        return ((double)mRimDistance < 1.60000002384186 && !flag1 ? 1 : 0) != 0 || flag2;
+        return (mRimDistance < 1.60000002384186 && !flag1 ? 1 : 0) != 0 || flag2;
     }
 
     private bool IsLocateMovingShootRegion()
@@ -648,7 +648,7 @@ public partial class Character
         float mRimDistance = this.mRimDistance;
         bool flag = this.IsFrontRim();
         // Behind the rim, with a rim distance strictly between 1.5 and 2.425.
-        return !flag && (double)mRimDistance > 1.5 && (double)mRimDistance < 2.42500019073486;
+        return !flag && mRimDistance > 1.5 && mRimDistance < 2.42500019073486;
     }
 
     /// <summary>
@@ -662,7 +662,7 @@ public partial class Character
         float lengthLine = this.GetLengthLine(vecSrcPos, vecDestPos, vecPos);
         bool locateInAngle1 = this.IsLocateInAngle(vecPos, vecDestPos, vecSrcPos, 90f);
         bool locateInAngle2 = this.IsLocateInAngle(vecDestPos, vecSrcPos, vecPos, 90f);
-        return locateInAngle1 && locateInAngle2 && (double)lengthLine < (double)fLength;
+        return locateInAngle1 && locateInAngle2 && lengthLine < fLength;
     }
 
     /// <summary>
@@ -680,7 +680,7 @@ public partial class Character
         Vector3 lineVector3_1 = this.GetLineVector3(lineTarget, lineSrc, ref fLength1);
         Vector3 lineVector3_2 = this.GetLineVector3(checkVec, lineSrc, ref fLength2);
         float num = Vector3.Angle(lineVector3_1, lineVector3_2);
-        return (double)num >= 0.0 && (double)num <= (double)angle && (double)fLength2 <= (double)fLength1;
+        return num >= 0.0 && num <= angle && fLength2 <= fLength1;
     }
 
     private bool CheckOtherCharacterIsLocateInLine(
@@ -728,7 +728,7 @@ public partial class Character
         rhs1.Normalize();
         rhs2.Normalize();
         float num = Vector3.Angle(rhs1, rhs2);
-        return (double)num < (double)fAngle;
+        return num < fAngle;
     }
 
     private bool IsLocateInRegion(Vector3 vecPos, float fWidth, float fHeight)
@@ -833,13 +833,13 @@ public partial class Character
     /// </summary>
     private void CheckMoveField(ref Vector3 vecCheckPos)
     {
-        if ((double)vecCheckPos.x < (double)this.m_fMoveFieldLeft)
+        if (vecCheckPos.x < this.m_fMoveFieldLeft)
             vecCheckPos.x = this.m_fMoveFieldLeft;
-        if ((double)vecCheckPos.x > (double)this.m_fMoveFieldRight)
+        if (vecCheckPos.x > this.m_fMoveFieldRight)
             vecCheckPos.x = this.m_fMoveFieldRight;
-        if ((double)vecCheckPos.z > (double)this.m_fMoveFieldUp)
+        if (vecCheckPos.z > this.m_fMoveFieldUp)
             vecCheckPos.z = this.m_fMoveFieldUp;
-        if ((double)vecCheckPos.z >= (double)this.m_fMoveFieldBottom)
+        if (vecCheckPos.z >= this.m_fMoveFieldBottom)
             return;
         vecCheckPos.z = this.m_fMoveFieldBottom;
     }
@@ -901,7 +901,7 @@ public partial class Character
             {
                 Vector3 lhs = this.mVecPos - character.mVecPos;
                 lhs.y = 0.0f;
-                if ((double)lhs.magnitude <= (double)Dis)
+                if (lhs.magnitude <= Dis)
                     return true;
             }
         }
