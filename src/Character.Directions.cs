@@ -640,7 +640,7 @@ public partial class Character
         float mRimDistance = this.mRimDistance;
         bool flag1 = this.IsFrontRim();
         bool flag2 = this.IsLocateInRegion(this.mRimPos, 0.3f, 0.3f);
-        return (mRimDistance < 1.60000002384186 && !flag1 ? 1 : 0) != 0 || flag2;
+        return mRimDistance < 1.60000002384186 && !flag1 || flag2;
     }
 
     private bool IsLocateMovingShootRegion()
