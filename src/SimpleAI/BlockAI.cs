@@ -35,7 +35,7 @@ namespace SimpleAI
                 //上一次的盖帽状态已经完成了
                 HasShowD = false;
                 HasShoot = false;
-                GameSysManager.ChangeAIInputSrc(0);
+                GameSysManager.ChangeAIInputSrc(LMAIInputSrc.LUA_COMMON_INPUT_SRC);
                 if (guide != null)
                 {
                     guide.UpdateTrainStep.call((int)TrainStepType.PressKey_D);

@@ -37,7 +37,7 @@ namespace SimpleAI
             {
                 ActionIsOver = true;
 
-                GameSysManager.ChangeAIInputSrc(0);
+                GameSysManager.ChangeAIInputSrc(LMAIInputSrc.LUA_COMMON_INPUT_SRC);
 
 
                 if (guide != null)
@@ -128,7 +128,7 @@ namespace SimpleAI
                     {
                         guide.ResetGuide.call();
                     }
-                    GameSysManager.ChangeAIInputSrc(0);
+                    GameSysManager.ChangeAIInputSrc(LMAIInputSrc.LUA_COMMON_INPUT_SRC);
 
                     return;
 

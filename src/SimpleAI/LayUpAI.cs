@@ -32,7 +32,7 @@ namespace SimpleAI
 			if (!this.ActionIsOver)
 			{
 				this.ActionIsOver = true;
-				GameSysManager.ChangeAIInputSrc(0);
+				GameSysManager.ChangeAIInputSrc(LMAIInputSrc.LUA_COMMON_INPUT_SRC);
 				if (this.guide != null)
 				{
 					this.guide.UpdateStepFunc.call(3);

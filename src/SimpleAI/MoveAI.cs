@@ -28,7 +28,7 @@ namespace SimpleAI
                 {
                     this.guide.UpdateStepFunc.call(6);
                 }
-                GameSysManager.ChangeAIInputSrc(0);
+                GameSysManager.ChangeAIInputSrc(LMAIInputSrc.LUA_COMMON_INPUT_SRC);
             }
         }
 

@@ -35,7 +35,7 @@ namespace SimpleAI
                 this.mHasShowSTip = false;
                 this.mGetBallTime = 0f;
                 this.mLastBallTime = 0f;
-                GameSysManager.ChangeAIInputSrc(0);
+                GameSysManager.ChangeAIInputSrc(LMAIInputSrc.LUA_COMMON_INPUT_SRC);
                 if (this.guide != null)
                 {
                     this.guide.UpdateStepFunc.call(2);
