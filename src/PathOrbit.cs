@@ -80,8 +80,8 @@ public class PathOrbit : PathController
 			{
 				// curPercent is the parameter within the current segment, so lookAhead is a
 				// fraction of that segment and the look point stops at the segment's end point.
-				Vector3 vector = Common.Interp(suppliedPath, Mathf.Clamp(curPercent + lookAhead, 0f, 1f));
-				PathGameObj.transform.LookAt(vector, Vector3.up);
+				Vector3 lookPoint = Common.Interp(suppliedPath, Mathf.Clamp(curPercent + lookAhead, 0f, 1f));
+				PathGameObj.transform.LookAt(lookPoint, Vector3.up);
 				break;
 			}
 			case LookType.LookEdit:
@@ -115,213 +115,213 @@ public class PathOrbit : PathController
 			return;
 		}
 		Gizmos.color = Color.white;
-		int num = orbitPath.pathPoint.Length;
-		int num2 = 20;
-		Vector3[] array = new Vector3[4];
-		for (int i = 1; i < num; i++)
+		int pointCount = orbitPath.pathPoint.Length;
+		int segmentSteps = 20;
+		Vector3[] segmentPoints = new Vector3[4];
+		for (int i = 1; i < pointCount; i++)
 		{
-			int num3 = i - 1;
-			int num4 = i;
-			array[1] = orbitPath.pathPoint[num3].position;
-			array[2] = orbitPath.pathPoint[num4].position;
-			if (num3 == 0)
+			int startIdx = i - 1;
+			int endIdx = i;
+			segmentPoints[1] = orbitPath.pathPoint[startIdx].position;
+			segmentPoints[2] = orbitPath.pathPoint[endIdx].position;
+			if (startIdx == 0)
 			{
-				array[0] = array[1] + (array[1] - array[2]);
+				segmentPoints[0] = segmentPoints[1] + (segmentPoints[1] - segmentPoints[2]);
 			}
 			else
 			{
-				array[0] = orbitPath.pathPoint[num3 - 1].position;
+				segmentPoints[0] = orbitPath.pathPoint[startIdx - 1].position;
 			}
-			if (num4 == num - 1)
+			if (endIdx == pointCount - 1)
 			{
-				array[3] = array[2] + (array[2] - array[1]);
+				segmentPoints[3] = segmentPoints[2] + (segmentPoints[2] - segmentPoints[1]);
 			}
 			else
 			{
-				array[3] = orbitPath.pathPoint[num4 + 1].position;
+				segmentPoints[3] = orbitPath.pathPoint[endIdx + 1].position;
 			}
-			Vector3 vector = Common.Interp(array, 0f);
-			for (int j = 1; j <= num2; j++)
+			Vector3 prevPoint = Common.Interp(segmentPoints, 0f);
+			for (int step = 1; step <= segmentSteps; step++)
 			{
-				float fPercent = (float)j / (float)num2;
-				Vector3 vector2 = Common.Interp(array, fPercent);
-				Gizmos.DrawLine(vector, vector2);
-				vector = vector2;
+				float fPercent = (float)step / (float)segmentSteps;
+				Vector3 nextPoint = Common.Interp(segmentPoints, fPercent);
+				Gizmos.DrawLine(prevPoint, nextPoint);
+				prevPoint = nextPoint;
 			}
 		}
-		Vector3[] array2 = new Vector3[num + 2];
-		for (int k = 0; k < num; k++)
+		Vector3[] routePoints = new Vector3[pointCount + 2];
+		for (int k = 0; k < pointCount; k++)
 		{
-			array2[k + 1] = orbitPath.pathPoint[k].position;
+			routePoints[k + 1] = orbitPath.pathPoint[k].position;
 		}
-		array2[0] = array2[1] + (array2[1] - array2[2]);
-		array2[num + 1] = array2[num] + (array2[num] - array2[num - 1]);
-		if (array2[1] == array2[num - 2])
+		routePoints[0] = routePoints[1] + (routePoints[1] - routePoints[2]);
+		routePoints[pointCount + 1] = routePoints[pointCount] + (routePoints[pointCount] - routePoints[pointCount - 1]);
+		if (routePoints[1] == routePoints[pointCount - 2])
 		{
-			array2[0] = array2[num - 3];
-			array2[num - 1] = array2[2];
+			routePoints[0] = routePoints[pointCount - 3];
+			routePoints[pointCount - 1] = routePoints[2];
 		}
-		Common.DrawPath(array2, color);
+		Common.DrawPath(routePoints, color);
 	}
 
 	private void OnDrawGizmos()
 	{
 		if (orbitPath != null && orbitPath.pathPoint != null && orbitPath.pathPoint.Length > 1)
 		{
-			int num = orbitPath.pathPoint.Length;
+			int pointCount = orbitPath.pathPoint.Length;
 			// Twenty samples per point across the whole route for the look rays.
-			int num2 = num * 20;
-			Vector3[] array = new Vector3[num + 2];
-			for (int i = 0; i < num; i++)
+			int sampleCount = pointCount * 20;
+			Vector3[] routePoints = new Vector3[pointCount + 2];
+			for (int i = 0; i < pointCount; i++)
 			{
-				array[i + 1] = orbitPath.pathPoint[i].position;
+				routePoints[i + 1] = orbitPath.pathPoint[i].position;
 			}
 			// Mirrored phantom ends let the curve pass through the first and last points.
-			array[0] = array[1] + (array[1] - array[2]);
-			array[num + 1] = array[num] + (array[num] - array[num - 1]);
-			if (array[1] == array[num - 2])
+			routePoints[0] = routePoints[1] + (routePoints[1] - routePoints[2]);
+			routePoints[pointCount + 1] = routePoints[pointCount] + (routePoints[pointCount] - routePoints[pointCount - 1]);
+			if (routePoints[1] == routePoints[pointCount - 2])
 			{
-				array[0] = array[num - 3];
-				array[num - 1] = array[2];
+				routePoints[0] = routePoints[pointCount - 3];
+				routePoints[pointCount - 1] = routePoints[2];
 			}
 			switch (orbitPath.lookType)
 			{
 			case LookType.LookTarget:
 			{
-				Common.DrawPath(array, Color.white);
-				for (int l = 0; l <= num2; l++)
+				Common.DrawPath(routePoints, Color.white);
+				for (int l = 0; l <= sampleCount; l++)
 				{
-					float t2 = (float)l / (float)num2;
-					Vector3 vector = Common.Interp(array, t2);
-					Gizmos.DrawLine(vector, orbitPath.lookTarget);
+					float routePercent = (float)l / (float)sampleCount;
+					Vector3 routePoint = Common.Interp(routePoints, routePercent);
+					Gizmos.DrawLine(routePoint, orbitPath.lookTarget);
 				}
 				break;
 			}
 			case LookType.LookAlongPath:
 			{
-				Common.DrawPath(array, Color.white);
-				for (int j = 0; j <= num2; j++)
+				Common.DrawPath(routePoints, Color.white);
+				for (int j = 0; j <= sampleCount; j++)
 				{
-					float t3 = (float)j / (float)num2;
-					Vector3 vector2 = Common.Interp(array, t3);
-					Vector3 vector3 = Common.Interp(array, Mathf.Clamp(t3 + lookAhead, 0f, 1f));
-					Vector3 normalized = (vector3 - vector2).normalized;
-					vector3 = vector2 + normalized * 2f;
-					Gizmos.DrawLine(vector2, vector3);
+					float routePercent = (float)j / (float)sampleCount;
+					Vector3 routePoint = Common.Interp(routePoints, routePercent);
+					Vector3 lookPoint = Common.Interp(routePoints, Mathf.Clamp(routePercent + lookAhead, 0f, 1f));
+					Vector3 lookDirection = (lookPoint - routePoint).normalized;
+					lookPoint = routePoint + lookDirection * 2f;
+					Gizmos.DrawLine(routePoint, lookPoint);
 				}
 				break;
 			}
 			case LookType.LookEdit:
 			{
-				Common.DrawPath(array, Color.white);
-				Vector3[] array3 = new Vector3[4];
-				for (int n = 1; n < num; n++)
+				Common.DrawPath(routePoints, Color.white);
+				Vector3[] segmentPoints = new Vector3[4];
+				for (int n = 1; n < pointCount; n++)
 				{
-					int num4 = n - 1;
-					int num5 = n;
-					array3[1] = orbitPath.pathPoint[num4].position;
-					array3[2] = orbitPath.pathPoint[num5].position;
-					if (num4 == 0)
+					int startIdx = n - 1;
+					int endIdx = n;
+					segmentPoints[1] = orbitPath.pathPoint[startIdx].position;
+					segmentPoints[2] = orbitPath.pathPoint[endIdx].position;
+					if (startIdx == 0)
 					{
-						array3[0] = array3[1] + (array3[1] - array3[2]);
+						segmentPoints[0] = segmentPoints[1] + (segmentPoints[1] - segmentPoints[2]);
 					}
 					else
 					{
-						array3[0] = orbitPath.pathPoint[num4 - 1].position;
+						segmentPoints[0] = orbitPath.pathPoint[startIdx - 1].position;
 					}
-					if (num5 == num - 1)
+					if (endIdx == pointCount - 1)
 					{
-						array3[3] = array3[2] + (array3[2] - array3[1]);
+						segmentPoints[3] = segmentPoints[2] + (segmentPoints[2] - segmentPoints[1]);
 					}
 					else
 					{
-						array3[3] = orbitPath.pathPoint[num5 + 1].position;
+						segmentPoints[3] = orbitPath.pathPoint[endIdx + 1].position;
 					}
-					int num6 = 20;
-					for (int num7 = 1; num7 <= num6; num7++)
+					int segmentSteps = 20;
+					for (int step = 1; step <= segmentSteps; step++)
 					{
-						float percent = (float)num7 / (float)num6;
-						Vector3 fPos = Common.Interp(array3, percent);
-						Quaternion quaternion = Quaternion.Lerp(orbitPath.pathPoint[n - 1].rotation, orbitPath.pathPoint[n].rotation, percent);
+						float percent = (float)step / (float)segmentSteps;
+						Vector3 fPos = Common.Interp(segmentPoints, percent);
+						Quaternion sampleRotation = Quaternion.Lerp(orbitPath.pathPoint[n - 1].rotation, orbitPath.pathPoint[n].rotation, percent);
 						// Forward is read by writing the object's rotation, so drawing leaves the
 						// last sampled rotation on PathGameObj.
-						PathGameObj.transform.rotation = quaternion;
+						PathGameObj.transform.rotation = sampleRotation;
 						Vector3 fForward = PathGameObj.transform.forward;
-						Vector3 vector4 = fPos + fForward * 2f;
-						Gizmos.DrawLine(fPos, vector4);
+						Vector3 rayEnd = fPos + fForward * 2f;
+						Gizmos.DrawLine(fPos, rayEnd);
 					}
 				}
 				break;
 			}
 			case LookType.LookAsTarget:
 			{
-				Common.DrawPath(array, Color.yellow);
+				Common.DrawPath(routePoints, Color.yellow);
 				Gizmos.color = Color.white;
-				Vector3[] array2 = new Vector3[4];
-				Vector3[] array4 = new Vector3[4];
-				for (int k = 1; k < num; k++)
+				Vector3[] segmentPoints = new Vector3[4];
+				Vector3[] segmentPointsAsTarget = new Vector3[4];
+				for (int k = 1; k < pointCount; k++)
 				{
-					int num8 = k - 1;
-					int num9 = k;
-					array2[1] = orbitPath.pathPoint[num8].position;
-					array2[2] = orbitPath.pathPoint[num9].position;
-					if (num8 == 0)
+					int startIdx = k - 1;
+					int endIdx = k;
+					segmentPoints[1] = orbitPath.pathPoint[startIdx].position;
+					segmentPoints[2] = orbitPath.pathPoint[endIdx].position;
+					if (startIdx == 0)
 					{
-						array2[0] = array2[1] + (array2[1] - array2[2]);
+						segmentPoints[0] = segmentPoints[1] + (segmentPoints[1] - segmentPoints[2]);
 					}
 					else
 					{
-						array2[0] = orbitPath.pathPoint[num8 - 1].position;
+						segmentPoints[0] = orbitPath.pathPoint[startIdx - 1].position;
 					}
-					if (num9 == num - 1)
+					if (endIdx == pointCount - 1)
 					{
-						array2[3] = array2[2] + (array2[2] - array2[1]);
+						segmentPoints[3] = segmentPoints[2] + (segmentPoints[2] - segmentPoints[1]);
 					}
 					else
 					{
-						array2[3] = orbitPath.pathPoint[num9 + 1].position;
+						segmentPoints[3] = orbitPath.pathPoint[endIdx + 1].position;
 					}
 					// Curve of points pushed along each point's forward by its zoom, matching the
 					// runtime LookAsTarget curve.
-					PathGameObj.transform.rotation = orbitPath.pathPoint[num8].rotation;
-					Vector3 fForward2 = PathGameObj.transform.forward;
-					array4[1] = orbitPath.pathPoint[num8].position + fForward2 * orbitPath.pathPoint[num8].zoom;
-					PathGameObj.transform.rotation = orbitPath.pathPoint[num9].rotation;
-					fForward2 = PathGameObj.transform.forward;
-					array4[2] = orbitPath.pathPoint[num9].position + fForward2 * orbitPath.pathPoint[num9].zoom;
-					if (num8 == 0)
+					PathGameObj.transform.rotation = orbitPath.pathPoint[startIdx].rotation;
+					Vector3 fForward = PathGameObj.transform.forward;
+					segmentPointsAsTarget[1] = orbitPath.pathPoint[startIdx].position + fForward * orbitPath.pathPoint[startIdx].zoom;
+					PathGameObj.transform.rotation = orbitPath.pathPoint[endIdx].rotation;
+					fForward = PathGameObj.transform.forward;
+					segmentPointsAsTarget[2] = orbitPath.pathPoint[endIdx].position + fForward * orbitPath.pathPoint[endIdx].zoom;
+					if (startIdx == 0)
 					{
-						array4[0] = array4[1] + (array4[1] - array4[2]);
+						segmentPointsAsTarget[0] = segmentPointsAsTarget[1] + (segmentPointsAsTarget[1] - segmentPointsAsTarget[2]);
 					}
 					else
 					{
-						PathGameObj.transform.rotation = orbitPath.pathPoint[num8 - 1].rotation;
-						fForward2 = PathGameObj.transform.forward;
-						array4[0] = orbitPath.pathPoint[num8 - 1].position + fForward2 * orbitPath.pathPoint[num8 - 1].zoom;
+						PathGameObj.transform.rotation = orbitPath.pathPoint[startIdx - 1].rotation;
+						fForward = PathGameObj.transform.forward;
+						segmentPointsAsTarget[0] = orbitPath.pathPoint[startIdx - 1].position + fForward * orbitPath.pathPoint[startIdx - 1].zoom;
 					}
-					if (num9 == num - 1)
+					if (endIdx == pointCount - 1)
 					{
-						array4[3] = array4[2] + (array4[2] - array4[1]);
+						segmentPointsAsTarget[3] = segmentPointsAsTarget[2] + (segmentPointsAsTarget[2] - segmentPointsAsTarget[1]);
 					}
 					else
 					{
-						PathGameObj.transform.rotation = orbitPath.pathPoint[num9 + 1].rotation;
-						fForward2 = PathGameObj.transform.forward;
-						array4[3] = orbitPath.pathPoint[num9 + 1].position + fForward2 * orbitPath.pathPoint[num9 + 1].zoom;
+						PathGameObj.transform.rotation = orbitPath.pathPoint[endIdx + 1].rotation;
+						fForward = PathGameObj.transform.forward;
+						segmentPointsAsTarget[3] = orbitPath.pathPoint[endIdx + 1].position + fForward * orbitPath.pathPoint[endIdx + 1].zoom;
 					}
-					int num10 = 20;
-					for (int num11 = 1; num11 <= num10; num11++)
+					int segmentSteps = 20;
+					for (int step = 1; step <= segmentSteps; step++)
 					{
-						float t = (float)num11 / (float)num10;
-						Vector3 from = Common.Interp(array2, t);
-						Vector3 vector5 = Common.Interp(array4, t);
-						Gizmos.DrawLine(from, vector5);
+						float t = (float)step / (float)segmentSteps;
+						Vector3 from = Common.Interp(segmentPoints, t);
+						Vector3 to = Common.Interp(segmentPointsAsTarget, t);
+						Gizmos.DrawLine(from, to);
 					}
 				}
 				break;
 			}
 			default:
-				Common.DrawPath(array, Color.white);
+				Common.DrawPath(routePoints, Color.white);
 				break;
 			}
 		}
@@ -335,8 +335,8 @@ public class PathOrbit : PathController
 	{
 		for (int i = 0; i < path.Length; i++)
 		{
-			Transform transform = path[i].transform;
-			Object.DestroyImmediate(transform.gameObject);
+			Transform pointTransform = path[i].transform;
+			Object.DestroyImmediate(pointTransform.gameObject);
 		}
 	}
 
@@ -358,19 +358,19 @@ public class PathOrbit : PathController
 					// followed until the route is built again.
 					orbitPath.lookTarget = lookTarget.position;
 				}
-				// num minus two is the number of leading points before the authored ones: 3 adds
-				// one for the starting pose, 2 adds none. Example: 4 authored points with num 3
+				// extraCount minus two is the number of leading points before the authored ones: 3 adds
+				// one for the starting pose, 2 adds none. Example: 4 authored points with extraCount 3
 				// give 5 path points, with the authored ones at 1 to 4.
-				int num;
+				int extraCount;
 				if (orbitPath.moveToPath)
 				{
 					if (orbitPath.lookType == LookType.LookAsTarget || orbitPath.lookType == LookType.Fixed || orbitPath.lookType == LookType.FixedFromOnePos)
 					{
-						num = 2;
+						extraCount = 2;
 					}
 					else
 					{
-						num = 3;
+						extraCount = 3;
 						if (camera != null)
 						{
 							InitFieldView = camera.fieldOfView;
@@ -388,10 +388,9 @@ public class PathOrbit : PathController
 				}
 				else
 				{
-					num = 2;
+					extraCount = 2;
 				}
-				int num2 = path.Length + num;
-				orbitPath.pathPoint = new OrbitPath.PathPoint[num2 - 2];
+				orbitPath.pathPoint = new OrbitPath.PathPoint[path.Length + extraCount - 2];
 				if (orbitPath.moveToPath)
 				{
 					orbitPath.pathPoint[0] = new OrbitPath.PathPoint();
@@ -406,15 +405,15 @@ public class PathOrbit : PathController
 				}
 				for (int i = 0; i < path.Length; i++)
 				{
-					orbitPath.pathPoint[i + num - 2] = new OrbitPath.PathPoint();
-					orbitPath.pathPoint[i + num - 2].position = path[i].transform.position;
-					orbitPath.pathPoint[i + num - 2].rotation = path[i].transform.rotation;
-					orbitPath.pathPoint[i + num - 2].time = path[i].time;
-					orbitPath.pathPoint[i + num - 2].startSpeed = 0f;
-					orbitPath.pathPoint[i + num - 2].acceleration = 0f;
-					orbitPath.pathPoint[i + num - 2].stopTime = path[i].stopTime;
-					orbitPath.pathPoint[i + num - 2].zoom = path[i].zoom;
-					orbitPath.pathPoint[i + num - 2].fieldOfView = path[i].fieldOfView;
+					orbitPath.pathPoint[i + extraCount - 2] = new OrbitPath.PathPoint();
+					orbitPath.pathPoint[i + extraCount - 2].position = path[i].transform.position;
+					orbitPath.pathPoint[i + extraCount - 2].rotation = path[i].transform.rotation;
+					orbitPath.pathPoint[i + extraCount - 2].time = path[i].time;
+					orbitPath.pathPoint[i + extraCount - 2].startSpeed = 0f;
+					orbitPath.pathPoint[i + extraCount - 2].acceleration = 0f;
+					orbitPath.pathPoint[i + extraCount - 2].stopTime = path[i].stopTime;
+					orbitPath.pathPoint[i + extraCount - 2].zoom = path[i].zoom;
+					orbitPath.pathPoint[i + extraCount - 2].fieldOfView = path[i].fieldOfView;
 				}
 				// ReComputeCurve loads the start speed that the acceleration mode of ReComputeTime
 				// starts from, so this order matters.
@@ -477,12 +476,12 @@ public class PathOrbit : PathController
 	{
 		pathLength = 0f;
 		allTime = 0f;
-		int num = orbitPath.pathPoint.Length;
+		int pointCount = orbitPath.pathPoint.Length;
 		switch (orbitPath.motionType)
 		{
 		case MotionType.Uniform:
 		{
-			for (int j = 1; j < num; j++)
+			for (int j = 1; j < pointCount; j++)
 			{
 				suppliedPath[1] = orbitPath.pathPoint[j - 1].position;
 				suppliedPath[2] = orbitPath.pathPoint[j].position;
@@ -498,7 +497,7 @@ public class PathOrbit : PathController
 			// give speed 10 and new times 1 and 3. The total segment time must be above zero. Stop
 			// times join allTime only after this.
 			curSpeed = pathLength / allTime;
-			for (int k = 1; k < num; k++)
+			for (int k = 1; k < pointCount; k++)
 			{
 				orbitPath.pathPoint[k].time = orbitPath.pathPoint[k].length / curSpeed;
 				orbitPath.pathPoint[k - 1].startSpeed = curSpeed;
@@ -508,7 +507,7 @@ public class PathOrbit : PathController
 		}
 		case MotionType.SegmentUniform:
 		{
-			for (int l = 1; l < num; l++)
+			for (int l = 1; l < pointCount; l++)
 			{
 				allTime += orbitPath.pathPoint[l].time;
 				allTime += orbitPath.pathPoint[l].stopTime;
@@ -526,9 +525,9 @@ public class PathOrbit : PathController
 		}
 		case MotionType.Acceleration:
 		{
-			float num2 = curSpeed;
-			float num3 = 0f;
-			for (int i = 1; i < num; i++)
+			float startSpeed = curSpeed;
+			float endSpeed = 0f;
+			for (int i = 1; i < pointCount; i++)
 			{
 				allTime += orbitPath.pathPoint[i].time;
 				allTime += orbitPath.pathPoint[i].stopTime;
@@ -541,10 +540,10 @@ public class PathOrbit : PathController
 				// Constant acceleration over the segment: L = (v0 + v1) / 2 * t, so v1 = 2L / t -
 				// v0 and a = (v1 - v0) / t. Example: v0 2, L 10, t 2 give v1 8 and a 3. The end
 				// speed becomes the next segment's start speed.
-				num3 = 2f * orbitPath.pathPoint[i].length / orbitPath.pathPoint[i].time - num2;
-				orbitPath.pathPoint[i - 1].acceleration = (num3 - num2) / orbitPath.pathPoint[i].time;
-				orbitPath.pathPoint[i].startSpeed = num3;
-				num2 = num3;
+				endSpeed = 2f * orbitPath.pathPoint[i].length / orbitPath.pathPoint[i].time - startSpeed;
+				orbitPath.pathPoint[i - 1].acceleration = (endSpeed - startSpeed) / orbitPath.pathPoint[i].time;
+				orbitPath.pathPoint[i].startSpeed = endSpeed;
+				startSpeed = endSpeed;
 			}
 			break;
 		}
@@ -555,20 +554,20 @@ public class PathOrbit : PathController
 	{
 		// curAccTime is the segment's end time, so this gives the time elapsed inside it. Example:
 		// end 5, segment time 2 and time 4 give elapsed 1 and blend 0.5.
-		float num = curAccTime - time;
-		num = orbitPath.pathPoint[nextPathPointIdx].time - num;
-		float num2 = num / orbitPath.pathPoint[nextPathPointIdx].time;
-		curFieldView = linear(orbitPath.pathPoint[curPathPointIdx].fieldOfView, orbitPath.pathPoint[nextPathPointIdx].fieldOfView, num2);
-		curZoom = linear(orbitPath.pathPoint[curPathPointIdx].zoom, orbitPath.pathPoint[nextPathPointIdx].zoom, num2);
+		float elapsed = curAccTime - time;
+		elapsed = orbitPath.pathPoint[nextPathPointIdx].time - elapsed;
+		float blend = elapsed / orbitPath.pathPoint[nextPathPointIdx].time;
+		curFieldView = linear(orbitPath.pathPoint[curPathPointIdx].fieldOfView, orbitPath.pathPoint[nextPathPointIdx].fieldOfView, blend);
+		curZoom = linear(orbitPath.pathPoint[curPathPointIdx].zoom, orbitPath.pathPoint[nextPathPointIdx].zoom, blend);
 		if (orbitPath.lookType == LookType.LookEdit)
 		{
-			curRotation = Quaternion.Lerp(orbitPath.pathPoint[curPathPointIdx].rotation, orbitPath.pathPoint[nextPathPointIdx].rotation, num2);
+			curRotation = Quaternion.Lerp(orbitPath.pathPoint[curPathPointIdx].rotation, orbitPath.pathPoint[nextPathPointIdx].rotation, blend);
 		}
 		// Distance covered is v t + a t² / 2. Dividing it by the segment length gives the curve
 		// parameter, so distance maps linearly onto the spline parameter.
-		float num3 = curSpeed * num;
-		num3 += acceleration * 0.5f * num * num;
-		curPercent = num3 / orbitPath.pathPoint[nextPathPointIdx].length;
+		float distance = curSpeed * elapsed;
+		distance += acceleration * 0.5f * elapsed * elapsed;
+		curPercent = distance / orbitPath.pathPoint[nextPathPointIdx].length;
 		curPercent = Mathf.Clamp(curPercent, 0f, 1f);
 		// Requires suppliedPath to hold this segment's control points, which are set when the
 		// segment is selected.
@@ -581,26 +580,26 @@ public class PathOrbit : PathController
 
 	private void ComputePositionFromPercent(float fPercent)
 	{
-		int num = orbitPath.pathPoint.Length;
+		int pointCount = orbitPath.pathPoint.Length;
 		if (fPercent == 1f)
 		{
-			int num2 = num - 1;
-			curFieldView = orbitPath.pathPoint[num2].fieldOfView;
-			curZoom = orbitPath.pathPoint[num2].zoom;
-			curRotation = orbitPath.pathPoint[num2].rotation;
-			curPosition = orbitPath.pathPoint[num2].position;
+			int lastIdx = pointCount - 1;
+			curFieldView = orbitPath.pathPoint[lastIdx].fieldOfView;
+			curZoom = orbitPath.pathPoint[lastIdx].zoom;
+			curRotation = orbitPath.pathPoint[lastIdx].rotation;
+			curPosition = orbitPath.pathPoint[lastIdx].position;
 		}
 		// Absolute route time, with stops included.
-		float num3 = fPercent * allTime;
+		float routeTime = fPercent * allTime;
 		// Only the cached segment's end time is tested, so this relies on the percent not moving
 		// back before that segment's start.
-		if (num3 <= curAccTime)
+		if (routeTime <= curAccTime)
 		{
-			ComputePositionBetweenTwoPoint(num3);
+			ComputePositionBetweenTwoPoint(routeTime);
 			return;
 		}
 		// During the stop after a point, every value holds at that point.
-		if (num3 <= curAccTime + curStopTime)
+		if (routeTime <= curAccTime + curStopTime)
 		{
 			curFieldView = orbitPath.pathPoint[nextPathPointIdx].fieldOfView;
 			curZoom = orbitPath.pathPoint[nextPathPointIdx].zoom;
@@ -611,7 +610,7 @@ public class PathOrbit : PathController
 		// Rescans from the first segment to find the one containing this time.
 		curAccTime = 0f;
 		curStopTime = 0f;
-		for (int i = 1; i < num; i++)
+		for (int i = 1; i < pointCount; i++)
 		{
 			// The previous point's stop is added before this segment's time. Times 2 and 3 with
 			// stops 1 and 0 end segment one at 2, hold until 3, and end segment two at 6.
@@ -619,7 +618,7 @@ public class PathOrbit : PathController
 			curStopTime = orbitPath.pathPoint[i].stopTime;
 			curPathPointIdx = i - 1;
 			nextPathPointIdx = i;
-			if (num3 <= curAccTime)
+			if (routeTime <= curAccTime)
 			{
 				acceleration = orbitPath.pathPoint[curPathPointIdx].acceleration;
 				curSpeed = orbitPath.pathPoint[curPathPointIdx].startSpeed;
@@ -635,7 +634,7 @@ public class PathOrbit : PathController
 				{
 					suppliedPath[0] = orbitPath.pathPoint[curPathPointIdx - 1].position;
 				}
-				if (nextPathPointIdx == num - 1)
+				if (nextPathPointIdx == pointCount - 1)
 				{
 					suppliedPath[3] = suppliedPath[2] + (suppliedPath[2] - suppliedPath[1]);
 				}
@@ -647,60 +646,60 @@ public class PathOrbit : PathController
 				{
 					// Each point is pushed along its own forward by its zoom. OnUpdate places the
 					// object on this curve and aims it at the route point.
-					Vector3 forwardFromQuaternion = Common.GetForwardFromQuaternion(orbitPath.pathPoint[curPathPointIdx].rotation);
-					suppliedPathAsTarget[1] = orbitPath.pathPoint[curPathPointIdx].position + forwardFromQuaternion * orbitPath.pathPoint[curPathPointIdx].zoom;
-					forwardFromQuaternion = Common.GetForwardFromQuaternion(orbitPath.pathPoint[nextPathPointIdx].rotation);
-					suppliedPathAsTarget[2] = orbitPath.pathPoint[nextPathPointIdx].position + forwardFromQuaternion * orbitPath.pathPoint[nextPathPointIdx].zoom;
+					Vector3 fForward = Common.GetForwardFromQuaternion(orbitPath.pathPoint[curPathPointIdx].rotation);
+					suppliedPathAsTarget[1] = orbitPath.pathPoint[curPathPointIdx].position + fForward * orbitPath.pathPoint[curPathPointIdx].zoom;
+					fForward = Common.GetForwardFromQuaternion(orbitPath.pathPoint[nextPathPointIdx].rotation);
+					suppliedPathAsTarget[2] = orbitPath.pathPoint[nextPathPointIdx].position + fForward * orbitPath.pathPoint[nextPathPointIdx].zoom;
 					if (curPathPointIdx == 0)
 					{
 						suppliedPathAsTarget[0] = suppliedPathAsTarget[1] + (suppliedPathAsTarget[1] - suppliedPathAsTarget[2]);
 					}
 					else
 					{
-						forwardFromQuaternion = Common.GetForwardFromQuaternion(orbitPath.pathPoint[curPathPointIdx - 1].rotation);
-						suppliedPathAsTarget[0] = orbitPath.pathPoint[curPathPointIdx - 1].position + forwardFromQuaternion * orbitPath.pathPoint[curPathPointIdx - 1].zoom;
+						fForward = Common.GetForwardFromQuaternion(orbitPath.pathPoint[curPathPointIdx - 1].rotation);
+						suppliedPathAsTarget[0] = orbitPath.pathPoint[curPathPointIdx - 1].position + fForward * orbitPath.pathPoint[curPathPointIdx - 1].zoom;
 					}
-					if (nextPathPointIdx == num - 1)
+					if (nextPathPointIdx == pointCount - 1)
 					{
 						suppliedPathAsTarget[3] = suppliedPathAsTarget[2] + (suppliedPathAsTarget[2] - suppliedPathAsTarget[1]);
 					}
 					else
 					{
-						forwardFromQuaternion = Common.GetForwardFromQuaternion(orbitPath.pathPoint[nextPathPointIdx + 1].rotation);
-						suppliedPathAsTarget[3] = orbitPath.pathPoint[nextPathPointIdx + 1].position + forwardFromQuaternion * orbitPath.pathPoint[nextPathPointIdx + 1].zoom;
+						fForward = Common.GetForwardFromQuaternion(orbitPath.pathPoint[nextPathPointIdx + 1].rotation);
+						suppliedPathAsTarget[3] = orbitPath.pathPoint[nextPathPointIdx + 1].position + fForward * orbitPath.pathPoint[nextPathPointIdx + 1].zoom;
 					}
 				}
 				else if (orbitPath.lookType == LookType.Fixed)
 				{
 					// Each point is pulled back by its zoom toward the object's current position,
 					// which is read only when a segment is selected.
-					Vector3 normalized = (orbitPath.pathPoint[curPathPointIdx].position - PathGameObj.transform.position).normalized;
-					suppliedPathAsTarget[1] = orbitPath.pathPoint[curPathPointIdx].position - normalized * orbitPath.pathPoint[curPathPointIdx].zoom;
-					normalized = (orbitPath.pathPoint[nextPathPointIdx].position - PathGameObj.transform.position).normalized;
-					suppliedPathAsTarget[2] = orbitPath.pathPoint[nextPathPointIdx].position - normalized * orbitPath.pathPoint[nextPathPointIdx].zoom;
+					Vector3 pointDirection = (orbitPath.pathPoint[curPathPointIdx].position - PathGameObj.transform.position).normalized;
+					suppliedPathAsTarget[1] = orbitPath.pathPoint[curPathPointIdx].position - pointDirection * orbitPath.pathPoint[curPathPointIdx].zoom;
+					pointDirection = (orbitPath.pathPoint[nextPathPointIdx].position - PathGameObj.transform.position).normalized;
+					suppliedPathAsTarget[2] = orbitPath.pathPoint[nextPathPointIdx].position - pointDirection * orbitPath.pathPoint[nextPathPointIdx].zoom;
 					if (curPathPointIdx == 0)
 					{
 						suppliedPathAsTarget[0] = suppliedPathAsTarget[1] + (suppliedPathAsTarget[1] - suppliedPathAsTarget[2]);
 					}
 					else
 					{
-						normalized = (orbitPath.pathPoint[curPathPointIdx - 1].position - PathGameObj.transform.position).normalized;
-						suppliedPathAsTarget[0] = orbitPath.pathPoint[curPathPointIdx - 1].position - normalized * orbitPath.pathPoint[curPathPointIdx - 1].zoom;
+						pointDirection = (orbitPath.pathPoint[curPathPointIdx - 1].position - PathGameObj.transform.position).normalized;
+						suppliedPathAsTarget[0] = orbitPath.pathPoint[curPathPointIdx - 1].position - pointDirection * orbitPath.pathPoint[curPathPointIdx - 1].zoom;
 					}
-					if (nextPathPointIdx == num - 1)
+					if (nextPathPointIdx == pointCount - 1)
 					{
 						suppliedPathAsTarget[3] = suppliedPathAsTarget[2] + (suppliedPathAsTarget[2] - suppliedPathAsTarget[1]);
 					}
 					else
 					{
-						normalized = (orbitPath.pathPoint[nextPathPointIdx + 1].position - PathGameObj.transform.position).normalized;
-						suppliedPathAsTarget[3] = orbitPath.pathPoint[nextPathPointIdx + 1].position - normalized * orbitPath.pathPoint[nextPathPointIdx + 1].zoom;
+						pointDirection = (orbitPath.pathPoint[nextPathPointIdx + 1].position - PathGameObj.transform.position).normalized;
+						suppliedPathAsTarget[3] = orbitPath.pathPoint[nextPathPointIdx + 1].position - pointDirection * orbitPath.pathPoint[nextPathPointIdx + 1].zoom;
 					}
 				}
-				ComputePositionBetweenTwoPoint(num3);
+				ComputePositionBetweenTwoPoint(routeTime);
 				break;
 			}
-			if (num3 <= curAccTime + curStopTime)
+			if (routeTime <= curAccTime + curStopTime)
 			{
 				curFieldView = orbitPath.pathPoint[nextPathPointIdx].fieldOfView;
 				curZoom = orbitPath.pathPoint[nextPathPointIdx].zoom;
