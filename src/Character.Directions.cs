@@ -80,43 +80,43 @@ public partial class Character
     {
         if (!SingletonO<CharManager>.Instance.isMe(this.mID))
             return false;
-        InputSys instance = InputSys.Instance;
-        if (instance.GetKeyState(5))
+        InputSys inputSys = InputSys.Instance;
+        if (inputSys.GetKeyState(5))
         {
             nDir = 5;
             return true;
         }
-        if (instance.GetKeyState(1))
+        if (inputSys.GetKeyState(1))
         {
             nDir = 1;
             return true;
         }
-        if (instance.GetKeyState(6))
+        if (inputSys.GetKeyState(6))
         {
             nDir = 6;
             return true;
         }
-        if (instance.GetKeyState(4))
+        if (inputSys.GetKeyState(4))
         {
             nDir = 4;
             return true;
         }
-        if (instance.GetKeyState(8))
+        if (inputSys.GetKeyState(8))
         {
             nDir = 8;
             return true;
         }
-        if (instance.GetKeyState(2))
+        if (inputSys.GetKeyState(2))
         {
             nDir = 2;
             return true;
         }
-        if (instance.GetKeyState(7))
+        if (inputSys.GetKeyState(7))
         {
             nDir = 7;
             return true;
         }
-        if (instance.GetKeyState(3))
+        if (inputSys.GetKeyState(3))
         {
             nDir = 3;
             return true;
@@ -146,11 +146,11 @@ public partial class Character
     {
         if (!this.isMe)
             return;
-        InputSys instance = InputSys.Instance;
-        for (int index = 1; index <= 8; ++index)
+        InputSys inputSys = InputSys.Instance;
+        for (int nKeyCode = 1; nKeyCode <= 8; ++nKeyCode)
         {
-            if (instance.GetKeyState(index))
-                instance.PostKeyUp(index);
+            if (inputSys.GetKeyState(nKeyCode))
+                inputSys.PostKeyUp(nKeyCode);
         }
     }
 
@@ -203,9 +203,9 @@ public partial class Character
     /// </summary>
     public float GetDistanceBall()
     {
-        Vector3 vector3 = this.mVecPos - SingletonO<BasketBall>.Instance.GetPos();
-        vector3.y = 0.0f;
-        return vector3.magnitude;
+        Vector3 vecFromBall = this.mVecPos - SingletonO<BasketBall>.Instance.GetPos();
+        vecFromBall.y = 0.0f;
+        return vecFromBall.magnitude;
     }
 
     /// <summary>
@@ -214,16 +214,16 @@ public partial class Character
     /// </summary>
     private bool IsFrontRim()
     {
-        Vector3 vector3 = this.mRimPos;
-        vector3.z = vector3.z + 0.3f;
-        return (vector3 - this.mVecPos).z >= 0.0;
+        Vector3 vecFrontLimit = this.mRimPos;
+        vecFrontLimit.z = vecFrontLimit.z + 0.3f;
+        return (vecFrontLimit - this.mVecPos).z >= 0.0;
     }
 
     public Vector3 GetDirectionRim()
     {
-        Vector3 vector3 = this.mRimPos - this.mVecPos;
-        vector3.y = 0.0f;
-        return vector3;
+        Vector3 vecToRim = this.mRimPos - this.mVecPos;
+        vecToRim.y = 0.0f;
+        return vecToRim;
     }
 
     /// <summary>
@@ -267,8 +267,8 @@ public partial class Character
     /// </summary>
     private Vector3 GetVector(float ftYaw)
     {
-        Vector4 vector = new Vector4(0.0f, 0.0f, 1f);
-        return Matrix4x4.TRS(Vector3.zero, Quaternion.Euler(Vector3.up * ftYaw), Vector3.one).MultiplyVector((Vector3)vector);
+        Vector4 vecForward = new Vector4(0.0f, 0.0f, 1f);
+        return Matrix4x4.TRS(Vector3.zero, Quaternion.Euler(Vector3.up * ftYaw), Vector3.one).MultiplyVector((Vector3)vecForward);
     }
 
     /// <summary>
@@ -341,43 +341,43 @@ public partial class Character
     /// </summary>
     public float GetYawTracePos(Vector3 vecPos)
     {
-        float num = Mathf.Atan2(vecPos.x - this.mVecPos.x, vecPos.z - this.mVecPos.z);
-        if (num < 0.0)
-            num += 6.28318548f;
-        return (float)(num * 180.0 / 3.14159274101257);
+        float fYawRadian = Mathf.Atan2(vecPos.x - this.mVecPos.x, vecPos.z - this.mVecPos.z);
+        if (fYawRadian < 0.0)
+            fYawRadian += 6.28318548f;
+        return (float)(fYawRadian * 180.0 / 3.14159274101257);
     }
 
     private DirEnum GetDirection2Dir(Vector3 vecDir, Vector3 vecPos, Vector3 vecPost)
     {
-        Vector3 from = vecPost - vecPos;
-        from.y = 0.0f;
+        Vector3 vecToPost = vecPost - vecPos;
+        vecToPost.y = 0.0f;
         vecDir.y = 0.0f;
-        float num = Vector3.Angle(from, vecDir);
-        if (num >= 0.0 && num <= 90.0)
+        float fAngle = Vector3.Angle(vecToPost, vecDir);
+        if (fAngle >= 0.0 && fAngle <= 90.0)
             return DirEnum.DIR_POST_FRONT;
-        return num > 90.0 && num <= 180.0 ? DirEnum.DIR_POST_BACK : DirEnum.DIR_NONE;
+        return fAngle > 90.0 && fAngle <= 180.0 ? DirEnum.DIR_POST_BACK : DirEnum.DIR_NONE;
     }
 
     private DirEnum GetDirection4Dir(Vector3 vecDir, Vector3 vecPos, Vector3 vecPost)
     {
-        Vector3 rhs = vecPost - vecPos;
-        rhs.y = 0.0f;
-        rhs.Normalize();
+        Vector3 vecToPost = vecPost - vecPos;
+        vecToPost.y = 0.0f;
+        vecToPost.Normalize();
         vecDir.y = 0.0f;
         vecDir.Normalize();
-        Vector3 vector3 = Vector3.Cross(rhs, vecDir);
-        float num1 = Vector3.Dot(rhs, vecDir);
-        float num2 = (float)Math.Acos(num1);
-        float num3 = 180f * num2 / 3.14159274f;
-        if (num3 > 0.0 && num3 <= 45.0)
+        Vector3 vecCross = Vector3.Cross(vecToPost, vecDir);
+        float fDot = Vector3.Dot(vecToPost, vecDir);
+        float fRadian = (float)Math.Acos(fDot);
+        float fAngle = 180f * fRadian / 3.14159274f;
+        if (fAngle > 0.0 && fAngle <= 45.0)
             return DirEnum.DIR_POST_FRONT;
-        if (num3 > 45.0 && num3 <= 135.0)
+        if (fAngle > 45.0 && fAngle <= 135.0)
         {
-            if (vector3.y <= 0.0)
+            if (vecCross.y <= 0.0)
                 return DirEnum.DIR_POST_RIGHT;
             return DirEnum.DIR_POST_LEFT;
         }
-        return num3 > 135.0 && num3 <= 180.0 ? DirEnum.DIR_POST_BACK : DirEnum.DIR_NONE;
+        return fAngle > 135.0 && fAngle <= 180.0 ? DirEnum.DIR_POST_BACK : DirEnum.DIR_NONE;
     }
 
     /// <summary>
@@ -387,24 +387,24 @@ public partial class Character
     /// </summary>
     private DirEnum GetPostDirection(Vector3 vecDir, Vector3 vecPos, Vector3 vecPost)
     {
-        Vector3 rhs = vecPost - vecPos;
-        rhs.y = 0.0f;
-        rhs.Normalize();
+        Vector3 vecToPost = vecPost - vecPos;
+        vecToPost.y = 0.0f;
+        vecToPost.Normalize();
         vecDir.y = 0.0f;
         vecDir.Normalize();
-        Vector3 vector3 = Vector3.Cross(rhs, vecDir);
-        float num1 = Vector3.Dot(rhs, vecDir);
-        float num2 = Mathf.Acos(num1);
-        float num3 = num2 * 57.29578f;
-        if (num3 >= 0.0 && num3 <= 45.0)
+        Vector3 vecCross = Vector3.Cross(vecToPost, vecDir);
+        float fDot = Vector3.Dot(vecToPost, vecDir);
+        float fRadian = Mathf.Acos(fDot);
+        float fAngle = fRadian * 57.29578f;
+        if (fAngle >= 0.0 && fAngle <= 45.0)
             return DirEnum.DIR_POST_FRONT;
-        if (num3 >= 45.0 && num3 <= 135.0)
+        if (fAngle >= 45.0 && fAngle <= 135.0)
         {
-            if (vector3.y < 0.0)
+            if (vecCross.y < 0.0)
                 return DirEnum.DIR_POST_RIGHT;
             return DirEnum.DIR_POST_LEFT;
         }
-        return num3 >= 135.0 && num3 <= 180.0 ? DirEnum.DIR_POST_BACK : DirEnum.DIR_POST_FRONT;
+        return fAngle >= 135.0 && fAngle <= 180.0 ? DirEnum.DIR_POST_BACK : DirEnum.DIR_POST_FRONT;
     }
 
     private Cmd.RotateEnum GetRotateDirection(float fPreRotate, float fRotate)
@@ -413,42 +413,42 @@ public partial class Character
         // larger, which is reported as a left turn. For example, 10 to 350 gives -340, which wraps
         // to 20 and returns ROTATE_0. An exact half turn always ends as +180 and so as
         // ROTATE_180_LEFT.
-        float num1 = fPreRotate - fRotate;
-        for (; num1 >= 180.0; num1 -= 360f)
+        float fDiff = fPreRotate - fRotate;
+        for (; fDiff >= 180.0; fDiff -= 360f)
         {
         }
-        for (; num1 <= -180.0; num1 += 360f)
+        for (; fDiff <= -180.0; fDiff += 360f)
         {
         }
         // Side effect: stores the unsigned turn size for later use, whatever enum is returned.
-        this.fPivotRotateValue = Mathf.Abs(num1);
-        if (num1 >= 0.0)
+        this.fPivotRotateValue = Mathf.Abs(fDiff);
+        if (fDiff >= 0.0)
         {
-            float num3 = Mathf.Abs(num1);
-            if (num3 >= 157.5 && num3 <= 180.0)
+            float fTurnSize = Mathf.Abs(fDiff);
+            if (fTurnSize >= 157.5 && fTurnSize <= 180.0)
                 return Cmd.RotateEnum.ROTATE_180_LEFT;
-            if (num3 >= 112.5 && num3 < 157.5)
+            if (fTurnSize >= 112.5 && fTurnSize < 157.5)
                 return Cmd.RotateEnum.ROTATE_135_LEFT;
-            if (num3 >= 67.5 && num3 < 112.5)
+            if (fTurnSize >= 67.5 && fTurnSize < 112.5)
                 return Cmd.RotateEnum.ROTATE_90_LEFT;
-            if (num3 >= 22.5 && num3 < 67.5)
+            if (fTurnSize >= 22.5 && fTurnSize < 67.5)
                 return Cmd.RotateEnum.ROTATE_45_LEFT;
-            if (num3 < 22.5)
+            if (fTurnSize < 22.5)
                 return Cmd.RotateEnum.ROTATE_0;
         }
         else
         {
-            float num3 = Mathf.Abs(num1);
-            if (num3 >= 157.5 && num3 <= 180.0)
+            float fTurnSize = Mathf.Abs(fDiff);
+            if (fTurnSize >= 157.5 && fTurnSize <= 180.0)
                 return Cmd.RotateEnum.ROTATE_180_RIGHT;
-            if (num3 >= 112.5 && num3 < 157.5)
+            if (fTurnSize >= 112.5 && fTurnSize < 157.5)
                 return Cmd.RotateEnum.ROTATE_135_RIGHT;
-            if (num3 >= 67.5 && num3 < 112.5)
+            if (fTurnSize >= 67.5 && fTurnSize < 112.5)
                 return Cmd.RotateEnum.ROTATE_90_RIGHT;
             // Exactly 22.5 counts as ROTATE_0 on this side but as ROTATE_45_LEFT on the other.
-            if (num3 > 22.5 && num3 < 67.5)
+            if (fTurnSize > 22.5 && fTurnSize < 67.5)
                 return Cmd.RotateEnum.ROTATE_45_RIGHT;
-            if (num3 <= 22.5)
+            if (fTurnSize <= 22.5)
                 return Cmd.RotateEnum.ROTATE_0;
         }
         return Cmd.RotateEnum.ROTATE_0;
@@ -461,14 +461,14 @@ public partial class Character
     public DirEnum WhereLocate(Vector3 vecDestPos, Vector3 vecDir)
     {
         float fLength = 0.0f;
-        Vector3 lineVector3 = this.GetLineVector3(vecDestPos, this.mVecPos, ref fLength);
-        Vector3 vector3 = Vector3.Cross(vecDir, lineVector3);
-        float num = Vector3.Angle(vecDir, lineVector3);
-        if (num >= 0.0 && num <= 45.0)
+        Vector3 vecToDest = this.GetLineVector3(vecDestPos, this.mVecPos, ref fLength);
+        Vector3 vecCross = Vector3.Cross(vecDir, vecToDest);
+        float fAngle = Vector3.Angle(vecDir, vecToDest);
+        if (fAngle >= 0.0 && fAngle <= 45.0)
             return DirEnum.DIR_FRONT;
-        if (num >= 135.0 && num < 180.0)
+        if (fAngle >= 135.0 && fAngle < 180.0)
             return DirEnum.DIR_BACK;
-        return vector3.y <= 0.0 ? DirEnum.DIR_LEFT : DirEnum.DIR_RIGHT;
+        return vecCross.y <= 0.0 ? DirEnum.DIR_LEFT : DirEnum.DIR_RIGHT;
     }
 
     public DirEnum WhereLocate2Side(Vector3 vecDestPos, Vector3 vecPos, Vector3 vecDir)
@@ -484,27 +484,26 @@ public partial class Character
     public DirEnum WhereLocate3Side(Vector3 vecDestPos, Vector3 vecPos, Vector3 vecDir)
     {
         float fLength = 0.0f;
-        Vector3 lineVector3 = this.GetLineVector3(vecDestPos, vecPos, ref fLength);
-        Vector3 vector3_1 = lineVector3;
-        Vector3 vector3_2 = vecDir;
-        vector3_1.y = 0.0f;
-        vector3_1.Normalize();
-        vector3_2.y = 0.0f;
-        vector3_2.Normalize();
-        DirEnum dirEnum = this.WhereLocate2Side(vecDestPos, vecPos, vecDir);
-        float num = Vector3.Angle(vector3_1, vector3_2);
-        if (dirEnum == DirEnum.DIR_LEFT)
+        Vector3 vecToDest = this.GetLineVector3(vecDestPos, vecPos, ref fLength);
+        Vector3 vecFlatDir = vecDir;
+        vecToDest.y = 0.0f;
+        vecToDest.Normalize();
+        vecFlatDir.y = 0.0f;
+        vecFlatDir.Normalize();
+        DirEnum side = this.WhereLocate2Side(vecDestPos, vecPos, vecDir);
+        float fAngle = Vector3.Angle(vecToDest, vecFlatDir);
+        if (side == DirEnum.DIR_LEFT)
         {
-            if (num >= 0.0 && num < 135.0)
+            if (fAngle >= 0.0 && fAngle < 135.0)
                 return DirEnum.DIR_RIGHT;
-            if (num >= 135.0 && num <= 180.0)
+            if (fAngle >= 135.0 && fAngle <= 180.0)
                 return DirEnum.DIR_BACK;
         }
         else
         {
-            if (num >= 0.0 && num < 135.0)
+            if (fAngle >= 0.0 && fAngle < 135.0)
                 return DirEnum.DIR_LEFT;
-            if (num >= 135.0 && num <= 180.0)
+            if (fAngle >= 135.0 && fAngle <= 180.0)
                 return DirEnum.DIR_BACK;
         }
         return DirEnum.DIR_NONE;
@@ -516,18 +515,18 @@ public partial class Character
     /// </summary>
     public Vector3 GetLineVector3(Vector3 vecDest, Vector3 vecPos, ref float fLength)
     {
-        Vector3 vector3 = vecDest - vecPos;
-        vector3.y = 0.0f;
-        fLength = vector3.magnitude;
-        vector3.Normalize();
-        return vector3;
+        Vector3 vecLine = vecDest - vecPos;
+        vecLine.y = 0.0f;
+        fLength = vecLine.magnitude;
+        vecLine.Normalize();
+        return vecLine;
     }
 
     public static Vector3 GetVector3(Vector3 pointSrc, Vector3 pointTgt)
     {
-        Vector3 vector3 = pointTgt - pointSrc;
-        vector3.y = 0.0f;
-        return vector3;
+        Vector3 vecLine = pointTgt - pointSrc;
+        vecLine.y = 0.0f;
+        return vecLine;
     }
 
     /// <summary>
@@ -539,13 +538,13 @@ public partial class Character
     {
         float fLength1 = 0.0f;
         float fLength2 = 0.0f;
-        Vector3 a = this.GetLineVector3(vecDestPos, this.mVecPos, ref fLength1);
-        Vector3 lineVector3 = this.GetLineVector3(vecPos, this.mVecPos, ref fLength2);
+        Vector3 vecToDest = this.GetLineVector3(vecDestPos, this.mVecPos, ref fLength1);
+        Vector3 vecToOther = this.GetLineVector3(vecPos, this.mVecPos, ref fLength2);
         if (fLength1 < fLength2)
             return false;
-        float num1 = Vector3.Dot(a, lineVector3);
-        double num2 = fDegree * 0.0174532923847437;
-        return fLength2 < fLength && num1 > Mathf.Cos((float)num2);
+        float fDot = Vector3.Dot(vecToDest, vecToOther);
+        double dRadian = fDegree * 0.0174532923847437;
+        return fLength2 < fLength && fDot > Mathf.Cos((float)dRadian);
     }
 
     public bool IsFrontEnemy(Vector3 vecDestPos, float fDegree, float fLength)
@@ -580,8 +579,8 @@ public partial class Character
         for (int index = 0; index < allEnemys.Count; ++index)
         {
             float fLength = 0.0f;
-            Vector3 lineVector3 = this.GetLineVector3(allEnemys[index].mVecPos, this.mVecPos, ref fLength);
-            if (Vector3.Angle(lineVector3, this.mVecDir) < fDegree && fLength < fDistance)
+            Vector3 vecToEnemy = this.GetLineVector3(allEnemys[index].mVecPos, this.mVecPos, ref fLength);
+            if (Vector3.Angle(vecToEnemy, this.mVecDir) < fDegree && fLength < fDistance)
                 return allEnemys[index];
         }
         return (Character)null;
@@ -595,11 +594,11 @@ public partial class Character
     private Character GetClosedObstructor(Character sCharacter, float fLength)
     {
         Vector3 vecCharPos = sCharacter.mVecPos;
-        Vector3 normalized = this.mRimPos - vecCharPos;
-        normalized.y = 0.0f;
-        normalized.Normalize();
-        float num1 = 100f;
-        float num2 = 100f;
+        Vector3 vecRimDir = this.mRimPos - vecCharPos;
+        vecRimDir.y = 0.0f;
+        vecRimDir.Normalize();
+        float fDistance = 100f;
+        float fMinDistance = 100f;
         ulong targetID = 0;
         List<Character> listCharacters = SingletonO<CharManager>.Instance.getListCharacters();
         for (int index = 0; index < listCharacters.Count; ++index)
@@ -607,22 +606,22 @@ public partial class Character
             Character other = listCharacters[index];
             if (sCharacter.mID != other.mID)
             {
-                Vector3 mVecPos1 = other.mVecPos;
-                num1 = this.GAGetDistance(mVecPos1, vecCharPos);
-                if (this.GetDirection2Dir(normalized, vecCharPos, mVecPos1) == DirEnum.DIR_POST_FRONT && num1 < num2)
+                Vector3 vecOtherPos = other.mVecPos;
+                fDistance = this.GAGetDistance(vecOtherPos, vecCharPos);
+                if (this.GetDirection2Dir(vecRimDir, vecCharPos, vecOtherPos) == DirEnum.DIR_POST_FRONT && fDistance < fMinDistance)
                 {
-                    num2 = num1;
+                    fMinDistance = fDistance;
                     targetID = other.mID;
                 }
             }
         }
-        Character character = SingletonO<CharManager>.Instance.getCharacter(targetID);
-        if (character != null)
+        Character obstructor = SingletonO<CharManager>.Instance.getCharacter(targetID);
+        if (obstructor != null)
         {
-            Vector3 mVecPos1 = character.mVecPos;
-            num1 = this.GAGetDistance(mVecPos1, vecCharPos);
-            if (num1 < fLength)
-                return character;
+            Vector3 vecObstructorPos = obstructor.mVecPos;
+            fDistance = this.GAGetDistance(vecObstructorPos, vecCharPos);
+            if (fDistance < fLength)
+                return obstructor;
         }
         return (Character)null;
     }
@@ -637,18 +636,18 @@ public partial class Character
     /// </summary>
     private bool IsLocateBehindShootRegion()
     {
-        float mRimDistance = this.mRimDistance;
-        bool flag1 = this.IsFrontRim();
-        bool flag2 = this.IsLocateInRegion(this.mRimPos, 0.3f, 0.3f);
-        return mRimDistance < 1.60000002384186 && !flag1 || flag2;
+        float fRimDistance = this.mRimDistance;
+        bool isFrontRim = this.IsFrontRim();
+        bool isInRimBox = this.IsLocateInRegion(this.mRimPos, 0.3f, 0.3f);
+        return fRimDistance < 1.60000002384186 && !isFrontRim || isInRimBox;
     }
 
     private bool IsLocateMovingShootRegion()
     {
-        float mRimDistance = this.mRimDistance;
-        bool flag = this.IsFrontRim();
+        float fRimDistance = this.mRimDistance;
+        bool isFrontRim = this.IsFrontRim();
         // Behind the rim, with a rim distance strictly between 1.5 and 2.425.
-        return !flag && mRimDistance > 1.5 && mRimDistance < 2.42500019073486;
+        return !isFrontRim && fRimDistance > 1.5 && fRimDistance < 2.42500019073486;
     }
 
     /// <summary>
@@ -659,10 +658,10 @@ public partial class Character
     {
         vecSrcPos.y = 0.0f;
         vecDestPos.y = 0.0f;
-        float lengthLine = this.GetLengthLine(vecSrcPos, vecDestPos, vecPos);
-        bool locateInAngle1 = this.IsLocateInAngle(vecPos, vecDestPos, vecSrcPos, 90f);
-        bool locateInAngle2 = this.IsLocateInAngle(vecDestPos, vecSrcPos, vecPos, 90f);
-        return locateInAngle1 && locateInAngle2 && lengthLine < fLength;
+        float fLineDistance = this.GetLengthLine(vecSrcPos, vecDestPos, vecPos);
+        bool isInAngleAtDest = this.IsLocateInAngle(vecPos, vecDestPos, vecSrcPos, 90f);
+        bool isInAngleAtSrc = this.IsLocateInAngle(vecDestPos, vecSrcPos, vecPos, 90f);
+        return isInAngleAtDest && isInAngleAtSrc && fLineDistance < fLength;
     }
 
     /// <summary>
@@ -677,10 +676,10 @@ public partial class Character
     {
         float fLength1 = 0.0f;
         float fLength2 = 0.0f;
-        Vector3 lineVector3_1 = this.GetLineVector3(lineTarget, lineSrc, ref fLength1);
-        Vector3 lineVector3_2 = this.GetLineVector3(checkVec, lineSrc, ref fLength2);
-        float num = Vector3.Angle(lineVector3_1, lineVector3_2);
-        return num >= 0.0 && num <= angle && fLength2 <= fLength1;
+        Vector3 vecLineDir = this.GetLineVector3(lineTarget, lineSrc, ref fLength1);
+        Vector3 vecToCheck = this.GetLineVector3(checkVec, lineSrc, ref fLength2);
+        float fAngle = Vector3.Angle(vecLineDir, vecToCheck);
+        return fAngle >= 0.0 && fAngle <= angle && fLength2 <= fLength1;
     }
 
     private bool CheckOtherCharacterIsLocateInLine(
@@ -710,25 +709,25 @@ public partial class Character
     /// </summary>
     private float GetLengthLine(Vector3 vecSrc, Vector3 vecDest, Vector3 vecPos)
     {
-        Vector3 rhs = vecDest - vecSrc;
-        Vector3 from = vecPos - vecSrc;
-        float magnitude = from.magnitude;
-        rhs.Normalize();
-        from.Normalize();
-        return Mathf.Sin(Vector3.Angle(rhs, from) * 0.0174532924f) * magnitude;
+        Vector3 vecLineDir = vecDest - vecSrc;
+        Vector3 vecToPos = vecPos - vecSrc;
+        float fHypotenuse = vecToPos.magnitude;
+        vecLineDir.Normalize();
+        vecToPos.Normalize();
+        return Mathf.Sin(Vector3.Angle(vecLineDir, vecToPos) * 0.0174532924f) * fHypotenuse;
     }
 
     private bool IsLocateInAngle(Vector3 vecDest, Vector3 vecPost, Vector3 vecSrc, float fAngle)
     {
         vecPost.y = 0.0f;
-        Vector3 rhs1 = vecDest - vecPost;
-        Vector3 rhs2 = vecSrc - vecPost;
-        rhs1.y = 0.0f;
-        rhs2.y = 0.0f;
-        rhs1.Normalize();
-        rhs2.Normalize();
-        float num = Vector3.Angle(rhs1, rhs2);
-        return num < fAngle;
+        Vector3 vecToDest = vecDest - vecPost;
+        Vector3 vecToSrc = vecSrc - vecPost;
+        vecToDest.y = 0.0f;
+        vecToSrc.y = 0.0f;
+        vecToDest.Normalize();
+        vecToSrc.Normalize();
+        float fAngleAtPost = Vector3.Angle(vecToDest, vecToSrc);
+        return fAngleAtPost < fAngle;
     }
 
     private bool IsLocateInRegion(Vector3 vecPos, float fWidth, float fHeight)
@@ -763,10 +762,10 @@ public partial class Character
         int nLevel;
         if (!this.UISkill_Coach.GetCoachSkillProb(skill, ref fProb, out nLevel) || !this.DecideProb(fProb, 1f))
             return false;
-        TableMgrSys instance = TableMgrSys.Instance;
-        if (instance != null)
+        TableMgrSys tableMgr = TableMgrSys.Instance;
+        if (tableMgr != null)
         {
-            CoachSkillType coachSkillType = instance.GetCoachSkillType(nLevel);
+            CoachSkillType coachSkillType = tableMgr.GetCoachSkillType(nLevel);
             this.StartTweenLabel(coachSkillType.coachTypeName);
             this.sendActivateEffectCmd((int)coachSkillType.id);
         }
@@ -789,10 +788,10 @@ public partial class Character
     {
         if (ReplaySys.Instance.isReplaying || this.mCharUI == null)
             return;
-        TableMgrSys instance = TableMgrSys.Instance;
-        if (!((UnityEngine.Object)instance != (UnityEngine.Object)null))
+        TableMgrSys tableMgr = TableMgrSys.Instance;
+        if (!((UnityEngine.Object)tableMgr != (UnityEngine.Object)null))
             return;
-        this.mCharUI.StartTweenLabel(instance.GetCoachSkillType((int)cmd.type).coachTypeName);
+        this.mCharUI.StartTweenLabel(tableMgr.GetCoachSkillType((int)cmd.type).coachTypeName);
     }
 
     /// <summary>
@@ -847,36 +846,36 @@ public partial class Character
     private void CheckOverlap(int nDir = 0, float overlapDis = 0.8f)
     {
         List<Character> listCharacters = SingletonO<CharManager>.Instance.getListCharacters();
-        float magnitude;
+        float fDistance;
         Vector3 vecOffset = Vector3.zero;
         Vector3 vecOtherPos = Vector3.zero;
         for (int index = 0; index < listCharacters.Count; ++index)
         {
-            Character character = listCharacters[index];
-            if (this.mID != character.mID)
+            Character other = listCharacters[index];
+            if (this.mID != other.mID)
             {
-                FSM_PLAY mFsmPlay = character.mFSMPlay;
-                vecOtherPos = character.mVecPos;
+                FSM_PLAY otherFsmPlay = other.mFSMPlay;
+                vecOtherPos = other.mVecPos;
                 vecOffset = this.mVecPos - vecOtherPos;
                 vecOffset.y = 0.0f;
-                magnitude = vecOffset.magnitude;
+                fDistance = vecOffset.magnitude;
                 vecOffset.Normalize();
-                if (magnitude < overlapDis)
+                if (fDistance < overlapDis)
                 {
-                    if (this.mCurState == Cmd.CHARACTER_STATE.STATE_FACEUP && mFsmPlay == FSM_PLAY.FSM_PLAY_ATTACK)
+                    if (this.mCurState == Cmd.CHARACTER_STATE.STATE_FACEUP && otherFsmPlay == FSM_PLAY.FSM_PLAY_ATTACK)
                     {
                         // The push moves this player straight away from the other one so the gap
                         // ends at two cylinder radii. For example, with a radius of 0.4 and a gap
                         // of 0.5, it moves 0.3 and ends 0.8 apart. If both stand on the same spot
                         // the offset is zero and nothing moves.
-                        float num = this.mfCylinderSize * 2f - magnitude;
-                        Vector3 vecPos = this.mVecPos + vecOffset * num;
+                        float fPush = this.mfCylinderSize * 2f - fDistance;
+                        Vector3 vecPos = this.mVecPos + vecOffset * fPush;
                         this.SetMotionPos(vecPos, false);
                     }
                     else if (this.mCurState == Cmd.CHARACTER_STATE.STATE_MOVE)
                     {
-                        float num = this.mfCylinderSize * 2f - magnitude;
-                        Vector3 vecPos = this.mVecPos + vecOffset * num;
+                        float fPush = this.mfCylinderSize * 2f - fDistance;
+                        Vector3 vecPos = this.mVecPos + vecOffset * fPush;
                         this.SetMotionPos(vecPos, false);
                     }
                     // Only the first character found within overlapDis is handled, even when the
@@ -896,12 +895,12 @@ public partial class Character
         List<Character> listCharacters = SingletonO<CharManager>.Instance.getListCharacters();
         for (int index = 0; index < listCharacters.Count; ++index)
         {
-            Character character = listCharacters[index];
-            if (character.mID != this.mID && !character.mIsInFly && !character.mIsInGround)
+            Character other = listCharacters[index];
+            if (other.mID != this.mID && !other.mIsInFly && !other.mIsInGround)
             {
-                Vector3 lhs = this.mVecPos - character.mVecPos;
-                lhs.y = 0.0f;
-                if (lhs.magnitude <= Dis)
+                Vector3 vecOffset = this.mVecPos - other.mVecPos;
+                vecOffset.y = 0.0f;
+                if (vecOffset.magnitude <= Dis)
                     return true;
             }
         }
@@ -926,11 +925,11 @@ public partial class Character
         ProfilerSample.BeginSample("for_listChars");
         for (int index = 0; index < nearestCharacters.Count; ++index)
         {
-            Character character = nearestCharacters[index];
-            if (this.mID != character.mID && !character.mIgnoreCollision_OTHER)
+            Character other = nearestCharacters[index];
+            if (this.mID != other.mID && !other.mIgnoreCollision_OTHER)
             {
-                Cmd.CHARACTER_STATE otherState = character.mCurState;
-                vecOtherPos = character.mVecPos;
+                Cmd.CHARACTER_STATE otherState = other.mCurState;
+                vecOtherPos = other.mVecPos;
                 vecOtherPos.y = 0.0f;
                 // fLength is the flat distance from the other player to the proposed position, not
                 // to the current one. vecLine points from the other player toward that position.
@@ -948,21 +947,21 @@ public partial class Character
                         // sidestepped. The step is 0.3 along x, with the side taken from the
                         // cross-product sign, and only when the move heads within 60 degrees of
                         // them.
-                        if (this.mTeamID == character.mTeamID || otherState == Cmd.CHARACTER_STATE.STATE_STEALIN)
+                        if (this.mTeamID == other.mTeamID || otherState == Cmd.CHARACTER_STATE.STATE_STEALIN)
                         {
-                            Vector3 rhs = vecNextPos - this.mVecPos;
-                            Vector3 lhs = character.mVecPos - this.mVecPos;
-                            float num = Vector3.Angle(rhs, lhs);
-                            if (num < 60f)
+                            Vector3 vecMove = vecNextPos - this.mVecPos;
+                            Vector3 vecToOtherChar = other.mVecPos - this.mVecPos;
+                            float fHeadingAngle = Vector3.Angle(vecMove, vecToOtherChar);
+                            if (fHeadingAngle < 60f)
                             {
-                                if (Vector3.Cross(lhs, rhs).y < 0f)
+                                if (Vector3.Cross(vecToOtherChar, vecMove).y < 0f)
                                     vecNextPos.x = vecNextPos.x - 0.3f;
                                 else
                                     vecNextPos.x = vecNextPos.x + 0.3f;
                             }
                         }
                     }
-                    else if (this.mCurState == Cmd.CHARACTER_STATE.STATE_MOVE && character.mCurState == Cmd.CHARACTER_STATE.STATE_FACEUP)
+                    else if (this.mCurState == Cmd.CHARACTER_STATE.STATE_MOVE && other.mCurState == Cmd.CHARACTER_STATE.STATE_FACEUP)
                     {
                         if (fAngle > 80f)
                         {
@@ -970,11 +969,11 @@ public partial class Character
                         }
                         else
                         {
-                            Vector3 lhs = this.mVecPos - vecOtherPos;
-                            lhs.y = 0.0f;
-                            lhs.Normalize();
+                            Vector3 vecAwayDir = this.mVecPos - vecOtherPos;
+                            vecAwayDir.y = 0.0f;
+                            vecAwayDir.Normalize();
                             if (fLength < m_fMinDisRate * this.mfCylinderSize)
-                                vecNextPos = vecOtherPos + lhs * m_fMinDisRate * this.mfCylinderSize;
+                                vecNextPos = vecOtherPos + vecAwayDir * m_fMinDisRate * this.mfCylinderSize;
                         }
                     }
                     else if (fAngle > fForwardAngle)
@@ -983,11 +982,11 @@ public partial class Character
                     }
                     else
                     {
-                        Vector3 lhs = this.mVecPos - vecOtherPos;
-                        lhs.y = 0.0f;
-                        lhs.Normalize();
+                        Vector3 vecAwayDir = this.mVecPos - vecOtherPos;
+                        vecAwayDir.y = 0.0f;
+                        vecAwayDir.Normalize();
                         if (fLength < m_fMinDisRate * this.mfCylinderSize)
-                            vecNextPos = vecOtherPos + lhs * m_fMinDisRate * this.mfCylinderSize;
+                            vecNextPos = vecOtherPos + vecAwayDir * m_fMinDisRate * this.mfCylinderSize;
                     }
                 }
             }
