@@ -67,27 +67,27 @@ namespace SimpleAI
                 {
                     base.PostKeyDown(new AIKeyDownEvent(KeyCodeType.KEYCODE_D, 0.1f, null, false), false);
                 }
-                Character myCharacter2 = this.charManager.GetMyCharacter();
-                if (myCharacter2 == null)
+                Character myCharacterToSteer = this.charManager.GetMyCharacter();
+                if (myCharacterToSteer == null)
                 {
                     return;
                 }
                 // Heads toward the rim. An UP result is turned into DOWN, so this branch never
                 // posts UP.
-                KeyCodeType keyCodeType = (KeyCodeType)myCharacter2.GetDirByDegree(myCharacter2.GetYawTracePos(myCharacter2.mRimPos));
-                if (keyCodeType == KeyCodeType.KEYCODE_UP)
+                KeyCodeType keyToRim = (KeyCodeType)myCharacterToSteer.GetDirByDegree(myCharacterToSteer.GetYawTracePos(myCharacterToSteer.mRimPos));
+                if (keyToRim == KeyCodeType.KEYCODE_UP)
                 {
-                    keyCodeType = KeyCodeType.KEYCODE_DOWN;
+                    keyToRim = KeyCodeType.KEYCODE_DOWN;
                 }
                 // The wanted key is already held, so nothing is reposted.
-                if (this.KeyMoveEvent != null && keyCodeType == this.KeyMoveEvent.KeyCode)
+                if (this.KeyMoveEvent != null && keyToRim == this.KeyMoveEvent.KeyCode)
                 {
                     return;
                 }
                 if (this.canChangeDir)
                 {
                     this.canChangeDir = false;
-                    base.PostKeyDown(new AIKeyDownEvent(keyCodeType, 1f, new Action(this.SetCanChangeDir), false), true);
+                    base.PostKeyDown(new AIKeyDownEvent(keyToRim, 1f, new Action(this.SetCanChangeDir), false), true);
                     return;
                 }
             }
@@ -95,18 +95,18 @@ namespace SimpleAI
             {
                 if (SingletonO<BasketBall>.Instance.eBallState == BALL_STATE.STATE_USEBALL)
                 {
-                    Character myCharacter3 = this.charManager.GetMyCharacter();
-                    if (myCharacter3 == null)
+                    Character myCharacter = this.charManager.GetMyCharacter();
+                    if (myCharacter == null)
                     {
                         return;
                     }
-                    if (this.charManager.isCharHaveBall(myCharacter3.mID))
+                    if (this.charManager.isCharHaveBall(myCharacter.mID))
                     {
                         Character passTeammate = this.charManager.getPassTeammate();
                         // Range(0, 2) on ints yields 0 or 1. The S press therefore happens on
                         // about half of the calls that can score and have a teammate.
-                        int num = UnityEngine.Random.Range(0, 2);
-                        if (this.charManager.canScore && passTeammate != null && num == 1)
+                        int coinFlip = UnityEngine.Random.Range(0, 2);
+                        if (this.charManager.canScore && passTeammate != null && coinFlip == 1)
                         {
                             base.PostKeyDown(new AIKeyDownEvent(KeyCodeType.KEYCODE_S, 0.2f, null, false), false);
                             return;
@@ -140,19 +140,19 @@ namespace SimpleAI
                         {
                             // Adding 180 degrees aims straight away from the rim. Out of scoring
                             // range and not at a pivot, the ball handler backs off.
-                            KeyCodeType keyCodeType2 = (KeyCodeType)passTeammate.GetDirByDegree(passTeammate.GetYawTracePos(passTeammate.mRimPos) + 180f);
-                            if (keyCodeType2 == KeyCodeType.KEYCODE_UP)
+                            KeyCodeType keyAwayFromRim = (KeyCodeType)passTeammate.GetDirByDegree(passTeammate.GetYawTracePos(passTeammate.mRimPos) + 180f);
+                            if (keyAwayFromRim == KeyCodeType.KEYCODE_UP)
                             {
-                                keyCodeType2 = KeyCodeType.KEYCODE_DOWN;
+                                keyAwayFromRim = KeyCodeType.KEYCODE_DOWN;
                             }
-                            if (this.KeyMoveEvent != null && keyCodeType2 == this.KeyMoveEvent.KeyCode)
+                            if (this.KeyMoveEvent != null && keyAwayFromRim == this.KeyMoveEvent.KeyCode)
                             {
                                 return;
                             }
                             if (this.canChangeDir)
                             {
                                 this.canChangeDir = false;
-                                base.PostKeyDown(new AIKeyDownEvent(keyCodeType2, 1f, new Action(this.SetCanChangeDir), false), true);
+                                base.PostKeyDown(new AIKeyDownEvent(keyAwayFromRim, 1f, new Action(this.SetCanChangeDir), false), true);
                                 return;
                             }
                         }
@@ -161,24 +161,24 @@ namespace SimpleAI
                     {
                         // A teammate has the ball. On half the calls, if more than 3 units from
                         // the rim, start moving toward it; S is pressed either way.
-                        Character character = this.charManager.getHaveBallTeammate(0UL);
-                        if (character != null)
+                        Character ballHolder = this.charManager.getHaveBallTeammate(0UL);
+                        if (ballHolder != null)
                         {
-                            int num2 = UnityEngine.Random.Range(0, 2);
-                            if (num2 == 1)
+                            int coinFlip = UnityEngine.Random.Range(0, 2);
+                            if (coinFlip == 1)
                             {
-                                Character myCharacter4 = this.charManager.GetMyCharacter();
-                                if (myCharacter4 == null)
+                                Character myCharacterToSteer = this.charManager.GetMyCharacter();
+                                if (myCharacterToSteer == null)
                                 {
                                     return;
                                 }
-                                if (AIUtil.GetDistanceXZ(myCharacter4.mRimPos, myCharacter4.mVecPos) > 3f)
+                                if (AIUtil.GetDistanceXZ(myCharacterToSteer.mRimPos, myCharacterToSteer.mVecPos) > 3f)
                                 {
-                                    KeyCodeType keyCodeType3 = (KeyCodeType)myCharacter4.GetDirByDegree(myCharacter4.GetYawTracePos(myCharacter4.mRimPos));
-                                    if ((this.KeyMoveEvent == null || keyCodeType3 != this.KeyMoveEvent.KeyCode) && this.canChangeDir)
+                                    KeyCodeType keyToRim = (KeyCodeType)myCharacterToSteer.GetDirByDegree(myCharacterToSteer.GetYawTracePos(myCharacterToSteer.mRimPos));
+                                    if ((this.KeyMoveEvent == null || keyToRim != this.KeyMoveEvent.KeyCode) && this.canChangeDir)
                                     {
                                         this.canChangeDir = false;
-                                        base.PostKeyDown(new AIKeyDownEvent(keyCodeType3, 1f, new Action(this.SetCanChangeDir), false), true);
+                                        base.PostKeyDown(new AIKeyDownEvent(keyToRim, 1f, new Action(this.SetCanChangeDir), false), true);
                                     }
                                 }
                             }
@@ -187,25 +187,25 @@ namespace SimpleAI
                         }
                         // An enemy has the ball. Close in until within 1 unit, then press S on
                         // every call.
-                        character = this.charManager.getHaveBallEnemy(0UL);
-                        if (character != null)
+                        ballHolder = this.charManager.getHaveBallEnemy(0UL);
+                        if (ballHolder != null)
                         {
-                            Character myCharacter5 = this.charManager.GetMyCharacter();
-                            if (myCharacter5 == null)
+                            Character myCharacterToSteer = this.charManager.GetMyCharacter();
+                            if (myCharacterToSteer == null)
                             {
                                 return;
                             }
-                            if (AIUtil.GetDistanceXZ(myCharacter5.mVecPos, character.mVecPos) > 1f)
+                            if (AIUtil.GetDistanceXZ(myCharacterToSteer.mVecPos, ballHolder.mVecPos) > 1f)
                             {
-                                KeyCodeType keyCodeType4 = (KeyCodeType)myCharacter5.GetDirByDegree(myCharacter5.GetYawTracePos(character.mVecPos));
-                                if (this.KeyMoveEvent != null && keyCodeType4 == this.KeyMoveEvent.KeyCode)
+                                KeyCodeType keyToBallHolder = (KeyCodeType)myCharacterToSteer.GetDirByDegree(myCharacterToSteer.GetYawTracePos(ballHolder.mVecPos));
+                                if (this.KeyMoveEvent != null && keyToBallHolder == this.KeyMoveEvent.KeyCode)
                                 {
                                     return;
                                 }
                                 if (this.canChangeDir)
                                 {
                                     this.canChangeDir = false;
-                                    base.PostKeyDown(new AIKeyDownEvent(keyCodeType4, 1f, new Action(this.SetCanChangeDir), false), true);
+                                    base.PostKeyDown(new AIKeyDownEvent(keyToBallHolder, 1f, new Action(this.SetCanChangeDir), false), true);
                                     return;
                                 }
                             }
@@ -218,31 +218,31 @@ namespace SimpleAI
                 }
                 else if (SingletonO<BasketBall>.Instance.eBallState == BALL_STATE.STATE_LOSEBALL)
                 {
-                    Character myCharacter6 = this.charManager.GetMyCharacter();
-                    if (myCharacter6 == null)
+                    Character myCharacter = this.charManager.GetMyCharacter();
+                    if (myCharacter == null)
                     {
                         return;
                     }
-                    if (AIUtil.GetDistanceXZ(SingletonO<BasketBall>.Instance.GetPos(), myCharacter6.mVecPos) < 2f)
+                    if (AIUtil.GetDistanceXZ(SingletonO<BasketBall>.Instance.GetPos(), myCharacter.mVecPos) < 2f)
                     {
                         // Range(0, 100) yields 0 to 99. S is therefore tapped on about one call in
                         // a hundred while within 2 units of the loose ball.
-                        int num3 = UnityEngine.Random.Range(0, 100);
-                        if (num3 == 0)
+                        int percentRoll = UnityEngine.Random.Range(0, 100);
+                        if (percentRoll == 0)
                         {
                             base.PostKeyDown(new AIKeyDownEvent(KeyCodeType.KEYCODE_S, 0.1f, null, false), false);
                         }
                     }
                     // Steering toward the loose ball runs whether or not S was tapped.
-                    KeyCodeType keyCodeType5 = (KeyCodeType)myCharacter6.GetDirByDegree(myCharacter6.GetYawTracePos(SingletonO<BasketBall>.Instance.GetPos()));
-                    if (this.KeyMoveEvent != null && keyCodeType5 == this.KeyMoveEvent.KeyCode)
+                    KeyCodeType keyToBall = (KeyCodeType)myCharacter.GetDirByDegree(myCharacter.GetYawTracePos(SingletonO<BasketBall>.Instance.GetPos()));
+                    if (this.KeyMoveEvent != null && keyToBall == this.KeyMoveEvent.KeyCode)
                     {
                         return;
                     }
                     if (this.canChangeDir)
                     {
                         this.canChangeDir = false;
-                        base.PostKeyDown(new AIKeyDownEvent(keyCodeType5, 1f, new Action(this.SetCanChangeDir), false), true);
+                        base.PostKeyDown(new AIKeyDownEvent(keyToBall, 1f, new Action(this.SetCanChangeDir), false), true);
                     }
                 }
             }
