@@ -88,18 +88,18 @@ public partial class Character
         ulong defencerId;
         if (SingletonO<CharManager>.Instance.GetMyselfDefencer(out defencerId))
         {
-            Character character = SingletonO<CharManager>.Instance.getCharacter(defencerId);
-            if (character == null)
+            Character defencer = SingletonO<CharManager>.Instance.getCharacter(defencerId);
+            if (defencer == null)
             {
                 return false;
             }
             // Worked example: defender at the origin, rim at (0,0,5), this character at (1,0,1).
             // The distance is 1.41 < 1.8 and the angle is 45° < 60°, so face-up applies.
-            Vector3 vector = this.mRimPos - character.mVecPos;
-            vector.y = 0f;
-            Vector3 vector2 = this.mVecPos - character.mVecPos;
-            vector2.y = 0f;
-            return Vector3.Angle(vector, vector2) < 60f && vector2.magnitude < 1.8f;
+            Vector3 vecDefencerToRim = this.mRimPos - defencer.mVecPos;
+            vecDefencerToRim.y = 0f;
+            Vector3 vecDefencerToSelf = this.mVecPos - defencer.mVecPos;
+            vecDefencerToSelf.y = 0f;
+            return Vector3.Angle(vecDefencerToRim, vecDefencerToSelf) < 60f && vecDefencerToSelf.magnitude < 1.8f;
         }
         return false;
     }
@@ -247,8 +247,7 @@ public partial class Character
         }
         Vector3 direction = vecTarPos - this.mVecPos;
         DirEnum postDirection = this.GetPostDirection(direction, this.mVecPos, this.mRimPos);
-        DirEnum dirEnum = postDirection;
-        switch (dirEnum)
+        switch (postDirection)
         {
             case DirEnum.DIR_POST_FRONT:
                 this.mFaceUpEnum = Cmd.CharSkillTypeEnum.FaceUpMoveBackward;
@@ -271,16 +270,16 @@ public partial class Character
         {
             // This side vector is perpendicular to the line toward the rim. Right adds 2.5 units
             // and left subtracts 2.5, so a speed move always covers 2.5 sideways.
-            Vector3 vector = Character.GetVector3(this.mVecPos, this.mRimPos);
-            Vector3 vector2 = Vector3.Cross(vector, Vector3.up);
-            vector2.Normalize();
+            Vector3 vecToRim = Character.GetVector3(this.mVecPos, this.mRimPos);
+            Vector3 vecSide = Vector3.Cross(vecToRim, Vector3.up);
+            vecSide.Normalize();
             if (this.mFaceUpEnum == Cmd.CharSkillTypeEnum.FaceUpSpeedMoveRight)
             {
-                vecNewPos += vector2 * 2.5f;
+                vecNewPos += vecSide * 2.5f;
             }
             else if (this.mFaceUpEnum == Cmd.CharSkillTypeEnum.FaceUpSpeedMoveLeft)
             {
-                vecNewPos -= vector2 * 2.5f;
+                vecNewPos -= vecSide * 2.5f;
             }
             this.setCurveSourcePos((int)this.mFaceUpEnum, new Vector3(this.mVecPos.x, 0f, this.mVecPos.z));
             this.setCurveEndPos((int)this.mFaceUpEnum, vecNewPos);
@@ -298,11 +297,10 @@ public partial class Character
         Cmd.CharSkillTypeEnum result = Cmd.CharSkillTypeEnum.FaceUpStand;
         if (this.IsMoveKeyDown(ref commandKey))
         {
-            float num = 0f;
-            Vector3 moveKeyInputDir = this.GetMoveKeyInputDir(commandKey, ref num);
+            float fKeyRotate = 0f;
+            Vector3 moveKeyInputDir = this.GetMoveKeyInputDir(commandKey, ref fKeyRotate);
             DirEnum postDirection = this.GetPostDirection(moveKeyInputDir, this.mVecPos, this.mRimPos);
-            DirEnum dirEnum = postDirection;
-            switch (dirEnum)
+            switch (postDirection)
             {
                 case DirEnum.DIR_POST_FRONT:
                     result = Cmd.CharSkillTypeEnum.FaceUpMoveBackward;
@@ -373,54 +371,54 @@ public partial class Character
         {
             return;
         }
-        Vector3 zero = Vector3.zero;
-        Vector3 zero2 = Vector3.zero;
+        Vector3 vecOtherPos = Vector3.zero;
+        Vector3 vecFromOther = Vector3.zero;
         Vector3 vecPos = Vector3.zero;
-        float num = 0f;
+        float fDistance = 0f;
         List<Character> listCharacters = SingletonO<CharManager>.Instance.getListCharacters();
         // There is no break after a hit. Every other character inside CanCutInMinDis is checked in
         // the same pass, so more than one BackDownStart can fire.
         for (int i = 0; i < listCharacters.Count; i++)
         {
-            Character character = listCharacters[i];
-            if (this.mID != character.mID)
+            Character other = listCharacters[i];
+            if (this.mID != other.mID)
             {
-                Cmd.CHARACTER_STATE mCurState = character.mCurState;
-                Cmd.CharSkillTypeEnum mCurStateType = character.mCurStateType;
-                FSM_PLAY mFSMPlay = character.mFSMPlay;
-                zero = character.mVecPos;
-                zero2 = this.mVecPos - zero;
-                zero2.y = 0f;
-                num = zero2.magnitude;
-                zero2.Normalize();
-                if (num < Character.CanCutInMinDis)
+                Cmd.CHARACTER_STATE mCurState = other.mCurState;
+                Cmd.CharSkillTypeEnum mCurStateType = other.mCurStateType;
+                FSM_PLAY mFSMPlay = other.mFSMPlay;
+                vecOtherPos = other.mVecPos;
+                vecFromOther = this.mVecPos - vecOtherPos;
+                vecFromOther.y = 0f;
+                fDistance = vecFromOther.magnitude;
+                vecFromOther.Normalize();
+                if (fDistance < Character.CanCutInMinDis)
                 {
                     if (mCurState == Cmd.CHARACTER_STATE.STATE_BACKDOWN)
                     {
                         if (mCurStateType == Cmd.CharSkillTypeEnum.BackDownMove)
                         {
-                            Vector3 direction = this.mRimPos - zero;
+                            Vector3 direction = this.mRimPos - vecOtherPos;
                             // Only a character in front of the mover, judged from the mover's
                             // position toward the rim, can stop the back-down.
-                            if (this.GetDirection2Dir(direction, zero, this.mVecPos) == DirEnum.DIR_POST_FRONT)
+                            if (this.GetDirection2Dir(direction, vecOtherPos, this.mVecPos) == DirEnum.DIR_POST_FRONT)
                             {
                                 direction.y = 0f;
                                 direction.Normalize();
                                 // Worked number: equal strength (80 / 80) gives 20 + 20 = 40, and
                                 // a mover twice as strong (120 / 60) gives 60. The same value
                                 // feeds the coach-skill check below.
-                                float num2 = character.StatStr / this.StatStr * 20f + 20f;
-                                if (DecideProb(num2, 0f))
+                                float fStopProb = other.StatStr / this.StatStr * 20f + 20f;
+                                if (DecideProb(fStopProb, 0f))
                                 {
-                                    this.StateFlow_BackDownStart(Cmd.CharSkillTypeEnum.BackDownStopVictory, character.mID);
+                                    this.StateFlow_BackDownStart(Cmd.CharSkillTypeEnum.BackDownStopVictory, other.mID);
                                 }
-                                else if (this.isCoachSkill(RalveRix.CoachSkill.Skill_BackDown_Resist, num2))
+                                else if (this.isCoachSkill(RalveRix.CoachSkill.Skill_BackDown_Resist, fStopProb))
                                 {
-                                    this.StateFlow_BackDownStart(Cmd.CharSkillTypeEnum.BackDownStopVictory, character.mID);
+                                    this.StateFlow_BackDownStart(Cmd.CharSkillTypeEnum.BackDownStopVictory, other.mID);
                                 }
                                 else
                                 {
-                                    this.StateFlow_BackDownStart(Cmd.CharSkillTypeEnum.BackDownStopLose, character.mID);
+                                    this.StateFlow_BackDownStart(Cmd.CharSkillTypeEnum.BackDownStopLose, other.mID);
                                 }
                             }
                         }
@@ -428,7 +426,7 @@ public partial class Character
                         {
                             // Pushes this character 0.5 away from a back-down loser on every call,
                             // without scaling by time.
-                            vecPos = this.mVecPos + zero2 * 0.5f;
+                            vecPos = this.mVecPos + vecFromOther * 0.5f;
                             this.SetMotionPos(vecPos, false);
                         }
                     }
@@ -470,20 +468,20 @@ public partial class Character
         {
             return false;
         }
-        int num = 0;
-        if (this.IsMoveKeyDown(ref num))
+        int commandKey = 0;
+        if (this.IsMoveKeyDown(ref commandKey))
         {
-            float num2 = 0f;
-            Vector3 moveKeyInputDir = this.GetMoveKeyInputDir(num, ref num2);
+            float fKeyRotate = 0f;
+            Vector3 moveKeyInputDir = this.GetMoveKeyInputDir(commandKey, ref fKeyRotate);
             // Only a move input toward the back post direction starts it. Any other input returns
             // false and keeps the flag.
             if (this.GetPostDirection(moveKeyInputDir, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_BACK)
             {
                 this.IsActiveState = isActiveState;
                 this.canFakeAroundInThisRound = false;
-                Vector3 vector = Character.GetVector3(this.mRimPos, this.mVecPos);
-                vector.Normalize();
-                this.StateFlow_FakeAroundAwake(vector);
+                Vector3 vecRimToSelf = Character.GetVector3(this.mRimPos, this.mVecPos);
+                vecRimToSelf.Normalize();
+                this.StateFlow_FakeAroundAwake(vecRimToSelf);
                 return true;
             }
         }
@@ -524,11 +522,11 @@ public partial class Character
         fakeTurnAroundCmd.charid = this.mID;
         fakeTurnAroundCmd.curPos = MatchTinyUtil.SendMsgPos(this.mVecPos);
         fakeTurnAroundCmd.fRotate = (int)this.mfRotateAim;
-        Vector3 vector = this.mVecPos;
+        Vector3 vecPos = this.mVecPos;
         // ExecFakeAroundAction also sets the local movement curve, so mFakeAroundEnum must be set
         // before this call.
-        this.ExecFakeAroundAction(ref vector);
-        fakeTurnAroundCmd.tgtPos = MatchTinyUtil.SendMsgPos(vector);
+        this.ExecFakeAroundAction(ref vecPos);
+        fakeTurnAroundCmd.tgtPos = MatchTinyUtil.SendMsgPos(vecPos);
         fakeTurnAroundCmd.animType = (int)this.mFakeAroundEnum;
         SingletonO<NetClient>.Instance.Client_SendCommand<Cmd.FakeTurnAroundCmd>((ushort)Cmd.Command.SCENE_USER_PROTOCMD, (ushort)Cmd.SceneUserParam.FAKE_TURN_AROUND_CMD, fakeTurnAroundCmd, false);
     }
@@ -579,8 +577,8 @@ public partial class Character
             // shooting band, nothing starts and the stance continues.
             if (this.mFakeAroundEnum == Cmd.CharSkillTypeEnum.StandBothLiftBall)
             {
-                int num = 0;
-                if (this.IsMoveKeyDown(ref num))
+                int commandKey = 0;
+                if (this.IsMoveKeyDown(ref commandKey))
                 {
                     if (this.IsLocateBehindShootRegion())
                     {
@@ -612,8 +610,8 @@ public partial class Character
                             {
                                 this.mShootSet = Cmd.ShootSet.SHOOT_POSTSIDE;
                                 this.SetMotionRotate(Common.GetYaw(-this.mVecDir), false);
-                                Cmd.RotateEnum rotateDirection2 = this.GetRotateDirection(this.mfRotateAim, this.GetYawTracePos(this.mRimPos));
-                                if (rotateDirection2 == Cmd.RotateEnum.ClockWsie)
+                                Cmd.RotateEnum rotateDirection = this.GetRotateDirection(this.mfRotateAim, this.GetYawTracePos(this.mRimPos));
+                                if (rotateDirection == Cmd.RotateEnum.ClockWsie)
                                 {
                                     this.CallNegativeMiddleShoot();
                                 }
@@ -630,8 +628,8 @@ public partial class Character
                         {
                             if (this.mRimDistance <= this.LENGTH_POST_LAYUP(this.StatJump, false))
                             {
-                                float num2 = 0f;
-                                Vector3 moveKeyInputDir = this.GetMoveKeyInputDir(num, ref num2);
+                                float fKeyRotate = 0f;
+                                Vector3 moveKeyInputDir = this.GetMoveKeyInputDir(commandKey, ref fKeyRotate);
                                 // Left and right are judged against fakeAroundSrcPos, not the
                                 // current position. Forward or back input does nothing here.
                                 DirEnum postDirection = this.GetPostDirection(moveKeyInputDir, this.fakeAroundSrcPos, this.mRimPos);
@@ -665,10 +663,10 @@ public partial class Character
                                 }
                                 else
                                 {
-                                    float num3 = 0f;
-                                    Vector3 moveKeyInputDir2 = this.GetMoveKeyInputDir(num, ref num3);
-                                    DirEnum postDirection2 = this.GetPostDirection(moveKeyInputDir2, this.fakeAroundSrcPos, this.mRimPos);
-                                    if (postDirection2 == DirEnum.DIR_POST_LEFT)
+                                    float fKeyRotate = 0f;
+                                    Vector3 moveKeyInputDir = this.GetMoveKeyInputDir(commandKey, ref fKeyRotate);
+                                    DirEnum postDirection = this.GetPostDirection(moveKeyInputDir, this.fakeAroundSrcPos, this.mRimPos);
+                                    if (postDirection == DirEnum.DIR_POST_LEFT)
                                     {
                                         this.fakeStep = Character.FakeAroundStep.FAKE_FIRST;
                                         this.fakeType = Character.FakeAroundType.FAKE_ONE;
@@ -676,7 +674,7 @@ public partial class Character
                                         this.StateFlow_FakeAroundStart(Cmd.CharSkillTypeEnum.DirveInURTurnFarLeft);
                                         return;
                                     }
-                                    if (postDirection2 == DirEnum.DIR_POST_RIGHT)
+                                    if (postDirection == DirEnum.DIR_POST_RIGHT)
                                     {
                                         this.fakeStep = Character.FakeAroundStep.FAKE_FIRST;
                                         this.fakeType = Character.FakeAroundType.FAKE_ONE;
@@ -809,13 +807,13 @@ public partial class Character
         {
             return;
         }
-        int num = 0;
-        if (!this.IsMoveKeyDown(ref num))
+        int commandKey = 0;
+        if (!this.IsMoveKeyDown(ref commandKey))
         {
             return;
         }
-        float num2 = 0f;
-        Vector3 moveKeyInputDir = this.GetMoveKeyInputDir(num, ref num2);
+        float fKeyRotate = 0f;
+        Vector3 moveKeyInputDir = this.GetMoveKeyInputDir(commandKey, ref fKeyRotate);
         DirEnum postDirection = this.GetPostDirection(moveKeyInputDir, this.fakeAroundSrcPos, this.mRimPos);
         if (this.mFakeAroundEnum == Cmd.CharSkillTypeEnum.DirveInURTurnNearLeft)
         {
@@ -930,20 +928,20 @@ public partial class Character
         {
             return;
         }
-        Vector3 vector = this.mVecPos;
-        vector.y = 0f;
-        vecNewPos = vector;
+        Vector3 vecCurPos = this.mVecPos;
+        vecCurPos.y = 0f;
+        vecNewPos = vecCurPos;
         if (this.mFakeAroundEnum == Cmd.CharSkillTypeEnum.DirveInURTurnFarLeft)
         {
-            Vector3 vector2 = Character.GetVector3(this.mVecPos, this.mRimPos);
-            vector2.Normalize();
+            Vector3 vecToRim = Character.GetVector3(this.mVecPos, this.mRimPos);
+            vecToRim.Normalize();
             // With fakeAroundSrcDir (0,0,1), Cross gives (-1,0,0). From a source at the origin the
             // step is then (-0.9,0,0) before the gap term.
-            Vector3 vector3 = Vector3.Cross(this.fakeAroundSrcDir, Vector3.up);
-            vector3.y = 0f;
-            vector3.Normalize();
-            vecNewPos = this.fakeAroundSrcPos + vector3 * 0.9f;
-            vecNewPos -= vector2 * COLLISION_GAP;
+            Vector3 vecSide = Vector3.Cross(this.fakeAroundSrcDir, Vector3.up);
+            vecSide.y = 0f;
+            vecSide.Normalize();
+            vecNewPos = this.fakeAroundSrcPos + vecSide * 0.9f;
+            vecNewPos -= vecToRim * COLLISION_GAP;
         }
         else if (this.mFakeAroundEnum == Cmd.CharSkillTypeEnum.DirveInURTurnFarRight)
         {
@@ -951,13 +949,13 @@ public partial class Character
         }
         else if (this.mFakeAroundEnum == Cmd.CharSkillTypeEnum.DirveInURTurnNearLeft)
         {
-            Vector3 vector4 = Character.GetVector3(this.mVecPos, this.mRimPos);
-            vector4.Normalize();
-            Vector3 vector5 = Vector3.Cross(this.fakeAroundSrcDir, Vector3.up);
-            vector5.y = 0f;
-            vector5.Normalize();
-            vecNewPos = this.fakeAroundSrcPos + vector5 * 0.9f;
-            vecNewPos -= vector4 * COLLISION_GAP;
+            Vector3 vecToRim = Character.GetVector3(this.mVecPos, this.mRimPos);
+            vecToRim.Normalize();
+            Vector3 vecSide = Vector3.Cross(this.fakeAroundSrcDir, Vector3.up);
+            vecSide.y = 0f;
+            vecSide.Normalize();
+            vecNewPos = this.fakeAroundSrcPos + vecSide * 0.9f;
+            vecNewPos -= vecToRim * COLLISION_GAP;
         }
         else if (this.mFakeAroundEnum == Cmd.CharSkillTypeEnum.DirveInURTurnNearRight)
         {
@@ -965,7 +963,7 @@ public partial class Character
         }
         // The curve always starts from the current position flattened to y = 0, not from
         // fakeAroundSrcPos.
-        this.setCurveSourcePos((int)this.mFakeAroundEnum, vector);
+        this.setCurveSourcePos((int)this.mFakeAroundEnum, vecCurPos);
         this.setCurveEndPos((int)this.mFakeAroundEnum, vecNewPos);
         this.setPositionChange();
     }
