@@ -57,7 +57,7 @@ public partial class Character
                     InputSys.Instance.OnKeyUp_D_();
                     if (this.mCharPosState == DirEnum.REGION_GOALUNDER)
                     {
-                        Vector3 vec2 = this.GetMoveKeyInputDir(keyValue, ref magitude);
+                        Vector3 inputDir = this.GetMoveKeyInputDir(keyValue, ref magitude);
                         if (this.IsLocateBehindShootRegion())
                         {
                             // Behind the basket, a dunk needs the PostAndGoalDunk skill and a 50%
@@ -68,10 +68,10 @@ public partial class Character
                         {
                             shootSet = Cmd.ShootSet.SHOOT_POSTSIDE;
                         }
-                        else if (this.GetPostDirection(vec2, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_FRONT)
+                        else if (this.GetPostDirection(inputDir, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_FRONT)
                         {
-                            float num2 = this.LENGTH_POST_LAYUP(this.StatJump, bAfterDriveInFlag);
-                            float num3 = this.mHeight + this.StatJump;
+                            float layUpLength = this.LENGTH_POST_LAYUP(this.StatJump, bAfterDriveInFlag);
+                            float heightPlusJump = this.mHeight + this.StatJump;
                             float distance_Of_Vector = this.GAGetDistance(this.mRimPos, this.mVecPos);
                             // Within 1.5 of the rim, defenders are not checked at all; only the
                             // height limit and a roll decide dunk versus layup.
@@ -79,7 +79,7 @@ public partial class Character
                             {
                                 float p_DunkProb;
                                 this.DUNK_PROB_NO_CHAR(this.mHeight, this.StatJump, out p_DunkProb);
-                                if (num3 >= 200f && this.DecideProb(p_DunkProb, 0.0f))
+                                if (heightPlusJump >= 200f && this.DecideProb(p_DunkProb, 0.0f))
                                     shootSet = Cmd.ShootSet.SHOOT_POST_DUNK;
                                 else
                                 {
@@ -94,13 +94,13 @@ public partial class Character
                                 Character closedObstructor = this.GetClosedObstructor(this, 2f);
                                 if(closedObstructor != null)
                                 {
-                                    Vector3 mVecPos2 = closedObstructor.mVecPos;
-                                    if (this.IsLocateInRegion(this.mVecPos, this.mRimPos, mVecPos2, this.GetObstructDis(closedObstructor)) || this.CheckIsInOverLap(0.6f))
+                                    Vector3 obstructorPos = closedObstructor.mVecPos;
+                                    if (this.IsLocateInRegion(this.mVecPos, this.mRimPos, obstructorPos, this.GetObstructDis(closedObstructor)) || this.CheckIsInOverLap(0.6f))
                                     {
                                         shootSet = Cmd.ShootSet.SHOOT_OBSTRUCT;
                                         this.guideType = 141;
                                     }
-                                    else if (num2 > distance_Of_Vector)//近距離上籃
+                                    else if (layUpLength > distance_Of_Vector)//近距離上籃
                                     {
                                         float dunkProb = 0f;
                                         this.DUNK_PROB(this.mHeight, this.StatJump, out dunkProb);
@@ -109,7 +109,7 @@ public partial class Character
                                         // = 198 never dunks by this route. The coach skill check
                                         // below uses the same probability but ignores the 200
                                         // limit.
-                                        if (num3 >= 200f && this.DecideProb(dunkProb, 0.0f))
+                                        if (heightPlusJump >= 200f && this.DecideProb(dunkProb, 0.0f))
                                             shootSet = Cmd.ShootSet.SHOOT_POST_DUNK;
                                         else if (this.isCoachSkill(RalveRix.CoachSkill.Skill_Dunk_Release, dunkProb))
                                             shootSet = Cmd.ShootSet.SHOOT_POST_DUNK;
@@ -122,11 +122,11 @@ public partial class Character
                                     else
                                         shootSet = Cmd.ShootSet.SHOOT_CLOSEUP;
                                 }
-                                else if (num2 > distance_Of_Vector)
+                                else if (layUpLength > distance_Of_Vector)
                                 {
                                     float p_DunkProb = 0f;
                                     this.DUNK_PROB_NO_CHAR(this.mHeight, this.StatJump, out p_DunkProb);
-                                    if (num3 >= 200f && this.DecideProb(p_DunkProb, 0.0f))
+                                    if (heightPlusJump >= 200f && this.DecideProb(p_DunkProb, 0.0f))
                                         shootSet = Cmd.ShootSet.SHOOT_POST_DUNK;
                                     else if (this.isCoachSkill(RalveRix.CoachSkill.Skill_Dunk_Release, p_DunkProb))
                                         shootSet = Cmd.ShootSet.SHOOT_POST_DUNK;
@@ -141,21 +141,21 @@ public partial class Character
                             }
                         }
                         else
-                            shootSet = this.GetPostDirection(vec2, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_BACK ? (!this.isSkillFitOut(Skill_Out.PostAndNegativeLeftMove, SkillType.SkillNormal) ? (shootSet = Cmd.ShootSet.SHOOT_GOALUNDER) : (shootSet = Cmd.ShootSet.SHOOT_HOOK)) : (shootSet = Cmd.ShootSet.SHOOT_GOALUNDER);
+                            shootSet = this.GetPostDirection(inputDir, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_BACK ? (!this.isSkillFitOut(Skill_Out.PostAndNegativeLeftMove, SkillType.SkillNormal) ? (shootSet = Cmd.ShootSet.SHOOT_GOALUNDER) : (shootSet = Cmd.ShootSet.SHOOT_HOOK)) : (shootSet = Cmd.ShootSet.SHOOT_GOALUNDER);
                     }
                     else if (this.mCharPosState == DirEnum.REGION_DRIVEIN)
                     {
-                        Vector3 vec3 = this.GetMoveKeyInputDir(keyValue, ref magitude);
+                        Vector3 inputDir = this.GetMoveKeyInputDir(keyValue, ref magitude);
                         // A pivoting player without DriveInPivot can only take a jump shot or,
                         // facing away with DriveInTurn180, a 180 turnaround.
                         if (this.mCurState == Cmd.CHARACTER_STATE.STATE_PIVOT && !this.isSkillFitOut(Skill_Out.DriveInPivot, SkillType.SkillRandom))
                         {
-                            shootSet = this.GetPostDirection(vec3, this.mVecPos, this.mRimPos) != DirEnum.DIR_POST_BACK ? (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT) : (shootSet = (!this.isSkillFitOut(Skill_Out.DriveInTurn180, SkillType.SkillNormal) ? Cmd.ShootSet.SHOOT_JUMPSHOOT : Cmd.ShootSet.SHOOT_TURN_AROUND));
+                            shootSet = this.GetPostDirection(inputDir, this.mVecPos, this.mRimPos) != DirEnum.DIR_POST_BACK ? (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT) : (shootSet = (!this.isSkillFitOut(Skill_Out.DriveInTurn180, SkillType.SkillNormal) ? Cmd.ShootSet.SHOOT_JUMPSHOOT : Cmd.ShootSet.SHOOT_TURN_AROUND));
                         }
-                        else if (this.GetPostDirection(vec3, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_FRONT)
+                        else if (this.GetPostDirection(inputDir, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_FRONT)
                         {
-                            float num2 = this.LENGTH_POST_LAYUP(this.StatJump, bAfterDriveInFlag);
-                            float num3 = this.mHeight + this.StatJump;
+                            float layUpLength = this.LENGTH_POST_LAYUP(this.StatJump, bAfterDriveInFlag);
+                            float heightPlusJump = this.mHeight + this.StatJump;
                             float distance_Of_Vector = this.GAGetDistance(this.mRimPos, this.mVecPos);
                             Character closedObstructor = this.GetClosedObstructor(this, 2f);
                             if (closedObstructor != null)
@@ -164,10 +164,10 @@ public partial class Character
                                 // shot when the rim is inside layup reach; farther out it is a
                                 // close-up. The goal-under branch tests obstruction first, at any
                                 // distance.
-                                if (num2 > distance_Of_Vector)
+                                if (layUpLength > distance_Of_Vector)
                                 {
-                                    Vector3 mVecPos2 = closedObstructor.mVecPos;
-                                    if (this.IsLocateInRegion(this.mVecPos, this.mRimPos, mVecPos2, this.GetObstructDis(closedObstructor)) || this.CheckIsInOverLap(0.6f))
+                                    Vector3 obstructorPos = closedObstructor.mVecPos;
+                                    if (this.IsLocateInRegion(this.mVecPos, this.mRimPos, obstructorPos, this.GetObstructDis(closedObstructor)) || this.CheckIsInOverLap(0.6f))
                                     {
                                         shootSet = Cmd.ShootSet.SHOOT_OBSTRUCT;
                                         this.guideType = 141;
@@ -176,7 +176,7 @@ public partial class Character
                                     {
                                         float dunkProb = 0f;
                                         this.DUNK_PROB(this.mHeight, this.StatJump, out dunkProb);
-                                        if (num3 >= 200f && this.DecideProb(dunkProb, 0.0f))
+                                        if (heightPlusJump >= 200f && this.DecideProb(dunkProb, 0.0f))
                                             shootSet = Cmd.ShootSet.SHOOT_DRIVEIN_DUNK;
                                         else if (this.isCoachSkill(RalveRix.CoachSkill.Skill_Dunk_Release, dunkProb))
                                             shootSet = Cmd.ShootSet.SHOOT_DRIVEIN_DUNK;
@@ -190,11 +190,11 @@ public partial class Character
                                 else
                                     shootSet = Cmd.ShootSet.SHOOT_CLOSEUP;
                             }
-                            else if (num2 > distance_Of_Vector)
+                            else if (layUpLength > distance_Of_Vector)
                             {
                                 float p_DunkProb = 0f;
                                 this.DUNK_PROB_NO_CHAR(this.mHeight, this.StatJump, out p_DunkProb);
-                                if (num3 >= 200f && this.DecideProb(p_DunkProb, 0.0f))
+                                if (heightPlusJump >= 200f && this.DecideProb(p_DunkProb, 0.0f))
                                     shootSet = Cmd.ShootSet.SHOOT_DRIVEIN_DUNK;
                                 else if (this.isCoachSkill(RalveRix.CoachSkill.Skill_Dunk_Release, p_DunkProb))
                                     shootSet = Cmd.ShootSet.SHOOT_DRIVEIN_DUNK;
@@ -208,12 +208,12 @@ public partial class Character
                                 shootSet = Cmd.ShootSet.SHOOT_CLOSEUP;
                         }
                         else
-                            shootSet = this.GetPostDirection(vec3, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_BACK ? (!this.isSkillFitOut(Skill_Out.DriveInTurn180, SkillType.SkillNormal) ? (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT) : (shootSet = Cmd.ShootSet.SHOOT_TURN_AROUND)) : (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT);
+                            shootSet = this.GetPostDirection(inputDir, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_BACK ? (!this.isSkillFitOut(Skill_Out.DriveInTurn180, SkillType.SkillNormal) ? (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT) : (shootSet = Cmd.ShootSet.SHOOT_TURN_AROUND)) : (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT);
                     }
                     else if (this.mCharPosState == DirEnum.REGION_3POINT)
                     {
-                        Vector3 vec4 = this.GetMoveKeyInputDir(keyValue, ref magitude);
-                        if (this.GetPostDirection(vec4, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_BACK)
+                        Vector3 inputDir = this.GetMoveKeyInputDir(keyValue, ref magitude);
+                        if (this.GetPostDirection(inputDir, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_BACK)
                         {
                             shootSet = this.isSkillFitOut(Skill_Out.MoveMiddleTurn180, SkillType.SkillNormal) ? (shootSet = Cmd.ShootSet.SHOOT_TURN_AROUND) : (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT);
                         }
@@ -241,8 +241,8 @@ public partial class Character
                     {
                         if (this.IsLocateBehindShootRegion())
                         {
-                            bool flag2 = this.isSkillFitOut(Skill_Out.PostAndGoalDunk, SkillType.SkillRandom);
-                            shootSet = !flag2 || !this.DecideProb(50f, 0.0f) ? Cmd.ShootSet.SHOOT_POSTUNDER : Cmd.ShootSet.SHOOT_POSUNDER_DUNK;
+                            bool hasPostAndGoalDunk = this.isSkillFitOut(Skill_Out.PostAndGoalDunk, SkillType.SkillRandom);
+                            shootSet = !hasPostAndGoalDunk || !this.DecideProb(50f, 0.0f) ? Cmd.ShootSet.SHOOT_POSTUNDER : Cmd.ShootSet.SHOOT_POSUNDER_DUNK;
                         }
                         else
                             shootSet = !this.IsLocateMovingShootRegion() ? Cmd.ShootSet.SHOOT_GOALUNDER : Cmd.ShootSet.SHOOT_POSTSIDE;
@@ -307,12 +307,12 @@ public partial class Character
                     switch (mShootSet)
                     {
                         case Cmd.ShootSet.SHOOT_JUMPSHOOT:
-                            Cmd.RotateEnum rotateDirection1 = this.GetRotateDirection(this.mfRotateAim, this.GetYawTracePos(this.mRimPos));
+                            Cmd.RotateEnum jumpShotRotate = this.GetRotateDirection(this.mfRotateAim, this.GetYawTracePos(this.mRimPos));
                             // The player pivots first only when the aim lies between 60 and 300
                             // and the turn is not to the left; shots right after a drive-in never
                             // pivot. The pending shot is stored with no skill type, whereas the
                             // hook and post branches store the skill they will use.
-                            if (!isNeedPivotShoot() || rotateDirection1 == Cmd.RotateEnum.RotateLeft || isAfterDirveIn)
+                            if (!isNeedPivotShoot() || jumpShotRotate == Cmd.RotateEnum.RotateLeft || isAfterDirveIn)
                             {
                                 CallJumpShoot();
                             }
@@ -339,12 +339,12 @@ public partial class Character
                             this.CallFadewayShoot(this.GetFadewayShootType());
                             break;
                         case Cmd.ShootSet.SHOOT_HOOK:
-                            Vector3 vector3 = GetVector3(this.mVecPos, mRimPos);
-                            vector3.Normalize();
-                            Vector3 rhs = Vector3.Cross(Vector3.up, vector3);
-                            float yaw = Common.GetYaw(rhs);
-                            Cmd.RotateEnum rotateDirection2 = GetRotateDirection(mfRotateAim, yaw);
-                            if (rotateDirection2 == Cmd.RotateEnum.RotateLeft)
+                            Vector3 vecToRim = GetVector3(this.mVecPos, mRimPos);
+                            vecToRim.Normalize();
+                            Vector3 vecSide = Vector3.Cross(Vector3.up, vecToRim);
+                            float yaw = Common.GetYaw(vecSide);
+                            Cmd.RotateEnum hookRotate = GetRotateDirection(mfRotateAim, yaw);
+                            if (hookRotate == Cmd.RotateEnum.RotateLeft)
                             {
                                 CallHookShoot();
                             }
@@ -752,9 +752,9 @@ public partial class Character
         else if (mShootEnum == CharSkillTypeEnum.ShootHook)
         {
             //勾手 球員轉向
-            Vector3 vec = GetVector3(mVecPos, mRimPos);
-            Vector3 v1 = Vector3.Cross(Vector3.up, vec);
-            SetMotionRotate(Common.GetYaw(v1));
+            Vector3 vecToRim = GetVector3(mVecPos, mRimPos);
+            Vector3 vecSide = Vector3.Cross(Vector3.up, vecToRim);
+            SetMotionRotate(Common.GetYaw(vecSide));
         }
     }
 }
