@@ -789,12 +789,12 @@ public class ReplaySys : CGameSystem
                 }
                 // Shared tail for the single-actor types. The multi-character branches above leave
                 // charId at 0 and also end here.
-                Character character1 = SingletonO<CharManager>.Instance.getCharacter(charId);
-                if (character1 != null && !character1.isNeedReplayForced)
+                Character actor = SingletonO<CharManager>.Instance.getCharacter(charId);
+                if (actor != null && !actor.isNeedReplayForced)
                 {
-                    character1.isNeedReplayForced = true;
-                    character1.forceReplayPos = pos;
-                    character1.forceReplayRotate = rot;
+                    actor.isNeedReplayForced = true;
+                    actor.forceReplayPos = pos;
+                    actor.forceReplayRotate = rot;
                     forceCount++;
                 }
 
@@ -2091,12 +2091,12 @@ public class ReplaySys : CGameSystem
                     }
                 }
 
-                Character character1 = SingletonO<CharManager>.Instance.getCharacter(charId);
-                if (character1 != null && !character1.isNeedReplayForced)
+                Character actor = SingletonO<CharManager>.Instance.getCharacter(charId);
+                if (actor != null && !actor.isNeedReplayForced)
                 {
-                    character1.isNeedReplayForced = true;
-                    character1.forceReplayPos = pos;
-                    character1.forceReplayRotate = rot;
+                    actor.isNeedReplayForced = true;
+                    actor.forceReplayPos = pos;
+                    actor.forceReplayRotate = rot;
                     forceCount++;
 
                     Cmd.PosStateInfo posStateInfo = new Cmd.PosStateInfo();
