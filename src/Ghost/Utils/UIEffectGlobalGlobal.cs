@@ -320,16 +320,16 @@ internal class CUIUtility
         if (sceneCam != null && root != null)
         {
             pos.z = 0;
-            Vector3 temp = sceneCam.WorldToScreenPoint(pos);
+            Vector3 screenPos = sceneCam.WorldToScreenPoint(pos);
             // Moves the origin to the screen centre. On a 1280x720 screen, pixel (1280, 720)
             // becomes (640, 360) before scaling.
-            temp.x -= UnityEngine.Screen.width * 0.5f;
-            temp.y -= UnityEngine.Screen.height * 0.5f;
+            screenPos.x -= UnityEngine.Screen.width * 0.5f;
+            screenPos.y -= UnityEngine.Screen.height * 0.5f;
             float factor = root.pixelSizeAdjustment;
-            temp.x *= factor;
-            temp.y *= factor;
-            temp.z = 0;
-            return temp;
+            screenPos.x *= factor;
+            screenPos.y *= factor;
+            screenPos.z = 0;
+            return screenPos;
         }
 
         return Vector3.zero;
@@ -561,19 +561,19 @@ namespace Ghost.Utils
 
             int length = data.Length;
             int H = length;
-            int k = 0;
+            int offset = 0;
             // Each pass consumes one 4-byte block. Up to three bytes remain for the tail steps
             // below.
             while (length >= 4)
             {
-                int k1 = System.BitConverter.ToInt32(data, k);
-                k1 *= 0x5bd1e995;
-                k1 ^= k1 >> 24;
-                k1 *= 0x5bd1e995;
+                int block = System.BitConverter.ToInt32(data, offset);
+                block *= 0x5bd1e995;
+                block ^= block >> 24;
+                block *= 0x5bd1e995;
                 H *= 0x5bd1e995;
-                H ^= k1;
+                H ^= block;
 
-                k += 4;
+                offset += 4;
                 length -= 4;
             }
 
