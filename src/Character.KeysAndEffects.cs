@@ -137,11 +137,11 @@ public partial class Character
     {
         get
         {
-            Vector3 v3 = GetVector(mfRotate);
-            v3.y = 0;
-            v3.Normalize();
+            Vector3 vecDir = GetVector(mfRotate);
+            vecDir.y = 0;
+            vecDir.Normalize();
 
-            return v3;
+            return vecDir;
         }
     }
 
@@ -152,11 +152,11 @@ public partial class Character
     {
         get
         {
-            Vector3 v3 = GetVector(mfRotateAim);
-            v3.y = 0;
-            v3.Normalize();
+            Vector3 vecDir = GetVector(mfRotateAim);
+            vecDir.y = 0;
+            vecDir.Normalize();
 
-            return v3;
+            return vecDir;
         }
     }
 
@@ -542,10 +542,10 @@ public partial class Character
         {
             float rate = 0;
             Vector3 moveDir = GetMoveKeyInputDir(dir, ref rate);
-            Vector3 dir1 = mRimPos - mVecPos;
-            dir1.y = 0;
-            float angle = Vector3.Angle(dir1, moveDir);
-            float cross_y = Vector3.Cross(dir1, moveDir).y;
+            Vector3 rimDir = mRimPos - mVecPos;
+            rimDir.y = 0;
+            float angle = Vector3.Angle(rimDir, moveDir);
+            float cross_y = Vector3.Cross(rimDir, moveDir).y;
 
             if (angle < fForwardAngle)
             {
@@ -1079,8 +1079,8 @@ public partial class Character
             switch (mFSMPlay)
             {
                 case FSM_PLAY.FSM_PLAY_ATTACK:
-                    bool b = isSkillFitOut(8388608ul, RalveRix.SkillType.SkillNormal);
-                    if (b)
+                    bool canAnyDunk = isSkillFitOut(8388608ul, RalveRix.SkillType.SkillNormal);
+                    if (canAnyDunk)
                         Event_AnyDunk();
                     else if (isSkillFitOut(67108864ul, RalveRix.SkillType.SkillNormal))
                         Event_AnyLayup();
