@@ -10,13 +10,13 @@ public class EffectAutoDestroy : UnityEngine.MonoBehaviour
 
 	private bool IsPlay()
 	{
-		bool flag = false;
+		bool bAnyPlaying = false;
 		if (this.particlesys != null && this.particlesys.Length >= 1)
 		{
 			for (int index = 0; index < this.particlesys.Length; ++index)
-				flag |= this.particlesys[index].isPlaying;
+				bAnyPlaying |= this.particlesys[index].isPlaying;
 		}
-		return flag;
+		return bAnyPlaying;
 	}
 
 	private void Awake()
