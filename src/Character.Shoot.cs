@@ -37,7 +37,7 @@ public partial class Character
                 bool bAfterDriveInFlag = isAfterDirveIn && isSkillFitOut(Skill_Out.DriveInShoot, SkillType.SkillNormal);
                 ProfilerSample.BeginSample("4");
                 int keyValue = 0;
-                float magitude = 0.0f;
+                float fKeyRotate = 0.0f;
                 Cmd.ShootSet shootSet = Cmd.ShootSet.SHOOT_NONE;
                 DunkDisType dunk_Type = DunkDisType.None;
                 // With a move key held, the input direction decides the shot; with the shoot key
@@ -57,7 +57,7 @@ public partial class Character
                     InputSys.Instance.OnKeyUp_D_();
                     if (this.mCharPosState == DirEnum.REGION_GOALUNDER)
                     {
-                        Vector3 inputDir = this.GetMoveKeyInputDir(keyValue, ref magitude);
+                        Vector3 inputDir = this.GetMoveKeyInputDir(keyValue, ref fKeyRotate);
                         if (this.IsLocateBehindShootRegion())
                         {
                             // Behind the basket, a dunk needs the PostAndGoalDunk skill and a 50%
@@ -145,7 +145,7 @@ public partial class Character
                     }
                     else if (this.mCharPosState == DirEnum.REGION_DRIVEIN)
                     {
-                        Vector3 inputDir = this.GetMoveKeyInputDir(keyValue, ref magitude);
+                        Vector3 inputDir = this.GetMoveKeyInputDir(keyValue, ref fKeyRotate);
                         // A pivoting player without DriveInPivot can only take a jump shot or,
                         // facing away with DriveInTurn180, a 180 turnaround.
                         if (this.mCurState == Cmd.CHARACTER_STATE.STATE_PIVOT && !this.isSkillFitOut(Skill_Out.DriveInPivot, SkillType.SkillRandom))
@@ -212,7 +212,7 @@ public partial class Character
                     }
                     else if (this.mCharPosState == DirEnum.REGION_3POINT)
                     {
-                        Vector3 inputDir = this.GetMoveKeyInputDir(keyValue, ref magitude);
+                        Vector3 inputDir = this.GetMoveKeyInputDir(keyValue, ref fKeyRotate);
                         if (this.GetPostDirection(inputDir, this.mVecPos, this.mRimPos) == DirEnum.DIR_POST_BACK)
                         {
                             shootSet = this.isSkillFitOut(Skill_Out.MoveMiddleTurn180, SkillType.SkillNormal) ? (shootSet = Cmd.ShootSet.SHOOT_TURN_AROUND) : (shootSet = Cmd.ShootSet.SHOOT_JUMPSHOOT);
@@ -451,7 +451,7 @@ public partial class Character
         if (this.mCurState == Cmd.CHARACTER_STATE.STATE_SHOOT && this.mCurStateType == Cmd.CharSkillTypeEnum.ShootNormalFake)
         {
             int keyValue = 0;
-            float magitude = 0.0f;
+            float fKeyRotate = 0.0f;
             Cmd.ShootSet shootSet = Cmd.ShootSet.SHOOT_NONE;
             if (this.IsMoveKeyDown(ref keyValue))
             {
@@ -479,7 +479,7 @@ public partial class Character
                 {
                     if (shootSet == Cmd.ShootSet.SHOOT_POSTSIDE || shootSet == Cmd.ShootSet.SHOOT_POSTUNDER || shootSet == Cmd.ShootSet.SHOOT_HALF)
                         return;
-                    Vector3 inputDir = this.GetMoveKeyInputDir(keyValue, ref magitude);
+                    Vector3 inputDir = this.GetMoveKeyInputDir(keyValue, ref fKeyRotate);
                 }
             }
         }
