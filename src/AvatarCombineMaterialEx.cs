@@ -464,6 +464,7 @@ public class AvatarCombineMaterialEx : MonoBehaviour
                 mRenders[i].Destroy();
                 mRenders[i] = null;
             }
+            mRenders.Clear();
         }
 		mEyeMaterial = null;
 		ClearCombine();
@@ -511,6 +512,9 @@ public class AvatarCombineMaterialEx : MonoBehaviour
 
     private void ChangeMaterial(AvatarSubRender subRender)
     {
+        // CombineRenderEx's renderer has no type materials and keeps its parts' materials.
+        if (null == subRender.mMaterials)
+            return;
 		// Re-running InitMaterial on every switch resets outline colour and width, _Factor, light
 		// colour and lightness to their defaults. Values set through the SetAvatar methods are
 		// lost whenever the type changes.

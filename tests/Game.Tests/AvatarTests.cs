@@ -68,6 +68,9 @@ public class AvatarTests : GameTest
         Assert.NotSame(near, combined.sharedMesh);
         avatar.SetLODLevel(0);
         Assert.Same(near, combined.sharedMesh);
+
+        // In a match outlines are off, which switches the combined renderer's materials.
+        CAvatar.CreateAvatar(1).CombineAvatar(true);
         Assert.Empty(PlayerLoop.Exceptions);
     }
 
@@ -75,6 +78,7 @@ public class AvatarTests : GameTest
     public void InAMatchEachPartSwitchesToItsFarMesh()
     {
         CAvatar avatar = CAvatar.CreateAvatar(1);
+        avatar.CombineAvatar();
         avatar.CombineAvatar();
 
         avatar.SetLODLevel(1);
