@@ -306,6 +306,7 @@ public partial class Character
                     }
                     switch (mShootSet)
                     {
+                        case Cmd.ShootSet.SHOOT_TURN_AROUND:
                         case Cmd.ShootSet.SHOOT_JUMPSHOOT:
                             Cmd.RotateEnum jumpShotRotate = this.GetRotateDirection(this.mfRotateAim, this.GetYawTracePos(this.mRimPos));
                             // The player pivots first only when the aim lies between 60 and 300

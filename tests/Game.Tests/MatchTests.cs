@@ -120,6 +120,10 @@ public class MatchTests : GameTest
         RunAndScore(KeyCodeType.KEYCODE_UP, DirEnum.REGION_DRIVEIN, KeyCodeType.KEYCODE_D, CHARACTER_STATE.STATE_DUNK);
         RunAndScore(KeyCodeType.KEYCODE_DOWN, DirEnum.REGION_3POINT, KeyCodeType.KEYCODE_D, CHARACTER_STATE.STATE_SHOOT);
         RunAndScore(KeyCodeType.KEYCODE_UP, DirEnum.REGION_GOALUNDER, KeyCodeType.KEYCODE_F, CHARACTER_STATE.STATE_LAYUP);
+
+        // With the turn-180 skill, D while running away from the rim is a turnaround jump shot.
+        Char(Me).UISkill_Normal_1 |= Skill_Out.MoveMiddleTurn180;
+        RunAndScore(KeyCodeType.KEYCODE_DOWN, DirEnum.REGION_3POINT, KeyCodeType.KEYCODE_D, CHARACTER_STATE.STATE_SHOOT);
         Assert.Empty(PlayerLoop.Exceptions);
     }
 
