@@ -649,10 +649,10 @@ public partial class Character
         clearAllRes();
 
         mAvatar = CAvatar.CreateAvatar(mModelID, true);
-        mAvatar.mAvatarModel.transform.parent = CGameRoot.Instance.transform;
-
         if (mAvatar == null)
             return;
+
+        mAvatar.mAvatarModel.transform.parent = CGameRoot.Instance.transform;
         
         Bip001 = mAvatar.mAvatarModel.FindNode("Bip001");
 
