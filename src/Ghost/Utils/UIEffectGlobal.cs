@@ -579,17 +579,17 @@ namespace Ghost.Utils
 
             if (length > 2)
             {
-                H ^= data[2] << 16;
+                H ^= data[offset + 2] << 16;
             }
 
             if (length > 1)
             {
-                H ^= data[1] << 8;
+                H ^= data[offset + 1] << 8;
             }
 
             if (length > 0)
             {
-                H ^= data[0];
+                H ^= data[offset + 0];
                 H *= 0x5bd1e995;
             }
             // The final shifts and multiply spread high bits into low ones.
