@@ -947,7 +947,7 @@ public class ReplaySys : CGameSystem
                             return true;
                         }
                     }
-                    return true;
+                    return false;
                 }
             }
             if (catchBallToggle && sceneUserParam == Cmd.SceneUserParam.CATCH_BALL_INFO_CMD)

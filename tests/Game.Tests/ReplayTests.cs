@@ -185,6 +185,8 @@ public class ReplayTests : GameTest
     {
         SendBall(Rival, 60);
         Send(SceneUserParam.TEAM_SCORE_INFO_CMD, new TeamScoreInfoCmd { scorer = Rival }, 30);
+        // An assist of mine whose pass the recording does not hold cuts nothing either.
+        Send(SceneUserParam.TEAM_SCORE_INFO_CMD, new TeamScoreInfoCmd { scorer = Mate, assist = Me }, 30);
         StringWriter log = new StringWriter();
         List<ReplaySys.MvpReplayState> states = PlayMvpReplay(log);
 
