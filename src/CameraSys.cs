@@ -78,8 +78,8 @@ public class CameraSys : CGameSystem
     }
 
     /// <summary>
-    /// cameraMgr is set to null here. Several Reset methods below create a new CameraMgr when it is
-    /// null.
+    /// cameraMgr is set to null here. Several Reset methods below create and init a new CameraMgr when it
+    /// is null.
     /// </summary>
     public override void SysLeave()
     {
@@ -180,7 +180,8 @@ public class CameraSys : CGameSystem
 
     public override void SysFinalize()
     {
-        cameraMgr.SysFinalize();
+        if (null != cameraMgr)
+            cameraMgr.SysFinalize();
         mMainCharacter = null;
     }
 
@@ -273,7 +274,10 @@ public class CameraSys : CGameSystem
             return;
 
         if (cameraMgr == null)
+        {
             cameraMgr = new CameraMgr();
+            cameraMgr.MgrInit();
+        }
 
         Character mCharacter = SingletonO<CharManager>.Instance.getCharacter(MvpCharId);
 
@@ -303,6 +307,7 @@ public class CameraSys : CGameSystem
         if (cameraMgr == null)
         {
             cameraMgr = new CameraMgr();
+            cameraMgr.MgrInit();
         }
 
         Character mCharacter = SingletonO<CharManager>.Instance.getGoalInCharacter();
@@ -321,7 +326,10 @@ public class CameraSys : CGameSystem
             return;
 
         if (cameraMgr == null)
+        {
             cameraMgr = new CameraMgr();
+            cameraMgr.MgrInit();
+        }
 
         if (mCharacter != null)
         {
@@ -336,7 +344,10 @@ public class CameraSys : CGameSystem
         if (mMainCamera == null)
             return;
         if (cameraMgr == null)
+        {
             cameraMgr = new CameraMgr();
+            cameraMgr.MgrInit();
+        }
         // No target is passed. CameraBeginShow never hands a look target to its component.
         cameraMgr.ResetCurCamera(FSCamera.FSCameraType.CAMERABEGINSHOW);
     }
@@ -347,7 +358,10 @@ public class CameraSys : CGameSystem
             return;
 
         if (cameraMgr == null)
+        {
             cameraMgr = new CameraMgr();
+            cameraMgr.MgrInit();
+        }
 
         Character mCharacter = SingletonO<CharManager>.Instance.getCharacter(charid);
         if (mCharacter != null)
@@ -363,7 +377,10 @@ public class CameraSys : CGameSystem
             return;
 
         if (cameraMgr == null)
+        {
             cameraMgr = new CameraMgr();
+            cameraMgr.MgrInit();
+        }
 
         cameraMgr.ResetFadeCamera(fadein, fadestate, fadeout);
     }
