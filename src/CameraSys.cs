@@ -78,8 +78,8 @@ public class CameraSys : CGameSystem
     }
 
     /// <summary>
-    /// cameraMgr is set to null here. Several Reset methods below create and init a new CameraMgr when it
-    /// is null.
+    /// cameraMgr is set to null here. Several Reset methods below create a new CameraMgr, and run its
+    /// MgrInit, when it is null.
     /// </summary>
     public override void SysLeave()
     {
